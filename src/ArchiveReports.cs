@@ -11,9 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Dundas.Charting.WinControl;
-using CrystalToolkit;
 using System.Windows.Forms;
-using CrystalToolkit.MapObjects2;
 
 /// <summary>
 /// Counters for one mailing's send log. The two totals come from the matching JobInfo, every other

@@ -20,6 +20,11 @@ class DoNotSend
     public int found_permanenterrors = 0;
 
     /// <summary>
+    /// What find returns for an address with a permanent error.
+    /// </summary>
+    public enum Type { PermanentError = 8 }
+
+    /// <summary>
     /// Returns 6 for an unsubscribed address, 8 for a permanent error and -1 otherwise, with time
     /// set to the stored time. Unsubscription wins when an address is in both lists, and each hit
     /// increments the matching counter.

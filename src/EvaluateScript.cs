@@ -9,7 +9,6 @@
  */
 using System;
 using System.Data;
-using CrystalToolkit;
 
 /// <summary>
 /// Substitutes column values into the raw operand text. Unlike the other functions it does not call

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ThemedWizard;
 using System.Management;
 using System.Diagnostics;
 using System.Net.Sockets;
@@ -151,6 +150,22 @@ public class Server
     public const int CMD_SERVERIP = 104;
     public const int CMD_COMPUTERID = 105;
     public const int CMD_TRACKREADINGTIME = 106;
+
+    /// <summary>
+    /// The admin commands AdminUsers sends and reads, each the CMD_ number of the same purpose.
+    /// </summary>
+    public enum command_list
+    {
+        AdminAddUser = CMD_ADDUSER,
+        AdminModUser = CMD_MODUSER,
+        SendUsers = CMD_USERALLDATA,
+        UserData = CMD_USERALLDATA,
+        Fail = CMD_ERRORMSG,
+        AdminLinkUsers = CMD_LINKUSERS,
+        AdminRenameUser = CMD_RENAMEUSER,
+        AdminGetServerStats = CMD_SERVERSTATS,
+        Bye = CMD_EOC
+    }
 
 
 

@@ -5,8 +5,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using Rebex.Mime;
-using Rebex.Mime.Headers;
 
 /// SpamProtection:
 /// Imposes spam protection rules on sent emails (Assassin System)

@@ -11,9 +11,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Xml.XPath;
 
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using CrystalDecisions;
 
 using SpottyDogSoftware.Controls;
 

@@ -15,7 +15,7 @@ namespace MineVan
 {
     /// <summary>
     /// </summary>
-    public class Update : Form
+    public partial class Update : Form
     {
         private static bool already_checked;
 

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Dundas.Charting.WinControl;
-using Dundas.Charting.WinControl.ChartTypes;
-using MonitorSendingEmail;
-using MonitorSendingEmail.Code;
 
 namespace MineVan
 {

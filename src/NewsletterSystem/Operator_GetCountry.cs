@@ -95,13 +95,13 @@ namespace NewsletterSystem
                     // execution_failed stays false.
                     if (!geo.find_geolocation_entry(this.parameters[0], ref entry))
                     {
-                        this.result = "Unknown";
+                        result = "Unknown";
                         return true;
                     }
 
                     if (entry.Country == "") { result = "Unknown"; return true; }
 
-                    this.result = entry.Country;
+                    result = entry.Country;
                     return true;
 
                 }

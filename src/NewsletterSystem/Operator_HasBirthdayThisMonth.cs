@@ -49,9 +49,9 @@ namespace NewsletterSystem
                     dt = DateTime.Parse(this.parameters[0]);
 
                     if (dt.Month == DateTime.Now.Month)
-                        this.result = "true";
+                        result = "true";
                     else
-                        this.result = "false";
+                        result = "false";
 
                     return true;
                 }
