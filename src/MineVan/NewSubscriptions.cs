@@ -108,127 +108,12 @@ If you select no, these new subscribes will be lost.",
 
                 if (result == DialogResult.Yes)
                 {
-                    export_table(ref dataGridView1);
+                    Global.export_table(ref dataGridView1);
                 }
 
             }
 
             this.Close();
-        }
-
-        private void export_table(
-            ref DataGridView datagridview)
-        {
-            ProgressLocal pl = null;
-            DataSource datasource_outserts = null;
-            DataTable dataTable_export = null;
-            int i = 0;
-            int col;
-            DataRow dr;
-            
-            ReportExport rex = new ReportExport();
-            // The dialog supplies format (0 for Excel, 1 for CSV) and filename; cancelling it
-            // exports nothing.
-            DialogResult dialog_result = rex.ShowDialog();
-            if (dialog_result != DialogResult.OK)
-                return;
-
-            pl = new ProgressLocal("Exporting Data.");
-            pl.set(0, 100);
-
-            switch (rex.format)
-            {
-                case 0: // export from DataGridView to Excel 
-
-                    // 65535 records plus the header row written below fill 65536 sheet rows.
-                    if (datagridview.Rows.Count > 65535)
-                    {
-                        throw new MyException("Excel Files can only be used up to 65535 records.\nPlease select a differnt export format.");
-                    }
-
-                    datasource_outserts = new DataSourceExcel();
-                    datasource_outserts.source = rex.filename;
-
-                    if (!datasource_outserts.create_empty_database())
-                        throw new MyException("Cannot create file.");
-                    if (!datasource_outserts.open_source())
-                        throw new MyException("Cannot open source.");
-                    if (!datasource_outserts.select_table())
-                        throw new MyException("Cannot select table.");
-                    if (!datasource_outserts.open_table())
-                        throw new MyException("Cannot open table.");
-
-                    dataTable_export = (DataTable)datasource_outserts.dataset.Tables[0];
-
-                    // For Excel, the visible column headers are written as the first data row, in
-                    // grid column order.
-                    dr = dataTable_export.NewRow();
-                    col = 0;
-                    foreach (DataGridViewTextBoxColumn dc in datagridview.Columns)
-                    {
-                        if (dc.Visible == true)
-                        {
-                            dr[col] = dc.HeaderText;
-                            col++;
-                        }
-                    }
-                    dataTable_export.Rows.Add(dr);
-
-                    break;
-
-                case 1: // export from DataGridView to csv			                  
-
-                    datasource_outserts = new DataSourceCSV();
-                    datasource_outserts.aux1 = "Delimited(;)";
-                    datasource_outserts.source = rex.filename;
-                    // For CSV, an in-memory table is built with one column per visible grid
-                    // column, named by its header and held in a table called "Table".
-                    datasource_outserts.dataset = new DataSet();
-                    
-                    dataTable_export = new DataTable();
-
-                    foreach (DataGridViewTextBoxColumn dc in datagridview.Columns)
-                    {
-                        if (dc.Visible == true)
-                        {                            
-                            dataTable_export.Columns.Add(dc.HeaderText);
-                        }
-                    }
-                    datasource_outserts.dataset.Tables.Add(dataTable_export);
-                    datasource_outserts.dataset.Tables[0].TableName = "Table";
-                    break;
-            }
-            
-            foreach (DataGridViewRow dgr in datagridview.Rows)
-            {
-                // Only visible columns are copied and col counts only those, so each value lands
-                // under its header position. Cells are looked up by header text.
-                col = 0;
-
-                dr = dataTable_export.NewRow();
-                foreach (DataGridViewTextBoxColumn dc in datagridview.Columns)
-                {
-                    if (dc.Visible == true)
-                    {
-                        dr[col] = dgr.Cells[dc.HeaderText].Value;
-                        col++;
-                    }
-                }
-                dataTable_export.Rows.Add(dr);                
-        
-                i++;
-                pl.set(i, datagridview.Rows.Count);
-            }
-            pl.end();
-
-
-            // Until now the rows exist only in dataTable_export; update writes them to the chosen
-            // file.
-            pl = new ProgressLocal("Writing Data.");
-            
-            // if the Excel File already exists / overwrite it
-            datasource_outserts.update();
-            pl.end();
         }
 
         private void radioButton2_CheckedChanged(object sender, EventArgs e)
