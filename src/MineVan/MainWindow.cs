@@ -1,0 +1,96 @@
+/*
+ * The main window after login: one button for each job that no other window starts, the account
+ * figures from the login, and the referral banner when Referee.active. Closing it ends the
+ * program.
+ */
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MineVan
+{
+    public class MainWindow : Form
+    {
+        private FlowLayoutPanel panel1 = new FlowLayoutPanel();
+
+        public MainWindow()
+        {
+            Text = Branding.Application_Name;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(560, 330);
+            Label label_account = new Label();
+            label_account.Dock = DockStyle.Top;
+            label_account.Height = 40;
+            label_account.Text = Server.username + " - " + Localization.localize2("Sent e-mails") + ": " + Server.emailssent
+                + ", " + Localization.localize2("Max. e-mails") + ": " + Server.maxemails
+                + (Server.free_version ? " (" + Localization.localize2("Free Version") + ")" : "");
+            panel1.Dock = DockStyle.Fill;
+            panel1.Padding = new Padding(10);
+            Controls.Add(panel1);
+            Controls.Add(label_account);
+            if (Referee.active)
+            {
+                LinkLabel banner = new LinkLabel();
+                banner.Dock = DockStyle.Bottom;
+                banner.Text = Referee.download_banner;
+                banner.Click += delegate { Global.open_url(Referee.download_url); };
+                Controls.Add(banner);
+            }
+
+            add("Lists", delegate { new OpenDatabase().ShowDialog(); });
+            add("New E-Mail", delegate { DataSource ds = null; new CreateEmail(ref ds).ShowDialog(); });
+            add("New Subscriptions", button_newsubscriptions_Click);
+            add("Tracking Data", delegate { Tracking_Delivery.show_tracking_data(); });
+            add("Users", delegate { new AdminUsersWindow().ShowDialog(); });
+            add("Check for Updates", button_update_Click);
+            Localization.localize(this);
+            FormClosed += delegate { Application.Exit(); };
+        }
+
+        private void add(string text, EventHandler click)
+        {
+            Button b = new Button();
+            b.Text = text;
+            b.Size = new Size(160, 50);
+            b.Click += delegate(object sender, EventArgs e)
+            {
+                try
+                {
+                    click(sender, e);
+                }
+                catch (Exception ex)
+                {
+                    MyMessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            };
+            panel1.Controls.Add(b);
+        }
+
+        /// <summary>
+        /// A list chosen in OpenDatabase, or null when the user left it.
+        /// </summary>
+        public static DataSource choose_list()
+        {
+            OpenDatabase od = new OpenDatabase();
+            if (od.ShowDialog() != DialogResult.OK)
+                return null;
+            return od.datasource;
+        }
+
+        private void button_newsubscriptions_Click(object sender, EventArgs e)
+        {
+            DataSource ds = choose_list();
+            if (ds != null)
+                new NewSubscriptions(ref ds).ShowDialog();
+        }
+
+        private void button_update_Click(object sender, EventArgs e)
+        {
+            Update u = new Update();
+            if (u.check_version())
+                u.ShowDialog();
+            else
+                MyMessageBox.Show("No update available.", "Check for Updates");
+        }
+    }
+}
