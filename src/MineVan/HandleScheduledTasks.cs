@@ -205,11 +205,13 @@ namespace MineVan
         /// FileShare.None makes a second open of the lock file fail while another handle holds it.
         /// Any exception, including a missing app directory, reports the lock as taken.
         /// </summary>
+        static FileStream lock_file;
+
         static public bool obtain_lock()
         {
             try
             {
-                System.IO.File.Open(Paths.appdir() + "scheduler.lck", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+                lock_file = System.IO.File.Open(Paths.appdir() + "scheduler.lck", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
             }
             catch
             {
@@ -259,6 +261,7 @@ namespace MineVan
                     }
                 }
             }
+            lock_file.Close();
         }
 
         /// <summary>
@@ -484,6 +487,7 @@ namespace MineVan
                             else
                             {
                                 Log.add("Task '" + task.name + "': Successfully executed.");
+                                task.num_errors = 0;
                                 task.runs++;
                                 // A max_runs of 0 means unlimited. Example: with max_runs 3, the
                                 // third success sets runs to 3 and deactivates the task in the

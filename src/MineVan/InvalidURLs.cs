@@ -307,9 +307,12 @@ namespace MineVan
 
 		bool is_prohibited_url(ref InvalidURL url)
 		{
-			// is feature prohibited
-			if (!Features.has_feature(0)) return false;
-			return false;
+			// is feature prohibited: unregistered accounts may only link to their own domain
+			if (Features.has_feature(Features.REGISTERED)) return false;
+			string domain = "", own = "";
+			get_webserver_domain(url.URL, ref domain);
+			Global.get_domain_from_email(Server.username, ref own);
+			return domain != own && !domain.EndsWith("." + own);
 		}
 
 		/// <summary>

@@ -86,6 +86,7 @@ namespace MineVan
                 switch (license)
                 {
                     case 0:
+                    case 1:
                         minimum_remote_version = minimum_remote_version_free_edition;
                         break;
 
