@@ -400,6 +400,16 @@ namespace MineVan
 		
 		
 		/// <summary>
+		/// The same checks as Load without the window, for unattended sends: true when nothing
+		/// was found.
+		/// </summary>
+		public bool check()
+		{
+			get_invalid_urls(get_urls());
+			return invalid_urls.Count == 0;
+		}
+
+		/// <summary>
 		/// Decides whether the user sees the dialog at all: it shows only when at least one problem
 		/// was found.
 		/// </summary>

@@ -45,6 +45,11 @@ namespace MineVan
                     HandleScheduledTasks.doit();
                     return;
                 }
+                if (c["user"] != null)
+                {
+                    CreateEmail.send_command_line(c);
+                    return;
+                }
             }
 
 
