@@ -118,7 +118,7 @@ public class DataSourceIMAP: DataSource
             {
                 // Every row marked seen gets the flag added, whether it changed or not; adding a
                 // flag the message already has leaves it unchanged on the server.
-                if (row["Seen"].ToString() == "True")
+                if (row.RowState != DataRowState.Deleted && row["Seen"].ToString() == "True")
                 {
                     if (!isloggedin)
                     {
@@ -129,7 +129,7 @@ public class DataSourceIMAP: DataSource
                     client.SetMessageFlags(row["ID"].ToString(), ImapFlagAction.Add, ImapMessageFlags.Seen);
                 }
 
-                if (row["Answered"].ToString() == "True")
+                if (row.RowState != DataRowState.Deleted && row["Answered"].ToString() == "True")
                 {
                     if (!isloggedin)
                     {
@@ -146,7 +146,7 @@ public class DataSourceIMAP: DataSource
                         login();
                         isloggedin = true;
                     }
-                    client.DeleteMessage(row["ID"].ToString());
+                    client.DeleteMessage(row["ID", DataRowVersion.Original].ToString());
                 }
             }
 

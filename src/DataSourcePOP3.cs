@@ -107,11 +107,6 @@ class DataSourcePOP3 : DataSource
             // to them.
             dt.Rows.Clear();
 
-            if (limit)
-            {
-                return true;
-            }
-
             progresslocal = new ProgressLocal("Downloading headers...");
             // One call fetches the list with all list fields for every message, and the loop reads
             // From, To, Date, Subject and UniqueId from it.
