@@ -68,10 +68,11 @@ class DataSourceCSV : DataSource
     {
         MineVan.DataSourceCSV_Delimiter df = new MineVan.DataSourceCSV_Delimiter(source);
         if (df.ShowDialog() != DialogResult.OK) return false;
-        // Both values are kept only when the dialog returns OK; cancelling leaves them and the
+        // The values are kept only when the dialog returns OK; cancelling leaves them and the
         // selection unchanged.
         aux1 = df.delimiter;
         aux2 = df.characterset;
+        aux3 = df.header;
         return true;
     }
 

@@ -76,6 +76,7 @@ namespace MineVan
             this.listBox1.Size = new System.Drawing.Size(525, 264);
             this.listBox1.Sorted = true;
             this.listBox1.TabIndex = 8;
+            this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
             // 
             // completionPage1
             // 

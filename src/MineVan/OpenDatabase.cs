@@ -489,6 +489,8 @@ namespace MineVan
             listView2.Items.Clear();
             for (int i = 1; i < sources.Count; i++)
             {
+                // ids no kind uses have no entry.
+                if (sources.source[i] == null) continue;
                 datasource = sources.source[i];
                 li = this.listView2.Items.Add(datasource.type());
                 li.SubItems.Add(datasource.details());
