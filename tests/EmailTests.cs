@@ -73,6 +73,7 @@ public class EmailCheckTests
             MineVan.Update u = new MineVan.Update();
             Assert.True(u.check_version());
             Assert.False(((System.Windows.Forms.Button)field(u, "button2")).Enabled);
+            Branding.Version_Homepage = f = Path.GetTempFileName();
             File.WriteAllText(f, current + "\nx\nx\n" + current + "\n" + current + "\nnone\n" + current + "\n" + current + "\n");
             Assert.False(new MineVan.Update().check_version());
         }
