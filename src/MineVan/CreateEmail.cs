@@ -200,10 +200,13 @@ namespace MineVan
             return true;
         }
 
-        private static string header(string s)
+        /// <summary>
+        /// A header text: quoted when it is a display name and plain ASCII, else an encoded word.
+        /// </summary>
+        private static string header(string s, bool name)
         {
             if (Encoding.UTF8.GetByteCount(s) == s.Length)
-                return s;
+                return name && s != "" ? "\"" + s.Replace("\"", "") + "\"" : s;
             return "=?utf-8?B?" + Convert.ToBase64String(Encoding.UTF8.GetBytes(s)) + "?=";
         }
 
@@ -219,9 +222,9 @@ namespace MineVan
         private string mailmessage()
         {
             string boundary = "=_MineVan_Part";
-            return "From: " + header(textBox_from.Text) + " <" + Server.username + ">\r\n"
-                + "To: " + header(textBox_to.Text.Trim()) + " <DUMMYADDRESS@ZENDENEX.COM>\r\n"
-                + "Subject: " + header(textBox_subject.Text) + "\r\n"
+            return "From: " + header(textBox_from.Text, true) + " <" + Server.username + ">\r\n"
+                + "To: " + header(textBox_to.Text.Trim(), true) + " <DUMMYADDRESS@ZENDENEX.COM>\r\n"
+                + "Subject: " + header(textBox_subject.Text, false) + "\r\n"
                 + "MIME-Version: 1.0\r\nContent-Type: multipart/alternative; boundary=\"" + boundary + "\"\r\n\r\n"
                 + part(boundary, "text/plain", textBox_text.Text) + part(boundary, "text/html", textBox_html.Text)
                 + "--" + boundary + "--\r\n";
