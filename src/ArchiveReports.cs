@@ -70,6 +70,8 @@ class OpenedEmail
     public int total = 0;
     public int different_users = 0;
     public string avg_reading_time = "";
+    public int reading_time_sum = 0;
+    public int reading_time_num = 0;
 }
 
 /// <summary>
@@ -278,6 +280,8 @@ class Cache
                         n++;
                     }
                 }
+                l.reading_time_sum = s;
+                l.reading_time_num = n;
                 // Integer mean, truncated. Example: readings 30, 95 and 700 skip 700, giving s=125
                 // and n=2, so s=62, which is 1 minute and 2 seconds, shown as "1:02".
                 s = (int)(s / n);
@@ -778,11 +782,21 @@ class Cache
     }
 
     /// <summary>
-    /// Has no "all" branch, so any id, "all" included, goes straight to the open-log lookup for
-    /// that id.
+    /// For "all", the mean over the counted readings of every job, in the same m:ss form.
     /// </summary>
     public string get_reading_time(string id)
     {
+        if (id == "all")
+        {
+            int s = 0, n = 0;
+            foreach (JobInfo j in this.jobinfos)
+            {
+                s += this.get_opened_email(j.id).reading_time_sum;
+                n += this.get_opened_email(j.id).reading_time_num;
+            }
+            if (n == 0) return "Unknown";
+            return (s / n / 60).ToString() + ":" + (s / n % 60).ToString("00");
+        }
         OpenedEmail openedemail = this.get_opened_email(id);
         return openedemail.avg_reading_time;
     }
@@ -833,13 +847,20 @@ class Cache
     }
 
     /// <summary>
-    /// Combines two per-URL lists: a URL present in both gets its clicks added onto l1's entry,
-    /// URLs only in l2 are appended, and the result is re-sorted by clicks.
+    /// Combines two per-URL lists into a new one: l1's entries are copied, a URL present in both
+    /// gets its clicks added onto the copy, URLs only in l2 are appended, and the result is
+    /// re-sorted by clicks. Neither list, nor the cached entries in it, is changed.
     /// </summary>
     private List<NumClickedLinks> merge_num_clicked_links(List<NumClickedLinks> l1, List<NumClickedLinks> l2)
     {
         List<NumClickedLinks> l = new List<NumClickedLinks>();
-        l = l1;
+        foreach (NumClickedLinks n1 in l1)
+        {
+            NumClickedLinks n = new NumClickedLinks();
+            n.url = n1.url;
+            n.clicks = n1.clicks;
+            l.Add(n);
+        }
 
         foreach (NumClickedLinks n2 in l2)
         {

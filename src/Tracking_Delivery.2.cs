@@ -237,13 +237,12 @@ class Tracking_Delivery
             {
                 tracking_entries.Add(entry);
 
-                c_last_access = Convert.ToInt32(dataTable.Rows[i]["Time"]);
+                // A new address is seeded like the first one: its first row's Status with
+                // last_access 0, and the row is then weighed below like the others.
                 entry = new Tracking_Delivery_entry();
-                entry.last_access = c_last_access;
                 entry.delivery_code = Convert.ToInt32(dataTable.Rows[i]["Status"]);
                 entry.EmailAddress = dataTable.Rows[i]["EmailAddress"].ToString();
             }
-            else
             {
                 // extend range
                 c_last_access = Convert.ToInt32(dataTable.Rows[i]["Time"]);
@@ -278,11 +277,11 @@ class Tracking_Delivery
     {
         System.DateTime last_access = new System.DateTime();
 
-        // If nothing is loaded yet, this sets the flag and runs a Tracking_Open instance's
-        // update_tracking_entries before reading tracking_entries.
+        // If nothing is loaded yet, this sets the flag and runs update_tracking_entries before
+        // reading tracking_entries.
         if (!tracking_entries_loaded)
         {
-            Tracking_Open tracking = new Tracking_Open();
+            Tracking_Delivery tracking = new Tracking_Delivery();
             tracking_entries_loaded = true;
             tracking.update_tracking_entries();
         }

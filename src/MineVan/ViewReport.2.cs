@@ -554,7 +554,7 @@ namespace MineVan
                     display_sendreportdata(9);
                     break;
                 case "Data (DoNotSend) Sendreport":
-                    display_sendreportdata(STYLE_OPENSUMMARY);
+                    display_sendreportdata(10);
                     break;
                 case "Data (All Errors) Sendreport":
                     display_sendreportdata(-2);
