@@ -167,6 +167,7 @@ namespace MineVan
             graphics_style(0);
             sendreportgraph.Series.Clear();
             Dundas.Charting.WinControl.Series s = sendreportgraph.Series.Add("Delivery Report");
+            s.Type = Dundas.Charting.WinControl.SeriesChartType.Pie;
             string[] names = { "Emails Successfully Sent", "User Unknown", "Host Unknown", "Mailbox Full", "Relaying Denied", "Other Errors", "Delivery in Progress" };
             int[] numbers = { cache.get_successful("all"), cache.get_user_unknown("all"), cache.get_host_unknown("all"), cache.get_mailbox_full("all"), cache.get_relaying_denied("all"), cache.get_other_errors("all"), cache.get_not_yet_sent("all") };
             for (int i = 0; i < names.Length; i++)

@@ -55,7 +55,7 @@ namespace MineVan
         private RadioButton radioButton6, radioButton7, radioButton8;
         private Dundas.Charting.WinControl.Chart chart1, chart4, column_chart, openclickgraph, sendreportgraph;
         private Dundas.Maps.WinControl.MapControl mapControl1;
-        private UnknownHtmlEditor.HtmlEditor htmlEditor1;
+        private HtmlEditorControl.HtmlEditor htmlEditor1;
 
         public ViewReport(List<JobInfo> jobinfos)
         {
@@ -119,7 +119,7 @@ namespace MineVan
             column_chart = new Dundas.Charting.WinControl.Chart(); openclickgraph = new Dundas.Charting.WinControl.Chart();
             sendreportgraph = new Dundas.Charting.WinControl.Chart();
             mapControl1 = new Dundas.Maps.WinControl.MapControl();
-            htmlEditor1 = new UnknownHtmlEditor.HtmlEditor();
+            htmlEditor1 = new HtmlEditorControl.HtmlEditor();
 
             // menuStrip1, statusStrip1
             ToolStripMenuItem menu_file = new ToolStripMenuItem("File");
