@@ -4,6 +4,7 @@
  * program.
  */
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -40,6 +41,7 @@ namespace MineVan
             add("Lists", delegate { new OpenDatabase().ShowDialog(); });
             add("New E-Mail", delegate { DataSource ds = null; new CreateEmail(ref ds).ShowDialog(); });
             add("New Subscriptions", button_newsubscriptions_Click);
+            add("Reports", button_reports_Click);
             add("Tracking Data", delegate { Tracking_Delivery.show_tracking_data(); });
             add("Users", delegate { new AdminUsersWindow().ShowDialog(); });
             add("Check for Updates", button_update_Click);
@@ -82,6 +84,58 @@ namespace MineVan
             DataSource ds = choose_list();
             if (ds != null)
                 new NewSubscriptions(ref ds).ShowDialog();
+        }
+
+        /// <summary>
+        /// The account's jobs as the server lists them (LISTJOBS).
+        /// </summary>
+        public static List<JobInfo> list_jobs()
+        {
+            List<JobInfo> jobs = new List<JobInfo>();
+            Server server = new Server();
+            Server.connect(ref server);
+            server.send_command(Server.CMD_LISTJOBS);
+            while (server.incoming_command.cmd_no != Server.CMD_EOT)
+            {
+                if (!server.receive_command())
+                    throw new MyException("Connection was aborted. Check your internet connection.");
+                JobInfo j = new JobInfo();
+                if (server.incoming_command.cmd_no == Server.CMD_LISTJOBS && j.set_string(server.incoming_command.data))
+                    jobs.Add(j);
+            }
+            server.close();
+            return jobs;
+        }
+
+        /// <summary>
+        /// Opens the report of the jobs the user checks in the account's job list.
+        /// </summary>
+        private void button_reports_Click(object sender, EventArgs e)
+        {
+            List<JobInfo> jobs = list_jobs();
+            Form f = new Form();
+            f.Text = Localization.localize2("Reports");
+            f.StartPosition = FormStartPosition.CenterParent;
+            f.ClientSize = new Size(420, 300);
+            CheckedListBox list = new CheckedListBox();
+            list.SetBounds(10, 10, 400, 240);
+            list.CheckOnClick = true;
+            foreach (JobInfo j in jobs)
+                list.Items.Add(j.datetime.ToLocalTime() + "  " + j.jobname + " (" + j.listname + ")");
+            Button ok = new Button();
+            ok.Text = "OK";
+            ok.DialogResult = DialogResult.OK;
+            ok.SetBounds(335, 262, 75, 28);
+            f.Controls.Add(list);
+            f.Controls.Add(ok);
+            f.AcceptButton = ok;
+            Localization.localize(f);
+            if (f.ShowDialog() != DialogResult.OK || list.CheckedIndices.Count == 0)
+                return;
+            List<JobInfo> selected = new List<JobInfo>();
+            foreach (int i in list.CheckedIndices)
+                selected.Add(jobs[i]);
+            new ViewReport(selected).ShowDialog();
         }
 
         private void button_update_Click(object sender, EventArgs e)
