@@ -445,9 +445,11 @@ class Session
             return "The number of e-mails of your account (" + rec[5] + ") would be exceeded.";
 
         string jobs = StandInServer.sub_dir(user, "jobs");
-        int jobid = StandInServer.unixtime();
-        while (File.Exists(Path.Combine(jobs, jobid + ".job")))
-            jobid++;
+        // The id is the send time, as Time.id_to_datetime reads it (UTC, yyyyMMddHHmmss, then ms).
+        DateTime t = DateTime.UtcNow;
+        while (File.Exists(Path.Combine(jobs, t.ToString("yyyyMMddHHmmssfff") + ".job")))
+            t = t.AddMilliseconds(1);
+        string jobid = t.ToString("yyyyMMddHHmmssfff");
         string outbox = StandInServer.sub_dir(user, "outbox"), now = StandInServer.unixtime().ToString();
         StringBuilder log = new StringBuilder("EmailAddress;Status;Time\n");
         for (int n = 0; n < count; n++)
@@ -474,7 +476,7 @@ class Session
         rec[4] = (Convert.ToInt32(rec[4]) + count).ToString();
         rec[16] = (Convert.ToInt32(rec[16]) + count).ToString();
         StandInServer.write_record(rec);
-        send(19, 0, jobid.ToString());
+        send(19, 0, jobid);
         send(18, 0, count.ToString());
         return null;
     }
