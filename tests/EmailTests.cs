@@ -4,7 +4,9 @@
  */
 using System;
 using System.Collections;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Xunit;
 
@@ -84,5 +86,161 @@ public class EmailCheckTests
             c.write();
             File.Delete(f);
         }
+    }
+}
+
+/// <summary>
+/// Saved e-mails and scheduled mailings against the stand-in server, with a list of two Outlook
+/// contacts on the Redemption stand-in saved as database0.
+/// </summary>
+public class SchedulerTests : IClassFixture<StandInServerFixture>
+{
+    StandInServerFixture f;
+    const string message = "From: \"Club\" <demo>\r\nTo: \"[FirstName]\" <DUMMYADDRESS@ZENDENEX.COM>\r\nSubject: News\r\nMIME-Version: 1.0\r\n"
+        + "Content-Type: text/html; charset=utf-8\r\n\r\n<p>Hello [FirstName]</p><a href=\"[UNSUBSCRIPTIONLINK]\">unsubscribe</a>\r\n";
+
+    public SchedulerTests(StandInServerFixture fixture)
+    {
+        f = fixture;
+        Global.HideWindows(true);
+        Server.username = "demo";
+        Server.password = "secret";
+        File.Delete(LocalConfig.filename());
+        Environment.SetEnvironmentVariable("MINEVAN_OUTLOOK_STORE", Path.Combine(f.dir, "outlook.xml"));
+        DataSource list = new DataSourceOutlook();
+        list.name = "contacts"; list.table = list.source = "Personal Folders/Contacts "; list.email_address_field = "Email1Address";
+        DataSource ds = null;
+        Assert.True(new DataSources().open_by_string("database0", list.generate_open_string(), ref ds));
+        foreach (string name in ds.datatable().Rows.Count == 0 ? new[] { "ann", "bob" } : new string[0])
+        {
+            DataRow r = ds.datatable().NewRow();
+            r["Email1Address"] = name + "@example.com";
+            r["FirstName"] = name;
+            ds.datatable().Rows.Add(r);
+        }
+        ds.update();
+        Config c = new NetConfig();
+        c.read();
+        c.set("database0", list.generate_open_string());
+        c.write();
+        foreach (ListItem li in new ListItems().get_all((new ScheduledTask()).ListItemName))
+            li.delete2();
+    }
+
+    int outbox()
+    {
+        return Directory.GetFiles(f.dir, "*.eml", SearchOption.AllDirectories).Count(p => p.Contains("outbox"));
+    }
+
+    /// <summary>
+    /// A mailing of a new saved e-mail to database0 every hour, mirrored into the local tasks.
+    /// </summary>
+    ScheduledTask mailing(string computer, int num_errors)
+    {
+        SavedEmail se = new SavedEmail();
+        se.name = "news";
+        se.set_mailmessage(message);
+        se.html_changed = true;
+        Assert.True(se.create_without_user2());
+        ScheduledTask t = new ScheduledTask();
+        t.name = "hourly"; t.savedemail = se.key; t.list = "database0"; t.interval = 60; t.computer = computer; t.num_errors = num_errors;
+        Assert.True(t.create_without_user2());
+        HandleScheduledTasks.sync_net_to_local();
+        return t;
+    }
+
+    static T reload<T>(ListItem li, bool local) where T : ListItem
+    {
+        ListItems items = new ListItems();
+        items.local = local;
+        return (T)items.FromKey(li.key);
+    }
+
+    LocalScheduledTask local_task(string password, int num_errors, int last_executed)
+    {
+        LocalScheduledTask t = new LocalScheduledTask();
+        t.name = "local"; t.username = "demo"; t.password = password; t.active = true; t.interval = 60; t.days = "1111111";
+        t.times = "000000000000000000000000"; t.computer = Environment.MachineName; t.num_errors = num_errors; t.last_executed = last_executed;
+        Assert.True(t.create_without_user2());
+        return t;
+    }
+
+    [Fact]
+    public void saved_email_is_created_loaded_and_deleted()
+    {
+        SavedEmail se = new SavedEmail();
+        se.name = "Spring news"; se.description = "für alle";
+        se.set_mailmessage(message);
+        se.text_changed = true;
+        Assert.True(se.create_without_user2());
+        SavedEmail back = reload<SavedEmail>(se, false);
+        Assert.Equal(new object[] { "Spring news", "für alle", true, false }, new object[] { back.name, back.description, back.text_changed, back.html_changed });
+        Assert.Equal(message, back.get_mailmessage());
+        Assert.True(back.delete2());
+        Assert.Null(new ListItems().FromKey(se.key));
+        NetFile nf = new NetFile();
+        nf.filename = se.key + ".user";
+        Assert.False(nf.exists_server());
+    }
+
+    [Fact]
+    public void a_due_task_sends_once_clears_its_errors_and_is_not_due_on_the_next_run()
+    {
+        int before = outbox();
+        ScheduledTask t = mailing(Environment.MachineName, 1);
+        HandleScheduledTasks.doit();
+        Assert.Equal(before + 2, outbox());
+        ScheduledTask back = reload<ScheduledTask>(t, false);
+        Assert.Equal(new[] { 1, 0 }, new[] { back.runs, back.num_errors });
+        HandleScheduledTasks.doit();
+        Assert.Equal(before + 2, outbox());
+    }
+
+    [Fact]
+    public void a_task_for_another_computer_is_left_alone()
+    {
+        int before = outbox();
+        ScheduledTask t = mailing("OTHER-PC", 0);
+        HandleScheduledTasks.doit();
+        Assert.Equal(before, outbox());
+        Assert.Equal(0, reload<ScheduledTask>(t, false).runs);
+    }
+
+    [Fact]
+    public void a_failing_login_raises_num_errors_and_backs_off()
+    {
+        // one earlier error retries at once; the second waits five minutes from the last run
+        LocalScheduledTask t = local_task("wrong", 1, Time.time_to_unixtime(DateTime.Now));
+        HandleScheduledTasks.doit();
+        Assert.Equal(2, reload<LocalScheduledTask>(t, true).num_errors);
+        HandleScheduledTasks.doit();
+        Assert.Equal(2, reload<LocalScheduledTask>(t, true).num_errors);
+    }
+
+    [Fact]
+    public void the_lock_file_keeps_a_second_run_out()
+    {
+        LocalScheduledTask t = local_task("wrong", 0, 0);
+        Assert.True(HandleScheduledTasks.obtain_lock());
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        HandleScheduledTasks.doit();
+        Assert.Equal(0, reload<LocalScheduledTask>(t, true).num_errors);
+        ((FileStream)typeof(HandleScheduledTasks).GetField("lock_file", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Close();
+        HandleScheduledTasks.doit();
+        Assert.Equal(1, reload<LocalScheduledTask>(t, true).num_errors);
+    }
+
+    [Fact]
+    public void the_command_line_logs_in_opens_the_list_and_sends()
+    {
+        int before = outbox();
+        string html = Path.Combine(f.dir, "news.html");
+        File.WriteAllText(html, "<p>Hi [FirstName]</p><a href=\"[UNSUBSCRIPTIONLINK]\">unsubscribe</a>\n");
+        CommandLine c = new CommandLine();
+        c.init(new[] { "/user", "demo", "/pass", "secret", "/list", "contacts", "/subject", "Weekly", "news", "/loadhtml", html });
+        Assert.True(MineVan.CreateEmail.send_command_line(c));
+        Assert.Equal(before + 2, outbox());
+        Assert.Contains("Weekly news", File.ReadAllText(Directory.GetFiles(f.dir, "*.eml", SearchOption.AllDirectories).Where(p => p.Contains("outbox")).OrderBy(File.GetLastWriteTime).Last()));
     }
 }

@@ -196,7 +196,7 @@ namespace MineVan
             {
                 return warn(Localization.localize2("The email could not be sent: ") + ex.Message);
             }
-            MyMessageBox.Show(Localization.localize2("Your email has been handed to the server for delivery."), Localization.localize2(title));
+            MyMessageBox.Show(Localization.localize2("Your email has been handed to the server for delivery. Emails sent: ") + email.sent_emails, Localization.localize2(title));
             return true;
         }
 
