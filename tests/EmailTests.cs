@@ -34,6 +34,8 @@ public class EmailCheckTests
         sp.add_message("Cheap VIAGRA and a casino bonus");
         Assert.Equal(SpamProtection.SPAMSURE, SpamProtection.getstatus());
         Assert.Contains("SPAM: viagra", SpamProtection.get_spamreasons());
+        // the shared status would refuse every later mailing of this process
+        typeof(SpamProtection).GetField("status", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, SpamProtection.SPAMFREE);
     }
 
     [Fact]
