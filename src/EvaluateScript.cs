@@ -181,11 +181,10 @@ class Operator_HasOpenedEmail : Operator
                 }
 
                 Tracking_Open t = new Tracking_Open();
-                int days, weeks, months, years;
-                months = days = weeks = years = 0;
-                // The days, weeks, months and years values that find fills in are not used; only
-                // its bool decides the result.
-                if (t.find(this.parameters[0], ref days, ref weeks, ref months, ref years, n) == false)
+                int last_access, opens, mobile_opens, mobile_os;
+                last_access = opens = mobile_opens = mobile_os = 0;
+                // The values that find fills in are not used; only its bool decides the result.
+                if (t.find(this.parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, n) == false)
                 {
                     result = "false";
                     return true;

@@ -79,6 +79,7 @@ internal class Operator_Execute : Operator
                     p.WaitForExit();
                 }
 
+                result = "";
                 return true;
             }
             catch

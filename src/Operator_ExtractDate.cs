@@ -96,9 +96,8 @@ class Operator_ExtractDate : Operator
 				}
 				else
 				{
-					// Any other character ends a candidate. Three valid pieces return true and
-					// three invalid pieces clear date. Any other piece count keeps date, so later
-					// digits are joined onto it.
+					// Any other character ends a candidate. Three valid pieces return true;
+					// anything else clears date, so stray digits are not joined onto a later date.
 					string[] str_arr = StringUtil.str_to_strarray(date, separator.ToString());
 					if (str_arr.Length == 3)
 					{
@@ -113,9 +112,8 @@ class Operator_ExtractDate : Operator
 									return true;
 							}
 						}
-
-						date = "";
 					}
+					date = "";
 				}
 				break;
 			}
@@ -184,18 +182,12 @@ class Operator_ExtractDate : Operator
 		if (month == null)
 			return false;
 
-		if (str.IndexOf("1st") != -1)
-			day = "01";
-		if (str.IndexOf("2nd") != -1)
-			day = "02";
-		if (str.IndexOf("3rd") != -1)
-			day = "03";
-
-		// Counts down from 31 because "24th" also contains "4th", so the longer ordinal must be
-		// found first. A match here also overrides a day taken from "1st", "2nd" or "3rd".
-		for (int i = 31; i >= 4; i--)
+		// Counts down from 31 because "24th" also contains "4th" and "21st" contains "1st", so
+		// the longer ordinal must be found first.
+		for (int i = 31; i >= 1; i--)
 		{
-			if (str.IndexOf(i.ToString()+"th") != -1)
+			string suffix = (i % 10 == 1 && i != 11) ? "st" : (i % 10 == 2 && i != 12) ? "nd" : (i % 10 == 3 && i != 13) ? "rd" : "th";
+			if (str.IndexOf(i.ToString()+suffix) != -1)
 			{
 				day = i.ToString();
 

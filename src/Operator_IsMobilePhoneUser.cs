@@ -3,7 +3,7 @@
  * Tracking_Open lookup, with an optional day count as the second argument. The constructor sets
  * the name, category, syntax, help text and worked examples that describe the function. evaluate
  * first lets init_evaluate parse the call into parameters. It then sets result to "true" only when
- * the lookup finds the address and reports a non-zero access count. Errors never escape: they set
+ * the lookup finds the address and reports opens from a mobile phone. Errors never escape: they set
  * execution_failed with a reason, and evaluate still returns true so the caller treats the call as
  * processed.
  */
@@ -101,19 +101,19 @@ class Operator_IsMobilePhoneUser : Operator
 
                 Tracking_Open tracking_open = new Tracking_Open();
 
-                int first_access = 0;
                 int last_access = 0;
-                int number_accesses = 0;
-                int open_code = 0;
+                int opens = 0;
+                int mobile_opens = 0;
+                int mobile_os = 0;
 
-                // Only the return value and number_accesses decide the answer; first_access,
-                // last_access and open_code are filled by the lookup but not read here.
+                // Only the return value and mobile_opens decide the answer; last_access, opens
+                // and mobile_os are filled by the lookup but not read here.
                 if (!tracking_open.find(
                     parameters[0],
-                    ref first_access,
                     ref last_access,
-                    ref number_accesses,
-                    ref open_code,
+                    ref opens,
+                    ref mobile_opens,
+                    ref mobile_os,
                     considered_days))
                 {
                     // An address with no tracking record counts as "false", not as an error.
@@ -121,8 +121,8 @@ class Operator_IsMobilePhoneUser : Operator
                     return true;
                 }
 
-                // A record that exists but has zero accesses also gives "false".
-                if (number_accesses == 0)
+                // A record that exists but has no mobile opens also gives "false".
+                if (mobile_opens == 0)
                 {
                     result = "false";
                     return true;

@@ -2,7 +2,7 @@
  * Formula operator TimeOfLastOpenedEmail(s[;n]). The constructor sets its help text and two
  * examples: one uses a literal address, and one reads [Email_Address] from the row. evaluate looks
  * the address up in the open-tracking store via Tracking_Open.find. It reads the value written
- * into visits as a Unix time and returns it as a DateTime string in the current culture's format,
+ * into last_access as a Unix time and returns it as a DateTime string in the current culture's format,
  * or returns Never when find reports no match.
  */
 using System;
@@ -57,21 +57,21 @@ class Operator_TimeOfLastOpenedEmail : Operator
                 if ((parameters.Count == 2) && int.TryParse(parameters[1], out days)) maxdays = days;
 
                 Tracking_Open to  = new Tracking_Open();
-                int visits        = 0;
-                int visits_since  = 0;
-                int visits_first  = 0;
-                int visits_toroot = 0;
+                int last_access   = 0;
+                int opens         = 0;
+                int mobile_opens  = 0;
+                int mobile_os     = 0;
 
-                // Only visits is used afterwards. The other counters are filled by find but
+                // Only last_access is used afterwards. The other counters are filled by find but
                 // ignored by this operator.
-                if (!to.find(parameters[0], ref visits, ref visits_since, ref visits_first, ref visits_toroot, maxdays)) {
+                if (!to.find(parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, maxdays)) {
                     result = "Never";
                     return true;
                 }
 
                 DateTime dt = new DateTime();
                 // Converts the stored Unix time back to a DateTime before formatting it.
-                Time.unixtime_to_time(visits, ref dt);
+                Time.unixtime_to_time(last_access, ref dt);
                 result = dt.ToString();
                 return true;
             } catch {

@@ -71,6 +71,7 @@ class Operator_WriteFile : Operator
                 if (overwrite_mode || !System.IO.File.Exists(parameters[0]))
                 {
                     LocalFile.string_to_file(parameters[1], parameters[0], encoding_int);
+                    result = "";
 
                     return true;
                 }

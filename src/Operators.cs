@@ -237,13 +237,15 @@ class Operators
         // When no operator accepts op, result is left untouched and the three flags stay false.
         for (int i = 0; i < num_operators; i++) {
             // A true return from evaluate2 means this operator handled op, so its flags are taken
-            // and the search ends.
-            if (operators[i].evaluate2(ref database_row, op, ref result, ref datasource)) {
-                donotsend               = operators[i].donotsend;
-                execution_failed        = operators[i].execution_failed;
-                execution_failed_reason = operators[i].execution_failed_reason;
-                donotaddtolist          = operators[i].donotaddtolist;
-                returns_parameter_list  = operators[i].returns_parameter_list;
+            // and the search ends. Each try runs on a copy of the entry, so nested calls of one
+            // function keep their own parameters.
+            Operator o = operators[i].copy();
+            if (o.evaluate2(ref database_row, op, ref result, ref datasource)) {
+                donotsend               = o.donotsend;
+                execution_failed        = o.execution_failed;
+                execution_failed_reason = o.execution_failed_reason;
+                donotaddtolist          = o.donotaddtolist;
+                returns_parameter_list  = o.returns_parameter_list;
                 return;
             }
         }

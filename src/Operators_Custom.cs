@@ -86,19 +86,19 @@ class Operator_NumberOfOpenedEmails : Operator
 
                 Tracking_Open tracking = new Tracking_Open();
 
-                int sumdifferent_emails = 0;
-                int sumraw = 0;
-                int sum_unique_sessions = 0;
-                int sum_not_unique_sessions = 0;
+                int last_access = 0;
+                int opens = 0;
+                int mobile_opens = 0;
+                int mobile_os = 0;
 
-                // find fills all four sums by reference, but only sumraw becomes the result. A
+                // find fills all four values by reference, but only opens becomes the result. A
                 // false return from find yields "0" rather than a failure.
-                if (tracking.find(parameters[0], ref sumdifferent_emails, ref sumraw, ref sum_unique_sessions, ref sum_not_unique_sessions, histdays) == false)
+                if (tracking.find(parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, histdays) == false)
                 {
                     result = "0";
                     return true;
                 }
-                result = sumraw.ToString();
+                result = opens.ToString();
                 return true;
             }
             catch { }

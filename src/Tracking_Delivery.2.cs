@@ -278,11 +278,11 @@ class Tracking_Delivery
     {
         System.DateTime last_access = new System.DateTime();
 
-        // If nothing is loaded yet, this sets the flag and runs a Tracking_Open instance's
-        // update_tracking_entries before reading tracking_entries.
+        // If nothing is loaded yet, this sets the flag and runs update_tracking_entries before
+        // reading tracking_entries.
         if (!tracking_entries_loaded)
         {
-            Tracking_Open tracking = new Tracking_Open();
+            Tracking_Delivery tracking = new Tracking_Delivery();
             tracking_entries_loaded = true;
             tracking.update_tracking_entries();
         }

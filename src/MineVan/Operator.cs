@@ -39,6 +39,17 @@ namespace MineVan
         {
         }
 
+        /// <summary>
+        /// A copy with its own parameter list, so a nested call of the same function cannot
+        /// overwrite the outer call's parameters.
+        /// </summary>
+        public Operator copy()
+        {
+            Operator o = (Operator)MemberwiseClone();
+            o.parameters = new List<string>();
+            return o;
+        }
+
         protected void init()
         {
         }
@@ -100,6 +111,7 @@ namespace MineVan
             donotsend = false;
             execution_failed = false;
             donotaddtolist = false;
+            execution_failed_reason = "";
             if (!is_this_op(op))
                 return false;
 
@@ -221,7 +233,7 @@ namespace MineVan
                 if (i + 2 < parameters_str.Length && current == "" &&
                     parameters_str[i] == '<' && parameters_str[i + 1] == '<' && parameters_str[i + 2] == '<')
                     quoted = true;
-                if (i >= 6 && parameters_str[i] == '>' && parameters_str[i - 1] == '>' && parameters_str[i - 2] == '>')
+                if (i >= 5 && parameters_str[i] == '>' && parameters_str[i - 1] == '>' && parameters_str[i - 2] == '>')
                     quoted = false;
 
                 if (!quoted)

@@ -26,14 +26,14 @@ namespace MineVan
             Thread t = new Thread(new ThreadStart(Dictionaries.init));
             t.Start();
 
-            Operators.init();
-
             Garbage.new_garbage();
 
             if (Branding.get() == false)
             {
                 return;
             }
+
+            Operators.init();
 
             // Other arguments are ignored and the interactive start-up continues.
             if (args.Length > 0)
