@@ -24,7 +24,7 @@ class Operator_ExtractEmailAddresses : Operator
         examples.Add(example);
 
         example = new Operator_Example();
-        example.command = "Evaluate(GetWord(ExtractEmailAddresses([Text]);1))";
+        example.command = "Evaluate(ExtractEmailAddresses([Text]))";
         assumption = new Operator_Assumption();
         assumption.token = "[Text]";
         assumption.value = "From: John Doe <john.doe@example.com>";
