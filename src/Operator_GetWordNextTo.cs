@@ -49,7 +49,7 @@ class Operator_GetWordNextTo : Operator
             try
             {
                 List<string> words = new List<string>();
-                foreach (string word in StringUtil.getwords(parameters[0]))
+                foreach (string word in StringUtil.getwords(parameters[0].Replace('\r', ' ').Replace('\n', ' ').Replace('\t', ' ')))
                     if (word != "")
                         words.Add(word);
                 int distance = 1;
