@@ -1,6 +1,6 @@
 /*
- * Provides the GetWordNextTo script function. Words are split as in GetWord, empty pieces are
- * skipped, and a missing word makes the call fail.
+ * Provides the GetWordNextTo script function. Words are split as in GetWord and also at line
+ * breaks and tabs; empty pieces are skipped, and a missing word makes the call fail.
  */
 using System;
 using System.Data;
