@@ -85,7 +85,7 @@ namespace KellermanSoftware.ThemedWizard
         public Wizard()
         {
             WizardPages = new WizardPageCollection(this);
-            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 45 };
+            Panel buttons = new Panel { Dock = DockStyle.Bottom, Size = new Size(560, 45) };
             back.Text = "< Back"; cancel.Text = "Cancel"; help.Text = "Help";
             Button[] row = { help, back, next, cancel };
             for (int i = 0; i < row.Length; i++)
@@ -99,7 +99,6 @@ namespace KellermanSoftware.ThemedWizard
             Controls.Add(pages_area);
             Controls.Add(buttons);
             Size = new Size(560, 400);
-            buttons.Width = Width;
             back.Click += delegate { back_click(); };
             next.Click += delegate { next_click(); };
             cancel.Click += delegate { if (CancelButtonClick != null) CancelButtonClick(this, EventArgs.Empty); };
