@@ -237,13 +237,12 @@ class Tracking_Delivery
             {
                 tracking_entries.Add(entry);
 
-                c_last_access = Convert.ToInt32(dataTable.Rows[i]["Time"]);
+                // A new address is seeded like the first one: its first row's Status with
+                // last_access 0, and the row is then weighed below like the others.
                 entry = new Tracking_Delivery_entry();
-                entry.last_access = c_last_access;
                 entry.delivery_code = Convert.ToInt32(dataTable.Rows[i]["Status"]);
                 entry.EmailAddress = dataTable.Rows[i]["EmailAddress"].ToString();
             }
-            else
             {
                 // extend range
                 c_last_access = Convert.ToInt32(dataTable.Rows[i]["Time"]);
