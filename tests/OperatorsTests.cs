@@ -214,3 +214,67 @@ public class OperatorsTests
             }
     }
 }
+
+/// <summary>
+/// The functions that read the account: another user list named in the account's settings, and
+/// the do-not-send store, against the stand-in server.
+/// </summary>
+public class OperatorsAccountTests : IClassFixture<StandInServerFixture>
+{
+    public OperatorsAccountTests(StandInServerFixture fixture)
+    {
+        Operators.init();
+    }
+
+    static string eval(string formula)
+    {
+        DataRow r = new DataTable().NewRow();
+        DataSource ds = null;
+        string result = "";
+        new Operators().evaluate(ref r, "Evaluate(" + formula + ")", ref result, ref ds);
+        return result;
+    }
+
+    [Fact]
+    public void external_database_functions_add_set_and_get_through_the_account_settings()
+    {
+        string store = Path.GetTempFileName();
+        File.Delete(store);
+        Environment.SetEnvironmentVariable("MINEVAN_OUTLOOK_STORE", store);
+        try
+        {
+            DataSource saved = new DataSourceOutlook();
+            saved.name = "customers"; saved.table = saved.source = "Personal Folders/Contacts "; saved.email_address_field = "Email1Address";
+            Config config = new NetConfig();
+            config.read();
+            config.set("database3", saved.generate_open_string());
+            config.write();
+
+            Assert.Equal("|Anna", eval("Concat(ExternalDatabaseNew(customers;ann@example.com;FirstName;Ann);ExternalDatabaseSet(customers;ann@example.com;FirstName;Anna);|;ExternalDatabaseGet(customers;ann@example.com;FirstName))"));
+            Operator_ExternalDatabaseCache.databaseupdate();
+
+            DataSource ds = null;
+            Assert.True(new DataSources().open_by_string("database3", saved.generate_open_string(), ref ds));
+            Assert.Equal("Anna", ds.datatable().Select("Email1Address = 'ann@example.com'")[0]["FirstName"]);
+            Assert.Equal("", eval("ExternalDatabaseGet(nolist;ann@example.com;FirstName)"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("MINEVAN_OUTLOOK_STORE", null);
+            File.Delete(store);
+        }
+    }
+
+    [Fact]
+    public void unsubscribed_and_permanent_error_read_the_do_not_send_store()
+    {
+        NetFile nf = new NetFile();
+        nf.filename = "unsubscription.csv";
+        nf.put("EmailAddress;Type;Time\nann@example.com;6;100\n");
+        nf.filename = "permanenterrors.csv";
+        nf.put("EmailAddress;Type;Time\nbob@example.com;8;100\n");
+        Operators.unsubscribedatabase = null;
+        Assert.Equal("true|false|true|false", eval("Concat(Unsubscribed(ANN@example.com);|;Unsubscribed(bob@example.com);|;PermanentError(bob@example.com);|;PermanentError(ann@example.com))"));
+        Operators.unsubscribedatabase = null;
+    }
+}
