@@ -211,6 +211,8 @@ public class OperatorsTests
                 if (example.command.Contains("c:\\") || shown.Contains("Assume: [Age]='unknown'"))
                     continue;
                 Assert.False(shown.Contains("Evaluation failure"), example.command + "\n" + shown);
+                // A function nobody registered would be left in the text as a call.
+                Assert.DoesNotMatch(@"\w\(", example.result ?? "");
             }
     }
 }
