@@ -98,3 +98,20 @@ static class FormCollectionExtensions
             yield return f;
     }
 }
+
+public class LoginTests : IClassFixture<StandInServerFixture>
+{
+    public LoginTests(StandInServerFixture f)
+    {
+    }
+
+    [Fact]
+    public void login_helper_logs_in_as_unpaid_and_refuses_a_wrong_password()
+    {
+        Assert.False(Login.login("demo", "wrong"));
+        Assert.Equal("Invalid Username or Password.", Login.error_text);
+        Assert.True(Login.login("demo", "secret"));
+        Assert.True(Server.free_version);
+        Assert.Equal("demo", Server.username);
+    }
+}
