@@ -171,9 +171,9 @@ public class MarketingResearchCollection
         ds.name = "Targeted Group";
         ds.dataset.Tables.Clear();
         collection[type].results.TableName = "Table";
-        // ADO.NET lets a DataTable belong to only one DataSet at a time, so the results table must
-        // not already be in another DataSet when it is added here.
-        ds.dataset.Tables.Add(collection[type].results);
+        // ADO.NET lets a DataTable belong to only one DataSet at a time, so a copy of the results
+        // table is added here and a second call works as well.
+        ds.dataset.Tables.Add(collection[type].results.Copy());
         MineVan.CreateEmail ce = new MineVan.CreateEmail(ref ds);
         ce.ShowDialog();
     }
