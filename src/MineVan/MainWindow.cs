@@ -42,6 +42,8 @@ namespace MineVan
             add("New E-Mail", delegate { DataSource ds = null; new CreateEmail(ref ds).ShowDialog(); });
             add("New Subscriptions", button_newsubscriptions_Click);
             add("Reports", button_reports_Click);
+            add("Marketing Research", delegate { research(0); });
+            add("Target Groups", delegate { research(1); });
             add("Tracking Data", delegate { Tracking_Delivery.show_tracking_data(); });
             add("Users", delegate { new AdminUsersWindow().ShowDialog(); });
             add("Check for Updates", button_update_Click);
@@ -136,6 +138,24 @@ namespace MineVan
             foreach (int i in list.CheckedIndices)
                 selected.Add(jobs[i]);
             new ViewReport(selected).ShowDialog();
+        }
+
+        /// <summary>
+        /// Mode 0 shows a report's statistics over a chosen list, mode 1 writes an e-mail to a
+        /// target group of it.
+        /// </summary>
+        private void research(int mode)
+        {
+            MarketingResearchCollection mrc = new MarketingResearchCollection();
+            if (!mrc.selecttype(mode))
+                return;
+            DataSource ds = choose_list();
+            if (ds == null || !mrc.calculate(ds))
+                return;
+            if (mode == 0)
+                mrc.showstatistics();
+            else
+                mrc.send_email_to_target_group();
         }
 
         private void button_update_Click(object sender, EventArgs e)
