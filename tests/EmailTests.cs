@@ -239,9 +239,8 @@ public class SchedulerTests : IClassFixture<StandInServerFixture>
         int before = outbox();
         string html = Path.Combine(f.dir, "news.html");
         File.WriteAllText(html, "<p>Hi [FirstName]</p><a href=\"[UNSUBSCRIPTIONLINK]\">unsubscribe</a>\n");
-        CommandLine c = new CommandLine();
-        c.init(new[] { "/user", "demo", "/pass", "secret", "/list", "contacts", "/subject", "Weekly", "news", "/loadhtml", html });
-        Assert.True(MineVan.CreateEmail.send_command_line(c));
+        typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] {
+            new[] { "/user", "demo", "/pass", "secret", "/list", "contacts", "/subject", "Weekly", "news", "/loadhtml", html } });
         Assert.Equal(before + 2, outbox());
         Assert.Contains("Weekly news", File.ReadAllText(Directory.GetFiles(f.dir, "*.eml", SearchOption.AllDirectories).Where(p => p.Contains("outbox")).OrderBy(File.GetLastWriteTime).Last()));
     }
