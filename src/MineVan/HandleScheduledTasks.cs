@@ -201,12 +201,12 @@ namespace MineVan
             return false;
         }
 
+        static FileStream lock_file;
+
         /// <summary>
         /// FileShare.None makes a second open of the lock file fail while another handle holds it.
         /// Any exception, including a missing app directory, reports the lock as taken.
         /// </summary>
-        static FileStream lock_file;
-
         static public bool obtain_lock()
         {
             try
