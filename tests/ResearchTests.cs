@@ -4,8 +4,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-public class ResearchTests
+public class ResearchTests : IClassFixture<StandInServerFixture>
 {
+    public ResearchTests(StandInServerFixture f)
+    {
+        Server.username = "demo";
+        Server.password = "secret";
+    }
+
     // A list in memory with its e-mail column named otherwise than the [Email_Address] token.
     static DataSource list(string column, params string[] values)
     {

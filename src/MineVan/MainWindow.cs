@@ -40,12 +40,14 @@ namespace MineVan
 
             add("Lists", delegate { new OpenDatabase().ShowDialog(); });
             add("New E-Mail", delegate { DataSource ds = null; new CreateEmail(ref ds).ShowDialog(); });
+            add("Saved E-Mails", delegate { new ListItemSelect(new SavedEmail()).ShowDialog(); });
             add("New Subscriptions", button_newsubscriptions_Click);
             add("Reports", button_reports_Click);
             add("Marketing Research", delegate { research(0); });
             add("Target Groups", delegate { research(1); });
             add("Tracking Data", delegate { Tracking_Delivery.show_tracking_data(); });
             add("Users", delegate { new AdminUsersWindow().ShowDialog(); });
+            add("Scheduled Tasks", delegate { new ListItemSelect(new ScheduledTask()).ShowDialog(); });
             add("Check for Updates", button_update_Click);
             Localization.localize(this);
             FormClosed += delegate { Application.Exit(); };
