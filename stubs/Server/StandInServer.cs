@@ -202,8 +202,8 @@ class Session
                 string[] r = StandInServer.read_record(login_user);
                 if (r == null || r[2] != data || r[7] != "1")
                 {
-                    send(6, 0, "");
-                    return false;
+                    send(6, 0, "");         // the client reads it and then closes
+                    return true;
                 }
                 user = login_user;
                 r[13] = StandInServer.unixtime().ToString();
