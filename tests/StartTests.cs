@@ -13,12 +13,10 @@ public class StartTests
 {
     /// <summary>
     /// Each start runs in an application domain of its own, as Windows Forms' state after
-    /// Application.Exit lasts for the domain, and with a local config of its own.
+    /// Application.Exit lasts for the domain.
     /// </summary>
     static List<string> run_start(Dictionary<string, string> settings)
     {
-        string config_home = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N")));
         AppDomain d = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
         d.SetData("settings", settings);
         d.DoCallBack(start_in_domain);
@@ -26,7 +24,6 @@ public class StartTests
         language = (int)d.GetData("language");
         List<string> seen = (List<string>)d.GetData("seen");
         AppDomain.Unload(d);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config_home);
         return seen;
     }
 
