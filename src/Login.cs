@@ -1,6 +1,7 @@
 /*
  * Logs in to the account server with the given user name and password: connects with a full
- * login and reads the account figures. Used by the login window and the scheduler. Any failure is
+ * login, reads the account figures and the referral settings and hands on the installer's
+ * referral token. Used by the login window and the scheduler. Any failure is
  * logged and gives false; Server.error tells a lost connection (1) from a refused login.
  */
 using System;
@@ -22,6 +23,9 @@ class Login
             Server.connect(ref server);
             server.get_stats();
             Referee.get_parameters(server);
+            string referee = Referee.get_from_installfile();
+            if (referee != "")
+                server.send_command(Server.CMD_REFEREE, referee);
             server.close();
             return true;
         }

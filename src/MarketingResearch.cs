@@ -23,6 +23,8 @@ public class MarketingResearch
     public virtual bool calculate(DataSource datasource)
     {
         string command = code;
+        datasource.limit = false;
+        datasource.open_table();
         DataTable table = datasource.dataset.Tables[0];
         foreach (MarketingResearchColumn column in columns)
         {
@@ -33,7 +35,7 @@ public class MarketingResearch
                     field = datasource.email_address_field;
                 else
                 {
-                    DataSource_SelectEmailField dlg = new DataSource_SelectEmailField(ref datasource.dataset, "Select Column", "Below you see the contents of your database table. The report needs to know, in which column " + column.description + " is stored.", "Please select the column which contains " + column.description + ":", true);
+                    DataSource_SelectEmailField dlg = new DataSource_SelectEmailField(ref datasource.dataset, "Select Column", "Below you see the contents of your database table. The report needs to know, in which column " + column.description + " is stored.", "Please select the column which contains " + column.description + ":", false);
                     if (dlg.ShowDialog() != DialogResult.OK) return false;
                     field = dlg.column_name;
                 }

@@ -70,7 +70,7 @@ public class DataSourcesTests
 
     const string odbc = "Driver={MySQL ODBC 3.51 Driver};Server=127.0.0.1;Port=3306;Database=minevan_test;User=minevan;Password=minevan;";
 
-    static void sql(string s, params object[] values)
+    internal static void sql(string s, params object[] values)
     {
         using (OdbcConnection c = new OdbcConnection(odbc))
         {
@@ -81,15 +81,22 @@ public class DataSourcesTests
         }
     }
 
+    /// <summary>The saved form of a MySQL list of the test database.</summary>
+    internal static DataSource mysql(string table, string email_address_field)
+    {
+        DataSource saved = new DataSourceMySQL();
+        saved.name = table; saved.source = "127.0.0.1"; saved.catalog = "minevan_test"; saved.username = "minevan"; saved.password = "minevan";
+        saved.table = table; saved.email_address_field = email_address_field;
+        return saved;
+    }
+
     [Fact]
     public void mysql_list_opens_from_its_saved_string_and_writes_edits_back()
     {
         sql("DROP TABLE IF EXISTS people");
         sql("CREATE TABLE people (id INT PRIMARY KEY AUTO_INCREMENT, `E-Mail` VARCHAR(100), FirstName VARCHAR(50), Surname VARCHAR(50))");
         sql("INSERT INTO people (`E-Mail`, FirstName, Surname) VALUES (?, ?, ?), (?, ?, ?)", "ann@example.com", "Ann", "Smith", "bob@example.com", "Bob", "Jones");
-        DataSource saved = new DataSourceMySQL();
-        saved.name = "mysql"; saved.source = "127.0.0.1"; saved.catalog = "minevan_test"; saved.username = "minevan"; saved.password = "minevan";
-        saved.table = "people"; saved.email_address_field = "E-Mail";
+        DataSource saved = mysql("people", "E-Mail");
         string features = Features.features;
         Features.set_feature(Features.EXTENDED_DATABASES, ref Features.features, true);
         try

@@ -92,20 +92,22 @@ public class EmailCheckTests
 }
 
 /// <summary>
-/// Saved e-mails and scheduled mailings against the stand-in server, with a list of two Outlook
+/// Saved e-mails and scheduled mailings against the stand-in server, with a list of 250 Outlook
 /// contacts on the Redemption stand-in saved as database0.
 /// </summary>
 public class SchedulerTests : IClassFixture<StandInServerFixture>
 {
     StandInServerFixture f;
-    const string message = "From: \"Club\" <demo>\r\nTo: \"[FirstName]\" <DUMMYADDRESS@ZENDENEX.COM>\r\nSubject: News\r\nMIME-Version: 1.0\r\n"
+    // More than the 200-row preview a list is opened with.
+    const int contacts = 250;
+    const string message = "From: \"Club\" <demo@example.com>\r\nTo: \"[FirstName]\" <DUMMYADDRESS@ZENDENEX.COM>\r\nSubject: News\r\nMIME-Version: 1.0\r\n"
         + "Content-Type: text/html; charset=utf-8\r\n\r\n<p>Hello [FirstName]</p><a href=\"[UNSUBSCRIPTIONLINK]\">unsubscribe</a>\r\n";
 
     public SchedulerTests(StandInServerFixture fixture)
     {
         f = fixture;
         Global.HideWindows(true);
-        Server.username = "demo";
+        Server.username = "demo@example.com";
         Server.password = "secret";
         File.Delete(LocalConfig.filename());
         Environment.SetEnvironmentVariable("MINEVAN_OUTLOOK_STORE", Path.Combine(f.dir, "outlook.xml"));
@@ -113,7 +115,7 @@ public class SchedulerTests : IClassFixture<StandInServerFixture>
         list.name = "contacts"; list.table = list.source = "Personal Folders/Contacts "; list.email_address_field = "Email1Address";
         DataSource ds = null;
         Assert.True(new DataSources().open_by_string("database0", list.generate_open_string(), ref ds));
-        foreach (string name in ds.datatable().Rows.Count == 0 ? new[] { "ann", "bob" } : new string[0])
+        foreach (string name in ds.datatable().Rows.Count == 0 ? Enumerable.Range(0, contacts).Select(i => "c" + i) : new string[0])
         {
             DataRow r = ds.datatable().NewRow();
             r["Email1Address"] = name + "@example.com";
@@ -161,7 +163,7 @@ public class SchedulerTests : IClassFixture<StandInServerFixture>
     LocalScheduledTask local_task(string password, int num_errors, int last_executed)
     {
         LocalScheduledTask t = new LocalScheduledTask();
-        t.name = "local"; t.username = "demo"; t.password = password; t.active = true; t.interval = 60; t.days = "1111111";
+        t.name = "local"; t.username = "demo@example.com"; t.password = password; t.active = true; t.interval = 60; t.days = "1111111";
         t.times = "000000000000000000000000"; t.computer = Environment.MachineName; t.num_errors = num_errors; t.last_executed = last_executed;
         Assert.True(t.create_without_user2());
         return t;
@@ -191,11 +193,11 @@ public class SchedulerTests : IClassFixture<StandInServerFixture>
         int before = outbox();
         ScheduledTask t = mailing(Environment.MachineName, 1);
         HandleScheduledTasks.doit();
-        Assert.Equal(before + 2, outbox());
+        Assert.Equal(before + contacts, outbox());
         ScheduledTask back = reload<ScheduledTask>(t, false);
         Assert.Equal(new[] { 1, 0 }, new[] { back.runs, back.num_errors });
         HandleScheduledTasks.doit();
-        Assert.Equal(before + 2, outbox());
+        Assert.Equal(before + contacts, outbox());
     }
 
     [Fact]
@@ -234,14 +236,47 @@ public class SchedulerTests : IClassFixture<StandInServerFixture>
     }
 
     [Fact]
+    public void a_mysql_list_longer_than_its_preview_is_researched_and_sent_whole()
+    {
+        DataSourcesTests.sql("DROP TABLE IF EXISTS many");
+        DataSourcesTests.sql("CREATE TABLE many (id INT PRIMARY KEY AUTO_INCREMENT, Email VARCHAR(100), GenderName VARCHAR(10))");
+        DataSourcesTests.sql("INSERT INTO many (Email, GenderName) SELECT CONCAT('m', seq, '@example.com'), 'female' FROM seq_1_to_" + contacts);
+        DataSource saved = DataSourcesTests.mysql("many", "Email");
+        string features = Features.features;
+        Features.set_feature(Features.EXTENDED_DATABASES, ref Features.features, true);
+        try
+        {
+            DataSource ds = null;
+            Assert.True(new DataSources().open_by_string("database1", saved.generate_open_string(), ref ds));
+            Assert.Equal(200, ds.datatable().Rows.Count);
+            Operators.init();
+            MarketingResearch research = new MarketingResearch_Female();
+            Assert.True(research.calculate(ds));
+            Assert.Equal(contacts, research.results.Rows.Count);
+            MineVan.Email email = new MineVan.Email();
+            email.datasource = ds;
+            email.send_text = true;
+            email.plaintext = "Hello [UNSUBSCRIPTIONLINK]";
+            email.subject = email.subject_unmodified = "Many";
+            email.from = "\"Club\" <demo@example.com>";
+            email.send(1);
+            Assert.Equal(contacts, email.sent_emails);
+        }
+        finally
+        {
+            Features.features = features;
+        }
+    }
+
+    [Fact]
     public void the_command_line_logs_in_opens_the_list_and_sends()
     {
         int before = outbox();
         string html = Path.Combine(f.dir, "news.html");
         File.WriteAllText(html, "<p>Hi [FirstName]</p><a href=\"[UNSUBSCRIPTIONLINK]\">unsubscribe</a>\n");
         typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] {
-            new[] { "/user", "demo", "/pass", "secret", "/list", "contacts", "/subject", "Weekly", "news", "/loadhtml", html } });
-        Assert.Equal(before + 2, outbox());
+            new[] { "/user", "demo@example.com", "/pass", "secret", "/list", "contacts", "/subject", "Weekly", "news", "/loadhtml", html } });
+        Assert.Equal(before + contacts, outbox());
         Assert.Contains("Weekly news", File.ReadAllText(Directory.GetFiles(f.dir, "*.eml", SearchOption.AllDirectories).Where(p => p.Contains("outbox")).OrderBy(File.GetLastWriteTime).Last()));
     }
 }

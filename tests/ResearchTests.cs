@@ -8,7 +8,7 @@ public class ResearchTests : IClassFixture<StandInServerFixture>
 {
     public ResearchTests(StandInServerFixture f)
     {
-        Server.username = "demo";
+        Server.username = "demo@example.com";
         Server.password = "secret";
     }
 

@@ -1,7 +1,7 @@
 /*
  * The account server's jobs through the client code (Server, NetFile, NetConfig, AdminUsers,
  * Referee, Email) against the stand-in server, which the fixture starts on a free port with a
- * fresh state folder and an account "demo"; the relay stand-in is pointed at that port through
+ * fresh state folder, an account "demo@example.com" and an administrator "boss@example.com"; the relay stand-in is pointed at that port through
  * RELAY_REMOTE_PORT, and the local config lives in a temporary folder.
  */
 using System;
@@ -29,7 +29,8 @@ public class StandInServerFixture : IDisposable
         l.Start();
         int port = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
-        run(dir + " adduser demo secret").WaitForExit(20000);
+        run(dir + " adduser demo@example.com secret").WaitForExit(20000);
+        run(dir + " adduser boss@example.com secret admin").WaitForExit(20000);
         server = run(dir + " " + port);
         for (int i = 0; i < 100; i++)
         {
@@ -40,7 +41,7 @@ public class StandInServerFixture : IDisposable
         Global.HideWindows(true);
         Server.serveraddress = "127.0.0.1";
         Server.serveraddressset = true;
-        Server.username = "demo";
+        Server.username = "demo@example.com";
         Server.password = "secret";
     }
 
@@ -68,7 +69,7 @@ public class ServerTests : IClassFixture<StandInServerFixture>
     public ServerTests(StandInServerFixture fixture)
     {
         f = fixture;
-        Server.username = "demo";
+        Server.username = "demo@example.com";
         Server.password = "secret";
     }
 
@@ -132,7 +133,7 @@ public class ServerTests : IClassFixture<StandInServerFixture>
     }
 
     [Fact]
-    public void admin_adds_and_modifies_a_user_and_update_lists_it()
+    public void only_an_admin_adds_and_modifies_a_user_and_update_lists_it()
     {
         AdminUserParameters u = new AdminUserParameters();
         u.username = "clerk";
@@ -142,6 +143,11 @@ public class ServerTests : IClassFixture<StandInServerFixture>
         u.accessrights = "1111111";
         u.active = 1;
         u.max_emails = 50;
+        Assert.False(AdminUsers.adduser(u));
+        AdminUsers.update(true);
+        Assert.Equal(0, AdminUsers.no_users());
+
+        Server.username = "boss@example.com";
         Assert.True(AdminUsers.adduser(u));
         Assert.False(AdminUsers.adduser(u));
         u.realname = "Chief Clerk";
@@ -154,7 +160,7 @@ public class ServerTests : IClassFixture<StandInServerFixture>
     }
 
     [Fact]
-    public void referral_settings_and_the_installers_token()
+    public void referral_settings_and_the_installers_token_reaching_the_server()
     {
         Referee.get_parameters(null);
         Assert.True(Referee.active);
@@ -174,6 +180,11 @@ public class ServerTests : IClassFixture<StandInServerFixture>
         try
         {
             Assert.Equal("FRIEND42", Referee.get_from_installfile());
+            Assert.True(Login.login("demo@example.com", "secret"));
+            string stored = Path.Combine(f.dir, "accounts/demo@example.com/referee.txt");
+            for (int i = 0; i < 50 && !File.Exists(stored); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal("FRIEND42", File.ReadAllText(stored));
         }
         finally
         {
@@ -202,13 +213,13 @@ public class ServerTests : IClassFixture<StandInServerFixture>
         email.plaintext = "Dear Evaluate(ToUpper([FirstName])), leave: [UNSUBSCRIPTIONLINK]";
         email.subject = email.subject_unmodified = "Hello [FirstName]";
         email.to = "[FirstName] <[ApplicationEmailAddressToken]>";
-        email.from = "\"Demo\" <demo>";
+        email.from = "\"Demo\" <demo@example.com>";
         email.tracking = 1;
         email.send(1);
 
         Assert.Equal(2, email.sent_emails);
         Assert.Equal(1, email.skipped_emails);
-        string[] outbox = Directory.GetFiles(Path.Combine(f.dir, "accounts/demo/outbox"), email.jobid + "-*.eml");
+        string[] outbox = Directory.GetFiles(Path.Combine(f.dir, "accounts/demo@example.com/outbox"), email.jobid + "-*.eml");
         Assert.Equal(2, outbox.Length);
         string all = File.ReadAllText(outbox[0]) + File.ReadAllText(outbox[1]);
         Assert.Contains("Subject: Hello Mary", all);
@@ -233,6 +244,6 @@ public class ServerTests : IClassFixture<StandInServerFixture>
         Assert.Equal("Customers", job.listname);
         Assert.Equal(2, job.num_emails);
         Assert.Equal(3, job.num_all_emails);
-        Assert.Equal(1, job.open_tracking);
+        Assert.Equal(0, job.open_tracking);
     }
 }

@@ -108,10 +108,10 @@ public class LoginTests : IClassFixture<StandInServerFixture>
     [Fact]
     public void login_helper_logs_in_as_unpaid_and_refuses_a_wrong_password()
     {
-        Assert.False(Login.login("demo", "wrong"));
+        Assert.False(Login.login("demo@example.com", "wrong"));
         Assert.Equal("Invalid Username or Password.", Login.error_text);
-        Assert.True(Login.login("demo", "secret"));
+        Assert.True(Login.login("demo@example.com", "secret"));
         Assert.True(Server.free_version);
-        Assert.Equal("demo", Server.username);
+        Assert.Equal("demo@example.com", Server.username);
     }
 }

@@ -167,6 +167,8 @@ namespace MineVan
             SpamProtection.spamreasons_clear();
             SpamProtection sp = new SpamProtection();
             sp.add_message(email.subject + "\n" + (email.send_text ? email.plaintext : "") + "\n" + (email.send_html ? email.html : ""));
+            datasource.limit = false;
+            datasource.open_table();
             foreach (DataRow row in datasource.datatable().Rows)
                 sp.add_email_address(row[datasource.email_address_field].ToString());
             sp.add_email_addresses_finalize();

@@ -50,6 +50,8 @@ namespace MineVan
             Evaluation evaluation = new Evaluation();
             evaluation.get_email_without_evaluation_commands(ref text, ref body_html, ref subj, ref to_);
 
+            datasource.limit = false;
+            datasource.open_table();
             DataTable table = datasource.dataset.Tables[0];
             List<string> fields = new List<string>();
             foreach (Evaluation_Command command in evaluation.commands)

@@ -40,7 +40,6 @@ namespace MineVan
 
             add("Lists", delegate { new OpenDatabase().ShowDialog(); });
             add("New E-Mail", delegate { DataSource ds = null; new CreateEmail(ref ds).ShowDialog(); });
-            add("Saved E-Mails", delegate { new ListItemSelect(new SavedEmail()).ShowDialog(); });
             add("New Subscriptions", button_newsubscriptions_Click);
             add("Reports", button_reports_Click);
             add("Marketing Research", delegate { research(0); });

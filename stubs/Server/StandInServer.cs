@@ -6,14 +6,16 @@
  * no e-mail out: each personalised message of a job is written as an .eml file into the account's
  * outbox folder.
  *
- *   StandInServer.exe <statedir> <port>                      serve
- *   StandInServer.exe <statedir> adduser <user> <password>   create an account
+ *   StandInServer.exe <statedir> <port> [<port>...]                  serve on each port
+ *   StandInServer.exe <statedir> adduser <user> <password> [admin]   create an account
  *
  * State folder: accounts/<user>/user.txt (the 17-field record of AdminUserParameters),
  * files/ (NetFile's store, also the job logs <jobid>-send.csv and <jobid>.eml), config.txt
  * (NetConfig), jobs/<jobid>.job (the LISTJOBS record), outbox/<jobid>-<n>.eml, links.txt (the
- * users this account administers). The licence answers are those of an unpaid account: trial
- * status 1, licence 0, feature flags all '0', whatever the stored record says.
+ * users this account administers), admin (present for an administrator, who alone may use the
+ * admin commands), referee.txt (the installer's referral token). The licence answers are those
+ * of an unpaid account: trial status 1, licence 0, feature flags all '0', whatever the stored
+ * record says; a job keeps only the tracking those flags include.
  */
 using System;
 using System.Collections.Generic;
@@ -22,19 +24,24 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 class StandInServer
 {
     public const int MAXSIZE = 16000;
     public const int REFERRAL_CREDITS = 50;
+    /// <summary>The id of PROTOCOLVERSION that Server.connect2 sends.</summary>
+    public const int PROTOCOL_VERSION = 8;
+    /// <summary>The feature flags answered, those of an unpaid account.</summary>
+    public static readonly string FEATURES = new string('0', 38);
     public static Encoding latin1 = Encoding.GetEncoding(28591);
     public static string state;
     public static object state_lock = new object();
 
     static int Main(string[] args)
     {
-        if (args.Length == 4 && args[1] == "adduser")
+        if ((args.Length == 4 || (args.Length == 5 && args[4] == "admin")) && args[1] == "adduser")
         {
             state = args[0];
             if (File.Exists(record_path(args[2])))
@@ -43,18 +50,33 @@ class StandInServer
                 return 1;
             }
             write_record(new_record(args[2], args[3]));
+            if (args.Length == 5)
+                File.WriteAllText(Path.Combine(account_dir(args[2]), "admin"), "");
             return 0;
         }
-        if (args.Length != 2)
+        if (args.Length < 2)
         {
-            Console.Error.WriteLine("usage: StandInServer.exe <statedir> <port> | <statedir> adduser <user> <password>");
+            Console.Error.WriteLine("usage: StandInServer.exe <statedir> <port> [<port>...] | <statedir> adduser <user> <password> [admin]");
             return 2;
         }
         state = args[0];
         Directory.CreateDirectory(Path.Combine(state, "accounts"));
-        TcpListener listener = new TcpListener(IPAddress.Loopback, Convert.ToInt32(args[1]));
-        listener.Start();
-        Console.WriteLine("StandInServer listening on 127.0.0.1:" + args[1]);
+        List<Thread> threads = new List<Thread>();
+        for (int i = 1; i < args.Length; i++)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, Convert.ToInt32(args[i]));
+            listener.Start();
+            Console.WriteLine("StandInServer listening on 127.0.0.1:" + args[i]);
+            threads.Add(new Thread(() => serve(listener)));
+            threads[threads.Count - 1].Start();
+        }
+        foreach (Thread t in threads)
+            t.Join();
+        return 0;
+    }
+
+    static void serve(TcpListener listener)
+    {
         while (true)
         {
             TcpClient client = listener.AcceptTcpClient();
@@ -195,7 +217,9 @@ class Session
     {
         switch (cmd)
         {
-            case 2: send(3, 0, ""); return true;           // PROTOCOLVERSION -> COMPATIBLE
+            case 2:                                        // PROTOCOLVERSION -> COMPATIBLE or NOTCOMPATIBLE
+                send(id == StandInServer.PROTOCOL_VERSION ? 3 : 4, 0, "");
+                return true;
             case 83: case 105: return true;                // APPLICATIONNAME, COMPUTERID
             case 8: login_user = data; return true;        // USER
             case 9:                                        // PASS
@@ -226,7 +250,7 @@ class Session
                 send(70, 0, "0");
                 send(100, 0, rec[14]);
                 send(47, 0, "1");
-                send(81, 0, new string('0', 38));
+                send(81, 0, StandInServer.FEATURES);
                 send(92, 0, rec[12]);
                 send(96, 0, "");
                 break;
@@ -293,6 +317,9 @@ class Session
                 send(101, 3, code);
                 send(96, 0, "");
                 break;
+            case 102: // REFEREE: the installer's referral token
+                File.WriteAllText(Path.Combine(StandInServer.account_dir(user), "referee.txt"), data, StandInServer.latin1);
+                break;
             default:
                 if (!admin(cmd, data))
                     mailing(cmd, id, data, rec);
@@ -316,12 +343,17 @@ class Session
         File.AppendAllText(Path.Combine(StandInServer.account_dir(u1), "links.txt"), u2 + "\n", StandInServer.latin1);
     }
 
-    /// <summary>The admin commands (Server.command_list); each but SERVERSTATS ends with EOC (Bye).</summary>
+    /// <summary>
+    /// The admin commands (Server.command_list), for administrators only; each but a granted
+    /// SERVERSTATS ends with EOC (Bye).
+    /// </summary>
     bool admin(int cmd, string data)
     {
+        if (Array.IndexOf(new int[] { 27, 28, 29, 93, 94, 95 }, cmd) < 0)
+            return false;
         string[] names = data.Split('\n');
-        string fail = null;
-        switch (cmd)
+        string fail = File.Exists(Path.Combine(StandInServer.account_dir(user), "admin")) ? null : "Only administrators may manage users.";
+        switch (fail == null ? cmd : 0)
         {
             case 27: // ADDUSER
                 if (names.Length < 17 || names[0] == "" || StandInServer.read_record(names[0]) != null)
@@ -381,8 +413,6 @@ class Session
                 }
                 send(95, 0, "Accounts: " + accounts + "\nJobs: " + jobs);
                 return true;
-            default:
-                return false;
         }
         if (fail != null)
             send(41, 0, fail);
@@ -430,6 +460,13 @@ class Session
     string part(int cmd) { return job_data.ContainsKey(cmd) ? job_data[cmd].ToString() : ""; }
     string setting(int cmd, string def) { return job.ContainsKey(cmd) ? job[cmd] : def; }
 
+    // The positions in the feature flags (as Features.cs has them) of the tracking a job may ask for.
+    const int TRACK_OPENED_EMAILS = 1, TRACK_FORWARDED_EMAILS = 2, TRACK_CLICKED_LINKS = 3,
+        TRACK_GEOLOCATION = 5;
+
+    /// <summary>A tracking setting of the job, "0" where the answered features lack it.</summary>
+    string tracked(int cmd, int feature) { return StandInServer.FEATURES[feature] == '0' ? "0" : setting(cmd, "0"); }
+
     string send_job(string[] rec)
     {
         string body = part(16), recipients = part(80), donotsend = part(68);
@@ -452,15 +489,21 @@ class Session
         string jobid = t.ToString("yyyyMMddHHmmssfff");
         string outbox = StandInServer.sub_dir(user, "outbox"), now = StandInServer.unixtime().ToString();
         StringBuilder log = new StringBuilder("EmailAddress;Status;Time\n");
+        int sent = 0;
         for (int n = 0; n < count; n++)
         {
             int first = n * (fields.Count + 1);
             string address = lines[first], message = body;
+            if (!Regex.IsMatch(address, "^[^@\\s<>\"]+@[A-Za-z0-9-]+(\\.[A-Za-z0-9-]+)+$"))
+            {
+                log.Append(address + ";8;" + now + "\n"); // permanent error
+                continue;
+            }
             for (int i = 0; i < fields.Count; i++)
                 message = message.Replace(fields[i], utf8_bytes(StandInServer.from_utf8_token(lines[first + 1 + i])));
             message = message.Replace("[ApplicationEmailAddressToken]", address).Replace("[UNSUBSCRIPTIONLINK]",
                 "http://127.0.0.1/unsubscribe?job=" + jobid + "&address=" + Uri.EscapeDataString(address));
-            File.WriteAllText(Path.Combine(outbox, jobid + "-" + (n + 1) + ".eml"), message, StandInServer.latin1);
+            File.WriteAllText(Path.Combine(outbox, jobid + "-" + (++sent) + ".eml"), message, StandInServer.latin1);
             log.Append(address + ";0;" + now + "\n");
         }
         string[] skipped = donotsend.Split('\n');
@@ -469,15 +512,16 @@ class Session
         File.WriteAllText(file_path(jobid + "-send.csv"), log.ToString(), StandInServer.latin1);
         File.WriteAllText(file_path(jobid + ".eml"), body, StandInServer.latin1);
 
-        int tracking = Convert.ToInt32(setting(53, "0"));
+        int tracking = Convert.ToInt32(tracked(53, TRACK_OPENED_EMAILS));
         File.WriteAllText(Path.Combine(jobs, jobid + ".job"), jobid + "\n" + setting(55, "") + "\n" + setting(56, "") + "\n" +
-            count + "\n" + (count + skipped.Length / 2) + "\n" + setting(71, "0") + "\n" + setting(72, "0") + "\n" +
-            (tracking >= 1 ? 1 : 0) + "\n" + (tracking == 2 ? 1 : 0) + "\n" + setting(87, "0"), StandInServer.latin1);
-        rec[4] = (Convert.ToInt32(rec[4]) + count).ToString();
-        rec[16] = (Convert.ToInt32(rec[16]) + count).ToString();
+            sent + "\n" + (count + skipped.Length / 2) + "\n" + setting(71, "0") + "\n" + tracked(72, TRACK_GEOLOCATION) + "\n" +
+            (tracking >= 1 ? 1 : 0) + "\n" + (tracking == 2 && StandInServer.FEATURES[TRACK_CLICKED_LINKS] != '0' ? 1 : 0) + "\n" +
+            tracked(87, TRACK_FORWARDED_EMAILS), StandInServer.latin1);
+        rec[4] = (Convert.ToInt32(rec[4]) + sent).ToString();
+        rec[16] = (Convert.ToInt32(rec[16]) + sent).ToString();
         StandInServer.write_record(rec);
         send(19, 0, jobid);
-        send(18, 0, count.ToString());
+        send(18, 0, sent.ToString());
         return null;
     }
 

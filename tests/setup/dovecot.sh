@@ -57,5 +57,5 @@ if [ -f /run/dovecot-minevan/master.pid ] && kill -0 "$(cat /run/dovecot-minevan
     doveadm -c $dir/dovecot.conf stop || kill "$(cat /run/dovecot-minevan/master.pid)"
     for i in $(seq 50); do kill -0 "$(cat /run/dovecot-minevan/master.pid 2>/dev/null)" 2>/dev/null || break; sleep 0.1; done
 fi
-dovecot -c $dir/dovecot.conf
+dovecot -c $dir/dovecot.conf </dev/null >/dev/null 2>&1
 for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/10143) 2>/dev/null && break; sleep 0.1; done

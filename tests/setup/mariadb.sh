@@ -10,7 +10,7 @@ done
 mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
 [ -d /var/lib/mysql/mysql ] || mariadb-install-db --user=mysql --datadir=/var/lib/mysql >/dev/null
 if ! mariadb-admin ping --silent >/dev/null 2>&1; then
-    (setsid mysqld_safe --user=mysql --bind-address=127.0.0.1 >/dev/null 2>&1 &)
+    (setsid mysqld_safe --user=mysql --bind-address=127.0.0.1 </dev/null >/dev/null 2>&1 &)
     for i in $(seq 60); do mariadb-admin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 mariadb -e "CREATE DATABASE IF NOT EXISTS minevan_test;
