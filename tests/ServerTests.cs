@@ -1,8 +1,9 @@
 /*
  * The account server's jobs through the client code (Server, NetFile, NetConfig, AdminUsers,
  * Referee, Email) against the stand-in server, which the fixture starts on a free port with a
- * fresh state folder, an account "demo@example.com" and an administrator "boss@example.com"; the relay stand-in is pointed at that port through
- * RELAY_REMOTE_PORT, and the local config lives in a temporary folder.
+ * fresh state folder, an account "demo@example.com" and an administrator "boss@example.com"; the
+ * relay stand-in is pointed at that port through RELAY_REMOTE_PORT, and the local config lives in
+ * a temporary folder.
  */
 using System;
 using System.Collections;

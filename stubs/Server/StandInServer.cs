@@ -351,9 +351,15 @@ class Session
     {
         if (Array.IndexOf(new int[] { 27, 28, 29, 93, 94, 95 }, cmd) < 0)
             return false;
+        if (!File.Exists(Path.Combine(StandInServer.account_dir(user), "admin")))
+        {
+            send(41, 0, "Only administrators may manage users.");
+            send(96, 0, "");
+            return true;
+        }
         string[] names = data.Split('\n');
-        string fail = File.Exists(Path.Combine(StandInServer.account_dir(user), "admin")) ? null : "Only administrators may manage users.";
-        switch (fail == null ? cmd : 0)
+        string fail = null;
+        switch (cmd)
         {
             case 27: // ADDUSER
                 if (names.Length < 17 || names[0] == "" || StandInServer.read_record(names[0]) != null)
