@@ -57,8 +57,14 @@ class Operator_Random : Operator
         // The wait and the release must happen on the same thread, since a Mutex belongs to the
         // thread that acquired it.
         mutex.WaitOne();
-        retval = random.Next(lower, upper);
-        mutex.ReleaseMutex();
+        try
+        {
+            retval = random.Next(lower, upper);
+        }
+        finally
+        {
+            mutex.ReleaseMutex();
+        }
 
         return retval;
     }

@@ -86,6 +86,19 @@ public class OperatorsTests
     }
 
     [Fact]
+    public void random_with_its_bounds_reversed_fails_and_leaves_random_to_other_threads()
+    {
+        eval("Random(5;1)");
+        Assert.True(last.execution_failed);
+        string other = null;
+        Thread t = new Thread(delegate () { other = eval("Random(1;1)"); });
+        t.IsBackground = true;
+        t.Start();
+        Assert.True(t.Join(5000));
+        Assert.Equal("1", other);
+    }
+
+    [Fact]
     public void extraction_functions_pick_words_lines_sentences_and_addresses()
     {
         DataRow r = row("Text", "Name: John Doe\nOrder 4711 shipped. Thank you.\n\nAsk ann@example.com or bob@example.com");
