@@ -86,6 +86,12 @@ public class OperatorsTests
     }
 
     [Fact]
+    public void coincident_points_are_near_and_no_distance_apart()
+    {
+        Assert.Equal("true|0", eval("Concat(IsNearBy(32.21;-110.97;32.21;-110.97;1);|;Distance(32.21;-110.97;32.21;-110.97))"));
+    }
+
+    [Fact]
     public void random_with_its_bounds_reversed_fails_and_leaves_random_to_other_threads()
     {
         eval("Random(5;1)");

@@ -120,9 +120,9 @@ class Operator_IsNearBy : Operator
     {
     	double theta = lon1 - lon2;
     	double dist = Math.Sin(deg2rad(lat1)) * Math.Sin(deg2rad(lat2)) + Math.Cos(deg2rad(lat1)) * Math.Cos(deg2rad(lat2)) * Math.Cos(deg2rad(theta));
-		// Math.Acos returns NaN for an argument outside -1 to 1; NaN compares false with
-		// max_distance, so evaluate then answers "false".
-		dist = Math.Acos(dist);
+		// Rounding can put the sum for equal or opposite points just past 1 or -1, where
+		// Math.Acos would give NaN.
+		dist = Math.Acos(Math.Max(-1.0, Math.Min(1.0, dist)));
 		dist = rad2deg(dist);
 		dist = dist * 60 * 1.1515;
 		if (unit == 'K') {
