@@ -738,12 +738,13 @@ class Operator_Age : Operator
                 // throws and ends in the failure block.
                 DateTime dt1 = Convert.ToDateTime(parameters[0]);
                 DateTime dt2 = DateTime.Now;
-                TimeSpan difference = dt2.Subtract(dt1);
 
-                // The day difference divided by the average year length of 365.25 is truncated
-                // toward zero: 18,000 days give 49.28, so the result is 49. A date up to 365 days
-                // in the future gives a small negative span that also truncates to 0.
-                result = ((int)(difference.TotalDays / 365.25)).ToString();
+                // Whole calendar years, one less while this year's birthday is still to come: the
+                // birthday itself counts as a full year, and a future date gives a negative age.
+                int age = dt2.Year - dt1.Year;
+                if (dt2 < dt1.AddYears(age))
+                    age--;
+                result = age.ToString();
 
                 return true;
             }

@@ -86,6 +86,14 @@ public class OperatorsTests
     }
 
     [Fact]
+    public void age_counts_a_birthday_today_as_a_whole_year()
+    {
+        // 1800 and 1900 had no leap day, so the days since a birthday in 1800 fall short of 365.25 a year.
+        DateTime born = DateTime.Today.AddYears(1800 - DateTime.Today.Year);
+        Assert.Equal((DateTime.Today.Year - 1800).ToString(), eval("Age(CultureGetDate(en-US;" + born.Month + "/" + born.Day + "/1800))"));
+    }
+
+    [Fact]
     public void coincident_points_are_near_and_no_distance_apart()
     {
         Assert.Equal("true|0", eval("Concat(IsNearBy(32.21;-110.97;32.21;-110.97;1);|;Distance(32.21;-110.97;32.21;-110.97))"));
