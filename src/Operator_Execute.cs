@@ -54,7 +54,10 @@ internal class Operator_Execute : Operator
                     timeout_ms = Convert.ToInt32(parameters[2]);
 
                 if (parameters.Count >= 4)
+                {
                     si.UserName = parameters[3];
+                    si.UseShellExecute = false;
+                }
 
                 if (parameters.Count >= 5)
                 {

@@ -149,6 +149,7 @@ public class OperatorsTests
             Assert.Equal("Hello World|true", eval("Concat(WriteFile(" + path + ";Hello);AppendFile(" + path + ";<<< World>>>);ReadFile(" + path + ");|;FileExists(" + path + "))"));
             Assert.Equal("a", eval("Concat(a;WriteFile(" + path + ";x;true))"));
             Assert.Equal("a", eval("Concat(a;Execute(/bin/true))"));
+            Assert.Equal("a", eval("Concat(a;Execute(/bin/true;;0;someuser;somepassword))"));
             eval("WriteFile(" + path + ";x)");
             Assert.True(last.execution_failed);
         }
