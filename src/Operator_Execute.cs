@@ -69,17 +69,18 @@ internal class Operator_Execute : Operator
                     si.Password = pwd;
                 }
 
-                Process p = Process.Start(si);
-
-                if (timeout_ms > 0)
+                using (Process p = Process.Start(si))
                 {
-                    p.WaitForExit(timeout_ms);
-                    if (!p.HasExited)
-                        p.Kill();
-                }
-                else
-                {
-                    p.WaitForExit();
+                    if (timeout_ms > 0)
+                    {
+                        p.WaitForExit(timeout_ms);
+                        if (!p.HasExited)
+                            p.Kill();
+                    }
+                    else
+                    {
+                        p.WaitForExit();
+                    }
                 }
 
                 result = "";
