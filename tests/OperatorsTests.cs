@@ -113,6 +113,15 @@ public class OperatorsTests
     }
 
     [Fact]
+    public void mobile_phone_help_examples_tell_desktop_opens_from_mobile_ones()
+    {
+        Operator o = Array.Find(Operators.operators, x => x.name == "IsMobilePhoneUser");
+        o.examples[0].show();
+        o.examples[1].show();
+        Assert.Equal("false|true", o.examples[0].result + "|" + o.examples[1].result);
+    }
+
+    [Fact]
     public void extraction_functions_pick_words_lines_sentences_and_addresses()
     {
         DataRow r = row("Text", "Name: John Doe\nOrder 4711 shipped. Thank you.\n\nAsk ann@example.com or bob@example.com");
