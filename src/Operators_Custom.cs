@@ -280,6 +280,8 @@ class Operator_GetMailHeaderStringSubject : Operator
                 // The text with the command results inserted is resolved by Operator_Database,
                 // which writes the subject text into result.
                 Operator_Database_evaluator.evaluate(ref database_row, rest, ref result, ref datasource);
+                if (Operator_Database_evaluator.execution_failed)
+                    throw new Exception();
 
                 // The subject text is wrapped in a Rebex MimeHeader named Subject, and its Raw
                 // form replaces the plain text as the returned result.

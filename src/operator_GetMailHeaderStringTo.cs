@@ -64,6 +64,8 @@ class Operator_GetMailHeaderStringTo : Operator
 
 				Operator_Database operator_database = new Operator_Database();
 				operator_database.evaluate(ref database_row, evaluate_string, ref result, ref datasource);
+				if (operator_database.execution_failed)
+					throw new Exception();
 
                 // Quotes are removed and the whole value is wrapped in one pair, so John "JJ" Doe
                 // becomes "John JJ Doe" before Raw gives the rendered header text.
