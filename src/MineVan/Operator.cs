@@ -172,6 +172,7 @@ namespace MineVan
                     parameters[i] = list_parameters[0];
                     for (int j = 1; j < list_parameters.Count; j++)
                         parameters.Insert(i + j, list_parameters[j]);
+                    i += list_parameters.Count - 1;
                 }
             }
         }
