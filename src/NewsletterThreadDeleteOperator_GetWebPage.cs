@@ -8,6 +8,7 @@ using System.Text;
 internal class CachedWebPage
 {
     public String URL;
+    public String encoding;
     public String page;
     public long time;
 }
@@ -70,7 +71,7 @@ internal class Operator_GetWebPage : Operator
                 // check the cache
                 for (int n = 0; n < cachedwebpages.Count; n++)
                 {
-                    if (cachedwebpages[n].URL == parameters[0])
+                    if (cachedwebpages[n].URL == parameters[0] && cachedwebpages[n].encoding == encodingname)
                     {
                         // check time
                         DateTime now = DateTime.Now;
@@ -100,6 +101,7 @@ internal class Operator_GetWebPage : Operator
                 cachedwebpage.page = result;
                 cachedwebpage.time = DateTime.Now.Ticks;
                 cachedwebpage.URL = parameters[0];
+                cachedwebpage.encoding = encodingname;
 
                 cachedwebpages.Add(cachedwebpage);
                 return true;
