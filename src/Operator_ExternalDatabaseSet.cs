@@ -28,8 +28,8 @@ class Operator_ExternalDatabaseSet : Operator
         if (!init_evaluate(ref database_row, op, ref datasource)) return false;
 
         DataRow new_row;
-        // Needs at least the list name, the address and one field/value pair.
-        if (parameters.Count >= 4) {
+        // Needs the list name, the address and at least one whole field/value pair.
+        if (parameters.Count >= 4 && parameters.Count % 2 == 0) {
             if (donotsend || execution_failed) return true;
 
             try {
@@ -53,9 +53,7 @@ class Operator_ExternalDatabaseSet : Operator
                         dr = (new DataRow[] { new_row });
                     }
 
-                    // Pairs start at index 2: (2,3), (4,5) and so on. With an odd count, a last
-                    // name that matches a column hits an index error and ends as a failure after
-                    // the earlier pairs were already written.
+                    // Pairs start at index 2: (2,3), (4,5) and so on.
                     for (i = 2; i < parameters.Count; i += 2) {
                         foreach (DataColumn dc in external_database_datasource.datatable().Columns) {
                             // Names are compared with each column name as converted by
