@@ -44,11 +44,13 @@ class Operator_GUIString : Operator
                 else
                     s = parameters[1];
 
-                var form = new MineVan.Operator_GUIStringForm(s);
-                if(form.ShowDialog() !=
-                    DialogResult.OK)
-                    throw new MyException("User cancelled dialog.");
-                result = form.value;
+                using(var form = new MineVan.Operator_GUIStringForm(s))
+                {
+                    if(form.ShowDialog() !=
+                        DialogResult.OK)
+                        throw new MyException("User cancelled dialog.");
+                    result = form.value;
+                }
                 Operators.set_static_value(parameters[0], result);
                 return true;
             }
