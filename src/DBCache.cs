@@ -220,7 +220,8 @@ public class DBCache
         }
 
         // Makes ID lookups in get case-sensitive, so IDs that differ only in letter case stay
-        // distinct.
-        email_cache.datatable().CaseSensitive = true;
+        // distinct. After two failed attempts there is no table, and only the message was shown.
+        if (email_cache != null)
+            email_cache.datatable().CaseSensitive = true;
     }
 }
