@@ -258,13 +258,6 @@ public class DataSourceIMAP: DataSource
 
         table.Columns.Add("ID");
 
-        // The comparison values are recorded before downloading, so a later call with the same
-        // where and catalog returns early even when this download fails, unless force_update is
-        // set.
-        last_where = where;
-        last_catalog = catalog;
-        force_update = false;
-
         ProgressLocal progress = null;
 
         try
@@ -531,6 +524,11 @@ public class DataSourceIMAP: DataSource
             return false;
         }
 
+        // The comparison values are recorded only after a download succeeded, so a failed one is
+        // tried again on the next call.
+        last_where = where;
+        last_catalog = catalog;
+        force_update = false;
         return true;
     }
 

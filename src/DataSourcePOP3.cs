@@ -89,11 +89,9 @@ class DataSourcePOP3 : DataSource
 
         // Rows already loaded are kept without connecting when the where text is unchanged, the
         // dataset is not limited and no update is forced. last_where and force_update are updated
-        // before the download starts.
+        // only after a download succeeds, so a failed one is tried again on the next call.
         if (this.where == last_where && limited_dataset == false && force_update == false)
             return true;
-        last_where = this.where;
-        force_update = false;
 
         ProgressLocal progresslocal = null;
         // login runs before the rows are cleared, so when the connection fails the previous rows
@@ -174,6 +172,8 @@ class DataSourcePOP3 : DataSource
             return false;
         }
 
+        last_where = this.where;
+        force_update = false;
         return true;
     }
     public override bool select_table()
