@@ -242,7 +242,8 @@ class CSVParser
             if (line == null)
                 return false;
             // Fields are written over the shared row array, which get_datatable reads right after
-            // this returns.
+            // this returns; it is emptied first, so a short line leaves its missing fields null.
+            Array.Clear(row, 0, row.Length);
             parse_line(ref line, ref row, ref cols);
         }
         catch

@@ -115,21 +115,24 @@ class DataSourceCSV : DataSource
     {
         int pos = 0;
         string line = "";
+        StreamWriter sw = null;
         try {
             // Only semicolon-delimited files are written. Any other format reaches the catch,
             // shows a message box and leaves the file as it was.
             if (aux1 != "Delimited(;)") throw new MyException("Delimitor is not ;.");
             // FileMode.Create truncates the existing file before the first line is written.
             FileStream fs = new FileStream(source, FileMode.Create, FileAccess.Write);
-            // UnicodeEncoding writes UTF-16 little-endian with a byte order mark, whatever
-            // character set aux2 names.
-            StreamWriter sw = new StreamWriter(fs, new UnicodeEncoding());
+            // Written in the character set that open_source's schema.ini names in aux2, so Jet reads
+            // it back the same; Unicode, or no set at all (an export), is UTF-16 little-endian with
+            // a byte order mark.
+            sw = new StreamWriter(fs, aux2 == "ANSI" ? Encoding.Default : aux2 == "OEM" ? Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.OEMCodePage) : new UnicodeEncoding());
             foreach (DataColumn dc in dataset.Tables[0].Columns) {
                 line += csv_encode(dc.ColumnName);
             }
             // Substring drops the separator after the last field. A table without columns would
-            // make the length -1 and throw, which ends in the message box.
-            sw.Write(line.Substring(0, line.Length - 1) + "\r\n");
+            // make the length -1 and throw, which ends in the message box. A file read without a
+            // header line (aux3 False) gets none written.
+            if (aux3 != "False") sw.Write(line.Substring(0, line.Length - 1) + "\r\n");
             foreach (DataRow dr in dataset.Tables[0].Rows) {
                 line = "";
                 pos = 0;
@@ -142,6 +145,7 @@ class DataSourceCSV : DataSource
             sw.Flush();
             sw.Close();
         } catch (Exception e) {
+            if (sw != null) sw.Close();
             MyMessageBox.Show("Cannot write CSV File. Reason:\n" + e.Message, "Cannot write CSV File.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }

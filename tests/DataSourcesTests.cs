@@ -1,7 +1,7 @@
 /*
  * Recipient lists: every kind's saved open string read back by DataSources, the MySQL kind on the
  * local MariaDB (tests/setup/mariadb.sh) behind the Extended Databases feature, Outlook contacts on
- * the Redemption stand-in, the column guesses, and POP3 mailboxes on the local Dovecot
+ * the Redemption stand-in, the column guesses, CSV files, and POP3 mailboxes on the local Dovecot
  * (tests/setup/dovecot.sh).
  */
 using System;
@@ -10,6 +10,7 @@ using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using Xunit;
 
 public class DataSourcesTests
@@ -152,6 +153,32 @@ public class DataSourcesTests
             Environment.SetEnvironmentVariable("MINEVAN_OUTLOOK_STORE", null);
             File.Delete(store);
         }
+    }
+
+    [Fact]
+    public void csv_short_lines_leave_fields_empty_and_a_saved_list_reads_back_as_its_schema_says()
+    {
+        string f = Path.GetTempFileName();
+        File.WriteAllText(f, "Email;Name;Status\nann@example.com;Ann;1\nbob@example.com\n");
+        CSVParser p = new CSVParser();
+        Assert.True(p.set_file(f));
+        DataTable t = p.get_datatable();
+        Assert.Equal(new object[] { "bob@example.com", DBNull.Value, DBNull.Value }, t.Rows[1].ItemArray);
+
+        // Saved as the default ANSI list; one without a header line gets none written.
+        DataSourceCSV list = new DataSourceCSV();
+        list.source = f; list.aux1 = "Delimited(;)"; list.aux2 = "ANSI";
+        list.dataset = new DataSet();
+        list.dataset.Tables.Add("Table").Columns.Add("F1");
+        list.datatable().Rows.Add("jörg@example.com");
+        list.update();
+        using (StreamReader r = new StreamReader(f, Encoding.Default, false))
+            Assert.Equal("\"F1\"\r\n\"jörg@example.com\"\r\n", r.ReadToEnd());
+        list.aux3 = "False";
+        list.update();
+        using (StreamReader r = new StreamReader(f, Encoding.Default, false))
+            Assert.Equal("\"jörg@example.com\"\r\n", r.ReadToEnd());
+        File.Delete(f);
     }
 
     [Fact]
