@@ -809,12 +809,12 @@ public class DataSource
                         s = "SELECT * FROM [" + table + "]";
                     }
 
-                    if (order.Length > 0)
-                        s += "  ORDER BY " + order;
                     // where is appended verbatim after one space, so it must be a complete clause
-                    // on its own.
+                    // on its own; ORDER BY follows it.
                     if (where.Length > 0)
                         s = s + " " + where;
+                    if (order.Length > 0)
+                        s += "  ORDER BY " + order;
                     dataset = new DataSet();
 
                     OleDbCommand myCommand = new OleDbCommand(s, connection);
