@@ -4,7 +4,7 @@
  * contact folders by path, and shows the picker dialog; the chosen path is kept in table.
  * open_table logs on again, finds the folder whose built path equals table, runs a MAPI table
  * query and copies each row into a one-table DataSet. update turns Added rows into contacts in the
- * folder that open_table found. The session is static and shared by every instance.
+ * folder that open_table found. Each instance has a session of its own.
  */
 using System;
 using System.Collections.Generic;
@@ -51,7 +51,7 @@ public class DataSourceOutlook : DataSource
     /// <summary>
     /// The rdosession
     /// </summary>
-    private static RDOSession rdosession = null;
+    private RDOSession rdosession = null;
     /// <summary>
     /// The rdofolder
     /// </summary>
@@ -61,8 +61,8 @@ public class DataSourceOutlook : DataSource
     /// </summary>
     ~DataSourceOutlook()
     {
-        // The session is static, so logging off here ends it for every instance. Any error is
-        // swallowed so finalization never throws, including when no session was ever created.
+        // Logs off this instance's own session. Any error is swallowed so finalization never
+        // throws, including when no session was ever created.
         try
         {
             rdosession.Logoff();
@@ -256,9 +256,10 @@ public class DataSourceOutlook : DataSource
         List<OutlookFolder> folderlist;
         try
         {
-            // The logon result is ignored; any exception raised later in this block is reported by
-            // the catch below, and the method returns false.
-            get_rdosession();
+            // A failed logon, like any exception raised later in this block, is reported by the
+            // catch below, and the method returns false.
+            if (!get_rdosession())
+                throw new MyException("Cannot log on to Outlook.");
             tables = new List<string>();
             folderlist = get_all_folders();
             foreach (OutlookFolder outlookfolder in folderlist)
@@ -300,8 +301,8 @@ public class DataSourceOutlook : DataSource
     {
         try
         {
-            // A new session replaces the static one on each call, so select_table and open_table
-            // each log on again.
+            // A new session replaces this instance's one on each call, so select_table and
+            // open_table each log on again.
             rdosession = new RDOSession();
             rdosession.Logon("Outlook", null, null, null, null, null);
         }
@@ -348,7 +349,8 @@ public class DataSourceOutlook : DataSource
         dataset.Tables[0].Columns.Add("EntryID");
         try
         {
-            get_rdosession();
+            if (!get_rdosession())
+                throw new MyException("Cannot log on to Outlook.");
             // Reset so that the lookup below decides the folder afresh on every load.
             rdofolder = null;
             List<OutlookFolder> folderlist = get_all_folders();
