@@ -356,6 +356,11 @@ public class DataSourceIMAP: DataSource
                             db_cache.datarow["Priority"] = priority;
                             
                             db_cache.update();
+
+                            // As on a cache miss, fetching the body of an unread message must not
+                            // leave it marked seen.
+                            if (!seen)
+                                client.SetMessageFlags(unique_id, ImapFlagAction.Remove, ImapMessageFlags.Seen);
                         }
                     }
 
