@@ -37,13 +37,17 @@ class CSVParser
             // Every line of the file is read with code page 28591.
             reader = new StreamReader(istream, Encoding.GetEncoding(28591));
             line = reader.ReadLine();
-            // An empty file has no header and is rejected.
+            // An empty file has no header and is rejected; a rejected file is closed again.
             if (line == null)
+            {
+                close();
                 return false;
+            }
             parse_line(ref line, ref header, ref columns);
         }
         catch
         {
+            close();
             return false;
         }
 

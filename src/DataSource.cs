@@ -392,6 +392,7 @@ public class DataSource
                 }
                 if (stream != null)
                 {
+                    stream.Close();
                     stream = null;
                 }
             }
@@ -1106,10 +1107,9 @@ internal class Counter {
         Counter_entry cnt = new Counter_entry();
         cnt.key = list[0].key;
         cnt.properties[list[0].property]++;
-        // The first entry seeds cnt and is removed so the loop does not count it twice.
-        list.RemoveAt(0);
 
-        foreach (Counter_entry2 cnt2 in list) {
+        // The first entry seeds cnt, so the loop starts after it; the recorded pairs stay.
+        foreach (Counter_entry2 cnt2 in list.GetRange(1, list.Count - 1)) {
             // A change of key closes the current group and starts a new one.
             if (cnt.key != cnt2.key) {
                 results.Add(cnt);

@@ -74,9 +74,11 @@ public class DataSourceIMAP: DataSource
         }
         catch
         {
+            close();
             return false;
         }
 
+        close();
         return true;
     }
 
@@ -157,6 +159,7 @@ public class DataSourceIMAP: DataSource
         }
         catch (Exception e)
         {
+            close();
             MyMessageBox.Show(e.Message);
         }
     }
@@ -520,6 +523,7 @@ public class DataSourceIMAP: DataSource
         }
         catch (Exception e)
         {
+            close();
             if (progress != null)
                 progress.end();
 
@@ -616,6 +620,7 @@ public class DataSourceIMAP: DataSource
         }
         catch (Exception e)
         {
+            close();
             MyMessageBox.Show("Cannot conntect to email server.\n\nReason: " + e.Message,
                               "Connection failed.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return false;

@@ -160,12 +160,13 @@ class DataSourcePOP3 : DataSource
             }
             if (progresslocal != null)
                 progresslocal.end();
-            // The server session is closed only after all rows are built. Any exception instead
-            // ends the progress window, shows the reason and returns false.
+            // The server session is closed after all rows are built. Any exception instead
+            // closes it, ends the progress window, shows the reason and returns false.
             close();
         }
         catch (Exception e)
         {
+            close();
             if (progresslocal != null)
                 progresslocal.end();
             MyMessageBox.Show("Cannot download emails.\n\nReason: " + e.Message, "Download failed.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -18,7 +18,7 @@ class IMAPFolder {
     public string host;
     private TreeNode treenode;
     private Mutex mutex = new Mutex();
-    private int gui_update = -1; 
+    private int gui_update = 0; 
     private DataSourceIMAP datasource;
     private DataTable datatable;
     private int last_update_;

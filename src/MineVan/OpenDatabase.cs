@@ -572,6 +572,7 @@ namespace MineVan
             Datasource_SaveDatabase f2 = new Datasource_SaveDatabase(sourcesaccess, 1);
             if (f2.ShowDialog() == DialogResult.Abort)
             {
+                f2.Dispose();
                 wizard1.CurrentPageIndex -= 1;
                 return;
             }
@@ -579,6 +580,7 @@ namespace MineVan
             // The table and e-mail column names must be set before open_source and open_table,
             // since the email_address_field value is then used to write the first row.
             sourcesaccess.source = f2.filename;
+            f2.Dispose();
             sourcesaccess.table = "Table";
             sourcesaccess.email_address_field = "Email Address";
             sourcesaccess.open_source();
