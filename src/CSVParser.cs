@@ -37,13 +37,17 @@ class CSVParser
             // Every line of the file is read with code page 28591.
             reader = new StreamReader(istream, Encoding.GetEncoding(28591));
             line = reader.ReadLine();
-            // An empty file has no header and is rejected.
+            // An empty file has no header and is rejected; a rejected file is closed again.
             if (line == null)
+            {
+                close();
                 return false;
+            }
             parse_line(ref line, ref header, ref columns);
         }
         catch
         {
+            close();
             return false;
         }
 
@@ -242,7 +246,8 @@ class CSVParser
             if (line == null)
                 return false;
             // Fields are written over the shared row array, which get_datatable reads right after
-            // this returns.
+            // this returns; it is emptied first, so a short line leaves its missing fields null.
+            Array.Clear(row, 0, row.Length);
             parse_line(ref line, ref row, ref cols);
         }
         catch

@@ -74,9 +74,11 @@ public class DataSourceIMAP: DataSource
         }
         catch
         {
+            close();
             return false;
         }
 
+        close();
         return true;
     }
 
@@ -157,6 +159,7 @@ public class DataSourceIMAP: DataSource
         }
         catch (Exception e)
         {
+            close();
             MyMessageBox.Show(e.Message);
         }
     }
@@ -258,13 +261,6 @@ public class DataSourceIMAP: DataSource
 
         table.Columns.Add("ID");
 
-        // The comparison values are recorded before downloading, so a later call with the same
-        // where and catalog returns early even when this download fails, unless force_update is
-        // set.
-        last_where = where;
-        last_catalog = catalog;
-        force_update = false;
-
         ProgressLocal progress = null;
 
         try
@@ -363,6 +359,11 @@ public class DataSourceIMAP: DataSource
                             db_cache.datarow["Priority"] = priority;
                             
                             db_cache.update();
+
+                            // As on a cache miss, fetching the body of an unread message must not
+                            // leave it marked seen.
+                            if (!seen)
+                                client.SetMessageFlags(unique_id, ImapFlagAction.Remove, ImapMessageFlags.Seen);
                         }
                     }
 
@@ -522,6 +523,7 @@ public class DataSourceIMAP: DataSource
         }
         catch (Exception e)
         {
+            close();
             if (progress != null)
                 progress.end();
 
@@ -531,6 +533,11 @@ public class DataSourceIMAP: DataSource
             return false;
         }
 
+        // The comparison values are recorded only after a download succeeded, so a failed one is
+        // tried again on the next call.
+        last_where = where;
+        last_catalog = catalog;
+        force_update = false;
         return true;
     }
 
@@ -613,6 +620,7 @@ public class DataSourceIMAP: DataSource
         }
         catch (Exception e)
         {
+            close();
             MyMessageBox.Show("Cannot conntect to email server.\n\nReason: " + e.Message,
                               "Connection failed.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return false;

@@ -89,11 +89,9 @@ class DataSourcePOP3 : DataSource
 
         // Rows already loaded are kept without connecting when the where text is unchanged, the
         // dataset is not limited and no update is forced. last_where and force_update are updated
-        // before the download starts.
+        // only after a download succeeds, so a failed one is tried again on the next call.
         if (this.where == last_where && limited_dataset == false && force_update == false)
             return true;
-        last_where = this.where;
-        force_update = false;
 
         ProgressLocal progresslocal = null;
         // login runs before the rows are cleared, so when the connection fails the previous rows
@@ -162,18 +160,21 @@ class DataSourcePOP3 : DataSource
             }
             if (progresslocal != null)
                 progresslocal.end();
-            // The server session is closed only after all rows are built. Any exception instead
-            // ends the progress window, shows the reason and returns false.
+            // The server session is closed after all rows are built. Any exception instead
+            // closes it, ends the progress window, shows the reason and returns false.
             close();
         }
         catch (Exception e)
         {
+            close();
             if (progresslocal != null)
                 progresslocal.end();
             MyMessageBox.Show("Cannot download emails.\n\nReason: " + e.Message, "Download failed.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return false;
         }
 
+        last_where = this.where;
+        force_update = false;
         return true;
     }
     public override bool select_table()
