@@ -1,15 +1,13 @@
 /*
  * Recipient lists: every kind's saved open string read back by DataSources, the MySQL kind on the
  * local MariaDB (tests/setup/mariadb.sh) behind the Extended Databases feature, Outlook contacts on
- * the Redemption stand-in, the column guesses, CSV files, and POP3 mailboxes on the local Dovecot
- * (tests/setup/dovecot.sh).
+ * the Redemption stand-in, the column guesses and CSV files.
  */
 using System;
 using System.Data;
 using System.Data.Odbc;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using Xunit;
 
@@ -179,24 +177,5 @@ public class DataSourcesTests
         using (StreamReader r = new StreamReader(f, Encoding.Default, false))
             Assert.Equal("\"jörg@example.com\"\r\n", r.ReadToEnd());
         File.Delete(f);
-    }
-
-    [Fact]
-    public void pop3_list_downloads_again_after_a_failed_download()
-    {
-        MethodInfo fill_mailbox = typeof(ThirdPartyTests).GetMethod("fill_mailbox", BindingFlags.NonPublic | BindingFlags.Static);
-        fill_mailbox.Invoke(null, new object[] { new[] { "a", "b", "c" } });
-        DataSourcePOP3 pop3 = new DataSourcePOP3();
-        pop3.source = "127.0.0.1:10110"; pop3.username = "minevan"; pop3.password = "minevan";
-        Assert.True(pop3.open_table());
-        Assert.Equal(3, pop3.datatable().Rows.Count);
-
-        fill_mailbox.Invoke(null, new object[] { new[] { "d", "e" } });
-        pop3.password = "wrong";
-        pop3.force_update = true;
-        Assert.False(pop3.open_table());
-        pop3.password = "minevan";
-        Assert.True(pop3.open_table());
-        Assert.Equal(new object[] { "d@example.com", "e@example.com" }, pop3.datatable().Rows.Cast<DataRow>().Select(r => r["EmailAddress"]).ToArray());
     }
 }

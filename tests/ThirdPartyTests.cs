@@ -85,6 +85,15 @@ public class ThirdPartyTests
 
         pop3.password = "wrong";
         Assert.False(pop3.open_source());
+
+        // A failed download is tried again by the next open instead of keeping the old rows.
+        fill_mailbox("h");
+        pop3.force_update = true;
+        Assert.False(pop3.open_table());
+        pop3.password = "minevan";
+        Assert.True(pop3.open_table());
+        Assert.Equal("h@example.com", pop3.dataset.Tables[0].Rows[0]["EmailAddress"]);
+        Assert.Equal(1, pop3.dataset.Tables[0].Rows.Count);
     }
 
     [Fact]
