@@ -99,6 +99,11 @@ class Tracking
 
         int cmp;
 
+        // A cursor left at the end by a lookup past the last address, or beyond a list that a
+        // reset or reload made shorter, starts again from the last entry.
+        if (cur_pos >= tracking_entries.Count)
+            cur_pos = Math.Max(0, tracking_entries.Count - 1);
+
         // search backwards for email address
         while (cur_pos > 0)
         {

@@ -110,8 +110,12 @@ class Tracking_Delivery
         // The backward loop moves the cursor down until the entry there sorts at or before the
         // address, or it reaches index 0. The forward loop then moves it up to the first entry at
         // or after the address. For example, with entries a, c, e, cur_pos 2 and lookup b, the
-        // cursor goes back to 0 and then forward to 1; c is not b, so the result is false.
+        // cursor goes back to 0 and then forward to 1; c is not b, so the result is false. A
+        // cursor at or past the end, left by a lookup past the last address or by a shorter
+        // reload, first goes back to the last entry.
         int result = 0;
+        if (cur_pos >= tracking_entries.Count)
+            cur_pos = Math.Max(0, tracking_entries.Count - 1);
         while (cur_pos > 0)
         {            
             result = String.Compare(EmailAddress, tracking_entries[cur_pos].EmailAddress);

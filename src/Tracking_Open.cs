@@ -75,6 +75,10 @@ class Tracking_Open
             mutex.ReleaseMutex();
         }
 
+        // A cursor at or past the end (an earlier lookup past the last address, or a shorter
+        // reload) starts again from the last entry.
+        if (cur_pos >= tracking_entries.Count)
+            cur_pos = Math.Max(0, tracking_entries.Count - 1);
         while (cur_pos > 0 && String.Compare(EmailAddress, tracking_entries[cur_pos].EmailAddress) < 0)
             cur_pos--;
         while (cur_pos < tracking_entries.Count && String.Compare(EmailAddress, tracking_entries[cur_pos].EmailAddress) > 0)

@@ -1,6 +1,7 @@
 /*
  * Campaign reports: the Cache's figures and ViewReport's views on the logs of two sent jobs, written
- * into the cache folder in the form the readers expect, and the tracking data view's table.
+ * into the cache folder in the form the readers expect, the tracking data view's table and the
+ * tracking stores' look-ups on entries filled in memory.
  */
 using System;
 using System.Collections.Generic;
@@ -116,6 +117,52 @@ public class ReportTests
         Assert.Equal("e@x.com", t.Rows[0]["EmailAddress"]);
         Assert.Equal(1, t.Rows.Count);
         v.Dispose();
+    }
+
+    static void loaded(Type store)
+    {
+        store.GetField("tracking_entries_loaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+    }
+
+    [Fact]
+    public void tracking_lookups_after_one_past_the_last_address_or_a_smaller_reload_find_the_entries()
+    {
+        int last = 0, n = 0, m = 0, os = 0;
+        Tracking.reset();
+        foreach (string a in new[] { "a@x.com", "b@x.com" })
+        {
+            Tracking_entry e = new Tracking_entry();
+            e.EmailAddress = a;
+            e.add_url("http://u1", 5);
+            Tracking.tracking_entries.Add(e);
+        }
+        loaded(typeof(Tracking));
+        Tracking clicks = new Tracking();
+        Assert.False(clicks.find("z@x.com", "http://u1", Tracking.MODE_FULLMATCH, ref last, ref n, 0));
+        // a reload that finds fewer entries, under the same instance's cursor
+        Tracking.tracking_entries.RemoveAt(1);
+        Assert.True(clicks.find("a@x.com", "http://u1", Tracking.MODE_FULLMATCH, ref last, ref n, 0));
+        Tracking.reset();
+
+        Tracking_Delivery.reset();
+        Tracking_Delivery_entry d = new Tracking_Delivery_entry();
+        d.EmailAddress = "a@x.com";
+        Tracking_Delivery.tracking_entries.Add(d);
+        loaded(typeof(Tracking_Delivery));
+        Tracking_Delivery delivery = new Tracking_Delivery();
+        Assert.False(delivery.find("z@x.com", ref last, 0));
+        Assert.True(delivery.find("a@x.com", ref last, 0));
+        Tracking_Delivery.reset();
+
+        Tracking_Open.reset();
+        Tracking_Open_entry o = new Tracking_Open_entry();
+        o.EmailAddress = "a@x.com";
+        Tracking_Open.tracking_entries.Add(o);
+        loaded(typeof(Tracking_Open));
+        Tracking_Open opens = new Tracking_Open();
+        Assert.False(opens.find("z@x.com", ref last, ref n, ref m, ref os, 0));
+        Assert.True(opens.find("a@x.com", ref last, ref n, ref m, ref os, 0));
+        Tracking_Open.reset();
     }
 
     [Fact]
