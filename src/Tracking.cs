@@ -177,6 +177,7 @@ class Tracking
     public void update_tracking_entries()
     {
         tracking_entries.Clear();
+        jobinfos.Clear();
 
         // set up progress bar
         ProgressLocal p = new ProgressLocal("Exploring Tracking Data..");

@@ -149,8 +149,10 @@ class Tracking_Delivery
 
     public void update_tracking_entries()
     {
-        // The list is cleared first, so every early return below leaves the cache empty.
+        // The list is cleared first, so every early return below leaves the cache empty; the jobs
+        // of an earlier load are dropped too.
         tracking_entries.Clear();
+        jobinfos.Clear();
 
         ProgressLocal pl = new ProgressLocal("Exploring Tracking Data..");
         pl.set(0, 100);

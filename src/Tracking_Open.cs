@@ -97,6 +97,7 @@ class Tracking_Open
     public void update_tracking_entries()
     {
         tracking_entries.Clear();
+        jobinfos.Clear();
 
         ProgressLocal pl = new ProgressLocal("Exploring Tracking Data..");
         pl.set(0, 100);
