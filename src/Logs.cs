@@ -48,7 +48,8 @@ class Logs
         jobinfo.num_all_emails = 0;
         jobinfo.num_emails = 0;
         // -1 means no value yet and 3 marks jobs that disagree. For example, values 1, 1, 2 give
-        // 1, then 1, then 3, and once 3 is set later jobs no longer change it.
+        // 1, then 1, then 3, and once 3 is set later jobs no longer change it; a job with -1 changes
+        // nothing, so 1, -1, 2 give 3 as well.
         jobinfo.anonymized = -1;
 
         foreach (JobInfo ji in jobinfos)
@@ -68,7 +69,7 @@ class Logs
                 {
                     jobinfo.anonymized = 3;
                 }
-                else
+                else if (ji.anonymized != -1)
                 {
                     jobinfo.anonymized = ji.anonymized;
                 }

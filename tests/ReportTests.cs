@@ -119,6 +119,19 @@ public class ReportTests
         v.Dispose();
     }
 
+    [Fact]
+    public void combined_jobs_mark_disagreeing_anonymization_across_an_unknown_one()
+    {
+        List<JobInfo> l = new List<JobInfo>();
+        foreach (int a in new[] { 1, -1, 2 })
+        {
+            JobInfo j = new JobInfo();
+            j.anonymized = a;
+            l.Add(j);
+        }
+        Assert.Equal(3, new Logs().combine_jobinfos(l).anonymized);
+    }
+
     static void loaded(Type store)
     {
         store.GetField("tracking_entries_loaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
