@@ -112,7 +112,9 @@ public class ReportTests
         call(v, "display_sendreportdata", -2);
         DataTable t = (DataTable)((DataGridView)field(v, "datagridview")).DataSource;
         Assert.Equal(new[] { "c@x.com", "d@gmx.net", "e@x.com" }, Array.ConvertAll(t.Select(), r => r["EmailAddress"].ToString()));
-        call(v, "display_sendreportdata", 10);
+        TreeView tree = (TreeView)field(v, "treeView1");
+        tree.SelectedNode = tree.Nodes.Add("Data (DoNotSend) Sendreport", "Data (DoNotSend)");
+        call(v, "update_controls");
         t = (DataTable)((DataGridView)field(v, "datagridview")).DataSource;
         Assert.Equal("e@x.com", t.Rows[0]["EmailAddress"]);
         Assert.Equal(1, t.Rows.Count);
