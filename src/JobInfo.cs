@@ -39,13 +39,12 @@ public class JobInfo
             // A non-numeric count throws, and the outer catch returns false.
             this.num_emails = Convert.ToInt32(sa[3]);
             // -1 marks the total count and the anonymization state as unknown for short records.
-            // forward_tracking is not reset here and keeps its current value when fewer than 10
-            // fields exist.
             this.num_all_emails = -1;
             this.anonymized = -1;
             this.geolocation = 0;
             this.open_tracking = 0;
             this.url_tracking = 0;
+            this.forward_tracking = 0;
             // Each optional field is parsed in its own try, so a bad value keeps its default and
             // parsing continues. For example, a 6-field record sets num_all_emails and anonymized
             // and leaves the tracking flags at 0.
