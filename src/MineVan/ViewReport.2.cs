@@ -258,7 +258,8 @@ namespace MineVan
 				drs["Longitude"] = rows[0]["Longitude"];
 			}
 			// Compares each row with the next one. An equal key adds to the running counts of drs.
-			// A new key stores the finished drs and starts a new row from rows[i+1]. Example: keys
+			// A new key stores the finished drs and starts a new row from rows[i+1], its Type read
+			// as for the first group. Example: keys
 			// A(open), A(click), B(open). At i=0 the keys match, so A becomes opened 1, clicked 1,
 			// sum 2. At i=1 the key changes, so A is added and B starts with opened 1. B is added
 			// after the loop.
@@ -288,7 +289,12 @@ namespace MineVan
                         drs["Location Short"] = rows[i + 1]["Location Short"];
                         drs["Latitude"] = rows[i + 1]["Latitude"];
                         drs["Longitude"] = rows[i + 1]["Longitude"];
-                        switch (Convert.ToInt32(rows[i + 1]["Type"])) {
+                        int type = 1;
+                        try {
+                            type = Convert.ToInt32(rows[i + 1]["Type"]);
+                        } catch { }
+                        clicked = 0; opened = 0;
+                        switch (type) {
                             case 0:
                                 clicked = 1; opened = 0;
                                 break;
