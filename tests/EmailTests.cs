@@ -222,6 +222,27 @@ public class SchedulerTests : IClassFixture<StandInServerFixture>
     }
 
     [Fact]
+    public void a_weekly_slot_that_ran_a_week_ago_is_due_again()
+    {
+        LocalScheduledTask t = local_task("wrong", 0, Time.time_to_unixtime(DateTime.Now.AddDays(-7)));
+        t.predefinedtimes = true;
+        t.times = new string('1', 24);
+        Assert.True(t.modify_without_user2());
+        HandleScheduledTasks.doit();
+        Assert.Equal(1, reload<LocalScheduledTask>(t, true).num_errors);
+    }
+
+    [Fact]
+    public void a_due_local_copy_whose_network_task_is_gone_is_resynced_and_the_run_ends()
+    {
+        LocalScheduledTask t = local_task("secret", 0, 0);
+        System.Threading.Thread run = new System.Threading.Thread(HandleScheduledTasks.doit) { IsBackground = true };
+        run.Start();
+        Assert.True(run.Join(60000));
+        Assert.Null(reload<LocalScheduledTask>(t, true));
+    }
+
+    [Fact]
     public void the_lock_file_keeps_a_second_run_out()
     {
         LocalScheduledTask t = local_task("wrong", 0, 0);

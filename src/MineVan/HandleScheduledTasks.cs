@@ -182,10 +182,11 @@ namespace MineVan
                 int hour = DateTime.Now.Hour;
                 // days holds one '0'/'1' per weekday and times one per hour 0-23. Example: on a
                 // Wednesday at 14:xx, days[2] and times[14] must both be '1'. A last run at hour
-                // 14 on a Wednesday blocks a second run within the same slot.
+                // 14 on a Wednesday blocks a second run within the same slot, but not a week later.
                 if (days[day] == '1' &&
                     times[hour] == '1' &&
-                    (hour != last_executed_hour || last_executed_day != day))
+                    (hour != last_executed_hour || last_executed_day != day ||
+                     (DateTime.Now - Time.unixtime_to_time(last_executed_raw)).TotalHours >= 1))
                     return true;
             }
             else
@@ -222,8 +223,8 @@ namespace MineVan
 
         /// <summary>
         /// The outer loop repeats until a full pass over local tasks finds no due task that logs in
-        /// successfully. After a successful login it breaks out immediately, because
-        /// handle_net_tasks has replaced the local task list through sync_net_to_local.
+        /// successfully. After a successful login it breaks out immediately, because the local task
+        /// list has been replaced through sync_net_to_local, even when no network task was due.
         /// </summary>
         static public void doit()
         {
@@ -251,6 +252,7 @@ namespace MineVan
                         if (Login.login(task.username, task.password))
                         {
                             handle_net_tasks();
+                            sync_net_to_local();
                             do_it_again = true;
                             break;
                         }
