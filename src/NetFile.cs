@@ -115,7 +115,7 @@ class NetFile
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return;
+                break;
 
             switch (server.incoming_command.cmd_no)
             {
@@ -209,7 +209,7 @@ class NetFile
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return;
+                break;
 
             switch (server.incoming_command.cmd_no)
             {
@@ -261,7 +261,7 @@ class NetFile
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return;
+                break;
 
             switch (server.incoming_command.cmd_no)
             {
@@ -299,14 +299,14 @@ class NetFile
             Server.connect(ref server);
         }
 
-        // The reply to 57 carries the size in its id field. A failed read returns 0, which
-        // exists_server counts as present.
+        // The reply to 57 carries the size in its id field. A failed read throws, as in put, so
+        // that get does not take it for an empty file on the server.
         server.send_command(57, filename);
         do
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return 0;
+                throw new MyException("Reading failed.");
 
             switch (server.incoming_command.cmd_no)
             {

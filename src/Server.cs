@@ -725,14 +725,18 @@ public class Server
 
     /// <summary>
     /// Blocks until a full packet is parsed, pausing in Poll for up to CMD_FREECREDITS (100)
-    /// microseconds between tries; returns false only once closed() reports the connection gone.
+    /// microseconds between tries; returns false only once closed() reports the connection gone,
+    /// also when the reader closed the socket before Poll.
     /// </summary>
     public bool receive_command() {        
         while (true) {
             if (receive_command2()) {
                 return true;
             }
-            tcpclient.Client.Poll(CMD_FREECREDITS, System.Net.Sockets.SelectMode.SelectRead);
+            try {
+                tcpclient.Client.Poll(CMD_FREECREDITS, System.Net.Sockets.SelectMode.SelectRead);
+            } catch (ObjectDisposedException) {
+            }
                 if (closed()) {
                     return false;
                 }

@@ -15,6 +15,8 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 public class StandInServerFixture : IDisposable
@@ -115,6 +117,66 @@ public class ServerTests : IClassFixture<StandInServerFixture>
         Assert.Equal(36, nf.size_server());
         nf.delete_server();
         Assert.False(nf.exists_server());
+    }
+
+    /// <summary>
+    /// Runs client against a server that logs in and answers the first request of each connection
+    /// with the reply given for its command, then hangs up.
+    /// </summary>
+    static void with_server_hanging_up(Dictionary<int, string> replies, Action client)
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        string port = Environment.GetEnvironmentVariable("RELAY_REMOTE_PORT");
+        Environment.SetEnvironmentVariable("RELAY_REMOTE_PORT", ((IPEndPoint)l.LocalEndpoint).Port.ToString());
+        Encoding latin1 = Encoding.GetEncoding(28591);
+        new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                    using (TcpClient c = l.AcceptTcpClient())
+                    {
+                        StreamReader r = new StreamReader(c.GetStream(), latin1);
+                        Action<string> send = text => c.GetStream().Write(latin1.GetBytes(text), 0, text.Length);
+                        send("65\n0\n0\n");
+                        for (int cmd = 0; !replies.ContainsKey(cmd);)
+                        {
+                            cmd = int.Parse(r.ReadLine());
+                            r.ReadLine();
+                            int size = int.Parse(r.ReadLine());
+                            r.ReadBlock(new char[size], 0, size);
+                            send(cmd == 2 ? "3\n0\n0\n" : cmd == 9 ? "5\n0\n0\n" : replies.ContainsKey(cmd) ? replies[cmd] : "");
+                        }
+                    }
+            }
+            catch { }
+        }) { IsBackground = true }.Start();
+        try { client(); }
+        finally
+        {
+            l.Stop();
+            Environment.SetEnvironmentVariable("RELAY_REMOTE_PORT", port);
+        }
+    }
+
+    [Fact]
+    public void a_dropped_connection_keeps_the_cached_file_and_what_arrived()
+    {
+        NetFile nf = new NetFile();
+        nf.filename = "cached.csv";
+        File.WriteAllText(nf.full_path(), "EmailAddress\n");
+        Assert.Throws<MyException>(() => with_server_hanging_up(new Dictionary<int, string> { { 57, "" } }, nf.get));
+        Assert.Equal("EmailAddress\n", File.ReadAllText(nf.full_path()));
+
+        nf.delete();
+        with_server_hanging_up(new Dictionary<int, string> { { 57, "57\n9\n0\n11\n0\n0\n" }, { 58, "58\n0\n4\nEmai" } }, nf.get);
+        Assert.Equal("Emai", File.ReadAllText(nf.full_path()));
+
+        nf.filename = "club-subscription.csv";
+        nf.delete();
+        with_server_hanging_up(new Dictionary<int, string> { { 66, "66\n0\n4\nEmai" } }, nf.getnewsubscriptions);
+        Assert.Equal("Emai", File.ReadAllText(nf.full_path()));
     }
 
     [Fact]
