@@ -1,9 +1,10 @@
 /*
  * The start's foundation: the branding check on the shipped customization files, the command line,
- * UTF8's stored form, CSVParser and job records.
+ * UTF8's stored form, local files, CSVParser and job records.
  */
 using System;
 using System.IO;
+using System.Text;
 using Xunit;
 
 public class FoundationTests
@@ -50,6 +51,22 @@ public class FoundationTests
         string s = UTF8.ToUTF8("café\nline");
         Assert.StartsWith("UTF8", s);
         Assert.Equal("café\nline", UTF8.ToStr(s));
+    }
+
+    [Fact]
+    public void local_files_keep_their_characters_line_ends_and_byte_order_marks()
+    {
+        string a = Path.GetTempFileName(), b = Path.GetTempFileName();
+        Encoding latin1 = Encoding.GetEncoding(28591);
+        File.WriteAllText(a, "Subject: Café\r\n\nBody\n", latin1);
+        LocalFile.file_to_filecrlf(a, b);
+        Assert.Equal("Subject: Café\r\n\r\nBody\r\n", File.ReadAllText(b, latin1));
+        File.WriteAllBytes(a, new byte[] { 0xEF, 0xBB, 0xBF, 0x41 });
+        Assert.Equal(Encoding.UTF8, LocalFile.getencoding(a));
+        File.WriteAllBytes(a, new byte[] { 0xFE, 0xFF, 0, 0x41 });
+        Assert.Equal(Encoding.BigEndianUnicode, LocalFile.getencoding(a));
+        File.Delete(a);
+        File.Delete(b);
     }
 }
 

@@ -15,7 +15,7 @@ namespace MineVan
     class LocalFile
     {
         /// <summary>
-        /// Any of the listed byte-order-mark patterns yields Encoding.Unicode, and anything else
+        /// Each of the listed byte-order-mark patterns yields its own encoding, and anything else
         /// yields ASCII. An unreadable file, or one shorter than the marks, also ends up as ASCII.
         /// </summary>
         public static Encoding getencoding(string filePath)
@@ -36,6 +36,10 @@ namespace MineVan
                         (bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff))  // ucs-4
                     {
                         fs.Close();
+                        if (bom[0] == 0xEF) return Encoding.UTF8;
+                        if (bom[0] == 0xfe) return Encoding.BigEndianUnicode;
+                        if (bom[0] == 0) return new UTF32Encoding(true, true);
+                        if (bom[2] == 0 && bom[3] == 0) return Encoding.UTF32;
                         return Encoding.Unicode;
                     }
                     else
@@ -147,15 +151,15 @@ namespace MineVan
         }
 
         /// <summary>
-        /// Reads with the default selector 0 and writes with ASCII. Example: "a\nb" becomes
-        /// "a\r\nb".
+        /// Reads with the default selector 0 and writes with the same code page, so every byte is
+        /// kept. Example: "a\nb" and "a\r\nb" both become "a\r\nb".
         /// </summary>
         public static void file_to_filecrlf(string filename1, string filename2)
         {
             string str = "";
             file_to_string(filename1, ref str);
-            str = str.Replace("\n", "\r\n");
-            string_to_file(str, filename2);
+            str = str.Replace("\r\n", "\n").Replace("\n", "\r\n");
+            File.WriteAllText(filename2, str, Encoding.GetEncoding(28591));
         }
     }
 }
