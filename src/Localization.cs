@@ -9,6 +9,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -320,9 +321,9 @@ class Localization
 		{
 			MenuStrip ms = (MenuStrip)control;
 
-			// Only top-level items and their direct drop-down items are translated; deeper
-			// submenus keep their text.
-			foreach (ToolStripMenuItem tsmi in ms.Items)
+			// Only top-level menu items and their direct drop-down items are translated; deeper
+			// submenus keep their text, and other top-level items such as separators are skipped.
+			foreach (ToolStripMenuItem tsmi in ms.Items.OfType<ToolStripMenuItem>())
 			{			
 				tsmi.Text = localize2(tsmi.Text);
 

@@ -1,10 +1,11 @@
 /*
  * The start's foundation: the branding check on the shipped customization files, the command line,
- * UTF8's stored form, local files, CSVParser and job records.
+ * UTF8's stored form, local files, localisation, CSVParser and job records.
  */
 using System;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 public class FoundationTests
@@ -67,6 +68,26 @@ public class FoundationTests
         Assert.Equal(Encoding.BigEndianUnicode, LocalFile.getencoding(a));
         File.Delete(a);
         File.Delete(b);
+    }
+
+    [Fact]
+    public void a_menu_strip_with_a_separator_is_localized()
+    {
+        Localization.language = 1;
+        try
+        {
+            MenuStrip ms = new MenuStrip();
+            ToolStripMenuItem lists = new ToolStripMenuItem("Lists");
+            lists.DropDownItems.Add("Reports");
+            ms.Items.Add(new ToolStripSeparator());
+            ms.Items.Add(lists);
+            Localization.localize(ms);
+            Assert.Equal(new[] { "Listen", "Berichte" }, new[] { lists.Text, lists.DropDownItems[0].Text });
+        }
+        finally
+        {
+            Localization.language = 0;
+        }
     }
 }
 
