@@ -115,8 +115,10 @@ class Localization
 			localization_file_size = fi.Length;
 		}
 
-		// If the file is missing, list stays null and translate leaves every text as it is.
+		// If the file is missing, list stays null and translate leaves every text as it is. The
+		// new-translations text is read again for the language now set.
 		list = null;
+		sb_translation_not_found = null;
 
 		if (!File.Exists(filename()))
 			return;

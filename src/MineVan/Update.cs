@@ -78,6 +78,7 @@ namespace MineVan
                 changes = reader.ReadLine();
                 minimum_remote_version_pro_edition = reader.ReadLine();
                 minimum_remote_version_ent_edition = reader.ReadLine();
+                reader.Close();
 
                 Config c = new LocalConfig();
                 c.read();
@@ -163,8 +164,10 @@ namespace MineVan
                 var fi = new FileInfo(download_filename);
                 var webClient = (WebClient) sender;
                 int header = Convert.ToInt32(webClient.ResponseHeaders["Content-Length"]);
-                if (header == fi.Length
-                    && header > 0)
+                // Without a Content-Length header (chunked transfer) the header reads as 0, and a
+                // download that ended without error counts as complete.
+                if ((header == fi.Length || (header == 0 && e.Error == null && !e.Cancelled))
+                    && fi.Length > 0)
                     download_complete = true;
                 if (!download_complete)
                 {
