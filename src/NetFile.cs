@@ -102,10 +102,10 @@ class NetFile
     public void getnewsubscriptions()
     {
         ProgressLocal p1 = new ProgressLocal("Loading Data from Server.");
-        // Opens the local file for appending; command 66 then sends the local length as the
-        // offset, so only data beyond it is appended. Convert.ToInt32 throws for a file larger
-        // than int.MaxValue bytes.
-        StreamWriter str = File.AppendText(full_path());
+        // Opens the local file for appending, one byte per character as received; command 66
+        // then sends the local length as the offset, so only data beyond it is appended.
+        // Convert.ToInt32 throws for a file larger than int.MaxValue bytes.
+        StreamWriter str = new StreamWriter(full_path(), true, Encoding.GetEncoding(28591));
         if (server.closed() == false)
             server.close();
         server = new Server();
@@ -188,9 +188,9 @@ class NetFile
             return;
 
         ProgressLocal p1 = new ProgressLocal("Loading Data from Server.");
-        // ASCIIEncoding writes any character above 127 as '?'.
+        // Code page 28591 writes each character as the byte it was received as, as put reads it.
         FileStream fi = new FileStream(full_path(), FileMode.Append, FileAccess.Write);
-        StreamWriter str = new StreamWriter(fi, new ASCIIEncoding());
+        StreamWriter str = new StreamWriter(fi, Encoding.GetEncoding(28591));
         if (performance == false)
         {
             if (server.closed() == false)

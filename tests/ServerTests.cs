@@ -119,6 +119,23 @@ public class ServerTests : IClassFixture<StandInServerFixture>
         Assert.False(nf.exists_server());
     }
 
+    [Fact]
+    public void netfile_downloads_keep_accented_letters_and_new_subscriptions_resume_after_them()
+    {
+        string first = "EmailAddress;Name\nj@example.com;Jörg\n", both = first + "a@example.com;Ann\n";
+        NetFile nf = new NetFile();
+        nf.filename = "club-subscription.csv";
+        nf.delete();
+        nf.put(first);
+        nf.getnewsubscriptions();
+        nf.put(both);
+        nf.getnewsubscriptions();
+        Assert.Equal(both, File.ReadAllText(nf.full_path(), Encoding.GetEncoding(28591)));
+        nf.delete();
+        nf.get();
+        Assert.Equal(both, File.ReadAllText(nf.full_path(), Encoding.GetEncoding(28591)));
+    }
+
     /// <summary>
     /// Runs client against a server that logs in and answers the first request of each connection
     /// with the reply given for its command, then hangs up.
