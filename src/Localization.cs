@@ -9,6 +9,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -114,8 +115,10 @@ class Localization
 			localization_file_size = fi.Length;
 		}
 
-		// If the file is missing, list stays null and translate leaves every text as it is.
+		// If the file is missing, list stays null and translate leaves every text as it is. The
+		// new-translations text is read again for the language now set.
 		list = null;
+		sb_translation_not_found = null;
 
 		if (!File.Exists(filename()))
 			return;
@@ -320,9 +323,9 @@ class Localization
 		{
 			MenuStrip ms = (MenuStrip)control;
 
-			// Only top-level items and their direct drop-down items are translated; deeper
-			// submenus keep their text.
-			foreach (ToolStripMenuItem tsmi in ms.Items)
+			// Only top-level menu items and their direct drop-down items are translated; deeper
+			// submenus keep their text, and other top-level items such as separators are skipped.
+			foreach (ToolStripMenuItem tsmi in ms.Items.OfType<ToolStripMenuItem>())
 			{			
 				tsmi.Text = localize2(tsmi.Text);
 

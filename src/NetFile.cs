@@ -102,10 +102,10 @@ class NetFile
     public void getnewsubscriptions()
     {
         ProgressLocal p1 = new ProgressLocal("Loading Data from Server.");
-        // Opens the local file for appending; command 66 then sends the local length as the
-        // offset, so only data beyond it is appended. Convert.ToInt32 throws for a file larger
-        // than int.MaxValue bytes.
-        StreamWriter str = File.AppendText(full_path());
+        // Opens the local file for appending, one byte per character as received; command 66
+        // then sends the local length as the offset, so only data beyond it is appended.
+        // Convert.ToInt32 throws for a file larger than int.MaxValue bytes.
+        StreamWriter str = new StreamWriter(full_path(), true, Encoding.GetEncoding(28591));
         if (server.closed() == false)
             server.close();
         server = new Server();
@@ -115,7 +115,7 @@ class NetFile
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return;
+                break;
 
             switch (server.incoming_command.cmd_no)
             {
@@ -188,9 +188,9 @@ class NetFile
             return;
 
         ProgressLocal p1 = new ProgressLocal("Loading Data from Server.");
-        // ASCIIEncoding writes any character above 127 as '?'.
+        // Code page 28591 writes each character as the byte it was received as, as put reads it.
         FileStream fi = new FileStream(full_path(), FileMode.Append, FileAccess.Write);
-        StreamWriter str = new StreamWriter(fi, new ASCIIEncoding());
+        StreamWriter str = new StreamWriter(fi, Encoding.GetEncoding(28591));
         if (performance == false)
         {
             if (server.closed() == false)
@@ -209,7 +209,7 @@ class NetFile
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return;
+                break;
 
             switch (server.incoming_command.cmd_no)
             {
@@ -261,7 +261,7 @@ class NetFile
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return;
+                break;
 
             switch (server.incoming_command.cmd_no)
             {
@@ -299,14 +299,14 @@ class NetFile
             Server.connect(ref server);
         }
 
-        // The reply to 57 carries the size in its id field. A failed read returns 0, which
-        // exists_server counts as present.
+        // The reply to 57 carries the size in its id field. A failed read throws, as in put, so
+        // that get does not take it for an empty file on the server.
         server.send_command(57, filename);
         do
         {
             // Read reply from server
             if (server.receive_command() == false)
-                return 0;
+                throw new MyException("Reading failed.");
 
             switch (server.incoming_command.cmd_no)
             {
