@@ -138,7 +138,7 @@ public class ServerTests : IClassFixture<StandInServerFixture>
 
     /// <summary>
     /// Runs client against a server that logs in and answers the first request of each connection
-    /// with the reply given for its command, then hangs up.
+    /// with the reply given for its command, then hangs up once the client closes or a second passed.
     /// </summary>
     static void with_server_hanging_up(Dictionary<int, string> replies, Action client)
     {
@@ -165,6 +165,8 @@ public class ServerTests : IClassFixture<StandInServerFixture>
                             r.ReadBlock(new char[size], 0, size);
                             send(cmd == 2 ? "3\n0\n0\n" : cmd == 9 ? "5\n0\n0\n" : replies.ContainsKey(cmd) ? replies[cmd] : "");
                         }
+                        // the client has up to a second to read the reply before the hang-up
+                        c.Client.Poll(1000000, SelectMode.SelectRead);
                     }
             }
             catch { }
