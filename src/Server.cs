@@ -397,7 +397,7 @@ public class Server
             // Process handle is not kept or awaited.
             Process.Start(procStartInfo);
             j = 0;
-            // Retries the local connect every CMD_FREECREDITS (100) milliseconds while the helper
+            // Retries the local connect every 100 milliseconds while the helper
             // starts listening, giving up after 21 failures, about two seconds. An unconnected
             // client still reaches connect2, where GetStream throws and the pass counts as failed.
             while (true) {
@@ -405,7 +405,7 @@ public class Server
                     server.tcpclient.Connect("127.0.0.1", local_port);
                     break;
                 } catch {
-                    System.Threading.Thread.Sleep(CMD_FREECREDITS);
+                    System.Threading.Thread.Sleep(100);
                     j++;
                     if (j > 20)
                         break;
@@ -724,7 +724,7 @@ public class Server
     }
 
     /// <summary>
-    /// Blocks until a full packet is parsed, pausing in Poll for up to CMD_FREECREDITS (100)
+    /// Blocks until a full packet is parsed, pausing in Poll for up to 100
     /// microseconds between tries; returns false only once closed() reports the connection gone,
     /// also when the reader closed the socket before Poll.
     /// </summary>
@@ -734,7 +734,7 @@ public class Server
                 return true;
             }
             try {
-                tcpclient.Client.Poll(CMD_FREECREDITS, System.Net.Sockets.SelectMode.SelectRead);
+                tcpclient.Client.Poll(100, System.Net.Sockets.SelectMode.SelectRead);
             } catch (ObjectDisposedException) {
             }
                 if (closed()) {
