@@ -431,7 +431,7 @@ public class Server
                         i = i + 3; // like next time serveraddress will be changed
                 }
                 if (i == 9) {
-                    error = 1;
+                    error = ERROR_CANNOTGETCONNECTION;
                     throw new MyException("Cannot get connection to server.");
                 }
             }            
