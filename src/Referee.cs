@@ -26,9 +26,9 @@ public class Referee
             else
                 s = server2;
 
-            s.send_command(101);
+            s.send_command(Server.CMD_REFEREEURL);
 
-            while (s.incoming_command.cmd_no != 96)
+            while (s.incoming_command.cmd_no != Server.CMD_EOC)
             {
                 if (!s.receive_command())
                     throw new MyException("Connection was aborted. Check your internet connection.");
@@ -37,7 +37,7 @@ public class Referee
 
                 switch (cmd_no)
                 {
-                    case 101:
+                    case Server.CMD_REFEREEURL:
                         switch ((int)(s.incoming_command.id))
                         {
                             case 0:
