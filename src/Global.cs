@@ -223,7 +223,7 @@ namespace MineVan
                     if (!datasource_outserts.open_table())
                         throw new MyException("Cannot open table.");
 
-                    dataTable_export = (DataTable)datasource_outserts.dataset.Tables[0];
+                    dataTable_export = datasource_outserts.dataset.Tables[0];
 
                     // For Excel, the visible column headers are written as the first data row, in
                     // grid column order.

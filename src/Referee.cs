@@ -38,7 +38,7 @@ public class Referee
                 switch (cmd_no)
                 {
                     case Server.CMD_REFEREEURL:
-                        switch ((int)(s.incoming_command.id))
+                        switch (s.incoming_command.id)
                         {
                             case 0:
                                 freecredits_per_referal = Convert.ToInt32(s.incoming_command.data);
