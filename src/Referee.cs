@@ -33,9 +33,7 @@ public class Referee
                 if (!s.receive_command())
                     throw new MyException("Connection was aborted. Check your internet connection.");
 
-                int cmd_no = s.incoming_command.cmd_no;
-
-                switch (cmd_no)
+                switch (s.incoming_command.cmd_no)
                 {
                     case Server.CMD_REFEREEURL:
                         switch (s.incoming_command.id)
