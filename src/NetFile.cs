@@ -1,7 +1,7 @@
 /*
  * Keeps a cached local file in step with a copy of the same name on a server, using numbered
  * request and reply commands over a Server connection. Each exchange sends a command with the
- * filename, then reads replies until command 11 ends it. When performance is true, size_server and
+ * filename, then reads replies until EOT ends it. When performance is true, size_server and
  * get keep the connection open so that later calls reuse it, and finish closes it. get downloads
  * only the bytes past the local file's length, deleting the local copy first when it is longer
  * than the server's.
@@ -44,10 +44,10 @@ class NetFile
             server.close();
         server = new Server();
         Server.connect(ref server);
-        server.send_command(59, filename);
-        // Replies are read until command 11. A reply 59 whose id is not 1 throws, and a failed
+        server.send_command(Server.CMD_NETFILEDELETE, filename);
+        // Replies are read until EOT. A NETFILEDELETE reply whose id is not 1 throws, and a failed
         // read returns at once.
-        while (server.incoming_command.cmd_no != 11)
+        while (server.incoming_command.cmd_no != Server.CMD_EOT)
         {
             // Read reply from server
             if (server.receive_command() == false)
@@ -55,7 +55,7 @@ class NetFile
 
             switch (server.incoming_command.cmd_no)
             {
-                case 59:
+                case Server.CMD_NETFILEDELETE:
                     {
                         if (server.incoming_command.id != 1)
                         {
@@ -102,16 +102,17 @@ class NetFile
     public void getnewsubscriptions()
     {
         ProgressLocal p1 = new ProgressLocal("Loading Data from Server.");
-        // Opens the local file for appending, one byte per character as received; command 66
-        // then sends the local length as the offset, so only data beyond it is appended.
+        // Opens the local file for appending, one byte per character as received;
+        // GETNEWSUBSCRIPTIONS then sends the local length as the offset, so only data beyond it
+        // is appended.
         // Convert.ToInt32 throws for a file larger than int.MaxValue bytes.
         StreamWriter str = new StreamWriter(full_path(), true, Encoding.GetEncoding(28591));
         if (server.closed() == false)
             server.close();
         server = new Server();
         Server.connect(ref server);
-        server.send_command(66, Convert.ToInt32(size()), filename);
-        while (server.incoming_command.cmd_no != 11)
+        server.send_command(Server.CMD_GETNEWSUBSCRIPTIONS, Convert.ToInt32(size()), filename);
+        while (server.incoming_command.cmd_no != Server.CMD_EOT)
         {
             // Read reply from server
             if (server.receive_command() == false)
@@ -119,7 +120,7 @@ class NetFile
 
             switch (server.incoming_command.cmd_no)
             {
-                case 66:
+                case Server.CMD_GETNEWSUBSCRIPTIONS:
                     {
                         str.Write(server.incoming_command.data);
                         break;
@@ -159,16 +160,17 @@ class NetFile
             server = new Server();
             Server.connect(ref server);
         }
-        // Command 77 announces the length and filename, then 76 carries the data. A failed reply
-        // read throws here, unlike in get, and the connection is closed even in performance mode.
-        server.send_command(77, str.Length, filename);
-        server.send_large_command(76, str);
+        // NETFILEPUTSIZE announces the length and filename, then NETFILEPUT carries the data. A
+        // failed reply read throws here, unlike in get, and the connection is closed even in
+        // performance mode.
+        server.send_command(Server.CMD_NETFILEPUTSIZE, str.Length, filename);
+        server.send_large_command(Server.CMD_NETFILEPUT, str);
         do
         {
             // Read reply from server
             if (server.receive_command() == false)
                 throw new MyException("Writing failed.");
-        } while (server.incoming_command.cmd_no != 11);
+        } while (server.incoming_command.cmd_no != Server.CMD_EOT);
         server.close();        
         p1.end();
     }
@@ -204,7 +206,7 @@ class NetFile
 
         // The offset is the local length after any deletion, so the server sends only the missing
         // tail.
-        server.send_command(58, Convert.ToInt32(size()), filename);
+        server.send_command(Server.CMD_NETFILEGET, Convert.ToInt32(size()), filename);
         do
         {
             // Read reply from server
@@ -213,13 +215,13 @@ class NetFile
 
             switch (server.incoming_command.cmd_no)
             {
-                case 58:
+                case Server.CMD_NETFILEGET:
                     {
                         str.Write(server.incoming_command.data);
                         break;
                     }
             }
-        } while (server.incoming_command.cmd_no != 11);
+        } while (server.incoming_command.cmd_no != Server.CMD_EOT);
         str.Close();
         // In performance mode the connection stays open for the next call, until finish.
         if (performance == false)
@@ -256,7 +258,7 @@ class NetFile
             Server.connect(ref server);
         }
 
-        server.send_command(58, 0, filename);
+        server.send_command(Server.CMD_NETFILEGET, 0, filename);
         do
         {
             // Read reply from server
@@ -265,13 +267,13 @@ class NetFile
 
             switch (server.incoming_command.cmd_no)
             {
-                case 58:
+                case Server.CMD_NETFILEGET:
                     {
                         str += server.incoming_command.data;
                         break;
                     }
             }
-        } while (server.incoming_command.cmd_no != 11);
+        } while (server.incoming_command.cmd_no != Server.CMD_EOT);
         if (performance == false)
         {
             server.close();
@@ -299,9 +301,9 @@ class NetFile
             Server.connect(ref server);
         }
 
-        // The reply to 57 carries the size in its id field. A failed read throws, as in put, so
-        // that get does not take it for an empty file on the server.
-        server.send_command(57, filename);
+        // The reply to NETFILESIZE carries the size in its id field. A failed read throws, as in
+        // put, so that get does not take it for an empty file on the server.
+        server.send_command(Server.CMD_NETFILESIZE, filename);
         do
         {
             // Read reply from server
@@ -310,13 +312,13 @@ class NetFile
 
             switch (server.incoming_command.cmd_no)
             {
-                case 57:
+                case Server.CMD_NETFILESIZE:
                     {
                         size = server.incoming_command.id;
                         break;
                     }
             }
-        } while (server.incoming_command.cmd_no != 11);
+        } while (server.incoming_command.cmd_no != Server.CMD_EOT);
 
         if (performance == false)
         {
