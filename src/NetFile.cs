@@ -9,7 +9,6 @@
 using System;
 using System.Text;
 using System.IO;
-using System.Text;
 
 class NetFile
 {
