@@ -1,7 +1,7 @@
 /*
  * Stand-in for the account server that src/Server.cs talks to (login, statistics and licence
  * answers, the account's files, config, jobs, users and referral settings, and the sending of
- * mailings). It speaks the protocol as the client code sends it (see shared/PROTOCOL.md): packets
+ * mailings). It speaks the protocol as the client code sends it: packets
  * "<cmd>\n<id>\n<size>\n<payload>", one byte per character. It listens on 127.0.0.1 only and sends
  * no e-mail out: each personalised message of a job is written as an .eml file into the account's
  * outbox folder.
