@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -9,12 +7,8 @@ using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 
-#endregion
-
 namespace MineVan
 {
-    /// <summary>
-    /// </summary>
     public partial class Update : Form
     {
         private static bool already_checked;
@@ -44,15 +38,11 @@ namespace MineVan
         private string minimum_remote_version_pro_edition;
         private string minimum_remote_version_ent_edition;
 
-        /// <summary>
-        /// </summary>
         public Update()
         {
             InitializeComponent();
         }
 
-        /// <summary>
-        /// </summary>
         public bool check_version()
         {
             if (already_checked)
@@ -143,15 +133,11 @@ namespace MineVan
             return false;
         }
 
-        /// <summary>
-        /// </summary>
         private void Update_Load(object sender, EventArgs e)
         {
             Localization.localize(this);
         }
 
-        /// <summary>
-        /// </summary>
         private void DownloadFileComplete(object sender, AsyncCompletedEventArgs e)
         {
             try
@@ -264,16 +250,12 @@ namespace MineVan
             download_and_install();
         }
 
-        /// <summary>
-        /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.No;
             Close();
         }
 
-        /// <summary>
-        /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Yes;
