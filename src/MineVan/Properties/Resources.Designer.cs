@@ -1,7 +1,5 @@
-using System.Reflection;
 namespace MineVan.Properties
 {
-    /// <summary>/// <c>class Resources</c>/// </summary>
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
@@ -10,7 +8,6 @@ namespace MineVan.Properties
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
-        /// <summary>/// <c>method Resources</c>/// </summary>
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal Resources() {
         }
