@@ -162,7 +162,7 @@ partial class SpamProtection
         email_address = email_address.ToLower();
 
         string user = "";
-        string address = "";
+        string domain = "";
 
         // An address whose user or domain part can't be extracted is dropped entirely and does not
         // count toward user_parts.
@@ -170,12 +170,12 @@ partial class SpamProtection
             return;
         }
 
-        if (!Global.get_domain_from_email(email_address, ref address)) {
+        if (!Global.get_domain_from_email(email_address, ref domain)) {
             return;
         }
 
-        if (spam_domains.BinarySearch(address) >= 0) {
-            add_spamreason(address, SpamProtection.SPAMSURE);
+        if (spam_domains.BinarySearch(domain) >= 0) {
+            add_spamreason(domain, SpamProtection.SPAMSURE);
             setstatus(SpamProtection.SPAMSURE);
         }
 
@@ -207,11 +207,11 @@ partial class SpamProtection
         
         init();
 
-        int limit1 = 1000;
+        int min_user_parts = 1000;
 
         // With 1000 or fewer names the check is skipped. This also guarantees that user_parts[0]
         // exists below.
-        if (user_parts.Count <= limit1)
+        if (user_parts.Count <= min_user_parts)
             return;
         
         user_parts.Sort(string_compare);
@@ -247,9 +247,9 @@ partial class SpamProtection
         // which is above 0.04, so SPAMPOSSIBLE is set with the name and ratio as the reason.
         double result = (double)result_list[0].count / (double)user_parts.Count;
 
-        double limit4 = 0.04;
+        double max_share = 0.04;
 
-        if (result > limit4) {
+        if (result > max_share) {
             add_spamreason(result_list[0].user_part + " " + result.ToString(), SpamProtection.SPAMPOSSIBLE);
             setstatus(SpamProtection.SPAMPOSSIBLE);
         }
