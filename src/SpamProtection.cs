@@ -245,7 +245,7 @@ partial class SpamProtection
 
         // This is the share of the most common name. For example, 50 of 1001 gives about 0.04995,
         // which is above 0.04, so SPAMPOSSIBLE is set with the name and ratio as the reason.
-        double result = (double)result_list[0].count / (double)user_parts.Count;
+        double result = (double)result_list[0].count / user_parts.Count;
 
         double max_share = 0.04;
 
