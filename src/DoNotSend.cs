@@ -42,7 +42,7 @@ class DoNotSend
         if (permanent_errors.TryGetValue(emailaddress, out time))
         {
             found_permanenterrors++;
-            return 8;
+            return (int)Type.PermanentError;
         }
 
         return -1;

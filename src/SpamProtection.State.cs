@@ -16,7 +16,7 @@ partial class SpamProtection
     private static ArrayList spam_domains = new ArrayList();
     private static string spam_reasons = "";
     private static bool initialized = false;
-    private static int status = 0;
+    private static int status = SPAMFREE;
 
     public static List<string> spam_words = new List<string>();
     public static List<string> spampossible_words = new List<string>();

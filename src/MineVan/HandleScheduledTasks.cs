@@ -256,7 +256,7 @@ namespace MineVan
                             do_it_again = true;
                             break;
                         }
-                        else if (Server.error != 1)
+                        else if (Server.error != Server.ERROR_CANNOTGETCONNECTION)
                         {
                             set_task_faulty(task);
                         }
