@@ -13,16 +13,16 @@ namespace MineVan
     public class ScheduledTaskForm : Form
     {
         private ScheduledTask task;
-        private TextBox textBox1 = new TextBox();
-        private TextBox textBox2 = new TextBox();
-        private ComboBox comboBox1 = new ComboBox();
-        private ComboBox comboBox2 = new ComboBox();
-        private CheckBox checkBox1 = new CheckBox();
-        private CheckBox checkBox2 = new CheckBox();
-        private NumericUpDown numericUpDown1 = new NumericUpDown();
-        private NumericUpDown numericUpDown2 = new NumericUpDown();
-        private CheckedListBox checkedListBox1 = new CheckedListBox();
-        private CheckedListBox checkedListBox2 = new CheckedListBox();
+        private TextBox textBox_name = new TextBox();
+        private TextBox textBox_description = new TextBox();
+        private ComboBox comboBox_savedemail = new ComboBox();
+        private ComboBox comboBox_list = new ComboBox();
+        private CheckBox checkBox_active = new CheckBox();
+        private CheckBox checkBox_predefinedtimes = new CheckBox();
+        private NumericUpDown numericUpDown_interval = new NumericUpDown();
+        private NumericUpDown numericUpDown_maxruns = new NumericUpDown();
+        private CheckedListBox checkedListBox_days = new CheckedListBox();
+        private CheckedListBox checkedListBox_hours = new CheckedListBox();
         private List<ListItem> emails;
         private List<ListItem> lists;
 
@@ -30,26 +30,26 @@ namespace MineVan
         {
             task = task_;
             TableLayoutPanel t = SimpleForm.table(this, "<Branding.Application_Name> :: Scheduled Task", 460, 520);
-            SimpleForm.row(t, "Name:", textBox1, 0);
-            SimpleForm.row(t, "Description:", textBox2, 0);
-            SimpleForm.row(t, "Saved email:", comboBox1, 0);
-            SimpleForm.row(t, "List:", comboBox2, 0);
-            checkBox1.Text = "Active";
-            SimpleForm.row(t, "", checkBox1, 0);
-            SimpleForm.row(t, "Interval (minutes):", numericUpDown1, 0);
-            checkBox2.Text = "Run on these days at these hours instead:";
-            SimpleForm.row(t, "", checkBox2, 0);
-            SimpleForm.row(t, "Days:", checkedListBox1, 110);
-            SimpleForm.row(t, "Hours:", checkedListBox2, 110);
-            SimpleForm.row(t, "Maximum runs (0: unlimited):", numericUpDown2, 0);
+            SimpleForm.row(t, "Name:", textBox_name, 0);
+            SimpleForm.row(t, "Description:", textBox_description, 0);
+            SimpleForm.row(t, "Saved email:", comboBox_savedemail, 0);
+            SimpleForm.row(t, "List:", comboBox_list, 0);
+            checkBox_active.Text = "Active";
+            SimpleForm.row(t, "", checkBox_active, 0);
+            SimpleForm.row(t, "Interval (minutes):", numericUpDown_interval, 0);
+            checkBox_predefinedtimes.Text = "Run on these days at these hours instead:";
+            SimpleForm.row(t, "", checkBox_predefinedtimes, 0);
+            SimpleForm.row(t, "Days:", checkedListBox_days, 110);
+            SimpleForm.row(t, "Hours:", checkedListBox_hours, 110);
+            SimpleForm.row(t, "Maximum runs (0: unlimited):", numericUpDown_maxruns, 0);
             FlowLayoutPanel buttons = SimpleForm.buttons(t);
             SimpleForm.button(buttons, "Cancel", delegate { DialogResult = DialogResult.Cancel; });
             AcceptButton = SimpleForm.button(buttons, "OK", button_ok_Click);
-            comboBox1.DropDownStyle = comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
-            numericUpDown1.Maximum = numericUpDown2.Maximum = 1000000;
-            checkedListBox1.Items.AddRange(new object[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" });
+            comboBox_savedemail.DropDownStyle = comboBox_list.DropDownStyle = ComboBoxStyle.DropDownList;
+            numericUpDown_interval.Maximum = numericUpDown_maxruns.Maximum = 1000000;
+            checkedListBox_days.Items.AddRange(new object[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" });
             for (int i = 0; i < 24; i++)
-                checkedListBox2.Items.Add(i.ToString("00") + ":00");
+                checkedListBox_hours.Items.Add(i.ToString("00") + ":00");
             Load += new EventHandler(ScheduledTaskForm_Load);
         }
 
@@ -69,18 +69,18 @@ namespace MineVan
             ListItems li = new ListItems();
             emails = li.get_all((new SavedEmail()).ListItemName);
             lists = li.get_all((new UserList()).ListItemName);
-            fill(comboBox1, emails, task.savedemail);
-            fill(comboBox2, lists, task.list);
-            textBox1.Text = task.name;
-            textBox2.Text = task.description;
-            checkBox1.Checked = task.active;
-            checkBox2.Checked = task.predefinedtimes;
-            numericUpDown1.Value = task.interval;
-            numericUpDown2.Value = task.max_runs;
+            fill(comboBox_savedemail, emails, task.savedemail);
+            fill(comboBox_list, lists, task.list);
+            textBox_name.Text = task.name;
+            textBox_description.Text = task.description;
+            checkBox_active.Checked = task.active;
+            checkBox_predefinedtimes.Checked = task.predefinedtimes;
+            numericUpDown_interval.Value = task.interval;
+            numericUpDown_maxruns.Value = task.max_runs;
             for (int i = 0; i < 7; i++)
-                checkedListBox1.SetItemChecked(i, task.days[i] == '1');
+                checkedListBox_days.SetItemChecked(i, task.days[i] == '1');
             for (int i = 0; i < 24; i++)
-                checkedListBox2.SetItemChecked(i, task.times[i] == '1');
+                checkedListBox_hours.SetItemChecked(i, task.times[i] == '1');
         }
 
         private static string flags(CheckedListBox c)
@@ -93,22 +93,22 @@ namespace MineVan
 
         private void button_ok_Click(object sender, EventArgs e)
         {
-            if (textBox1.Text.Trim() == "" || comboBox1.SelectedIndex < 0 || comboBox2.SelectedIndex < 0)
+            if (textBox_name.Text.Trim() == "" || comboBox_savedemail.SelectedIndex < 0 || comboBox_list.SelectedIndex < 0)
             {
                 MyMessageBox.Show(Localization.localize2("Please enter a name and select a saved email and a list."),
                     Localization.localize2("<Branding.Application_Name> :: Scheduled Task"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            task.name = textBox1.Text.Trim();
-            task.description = textBox2.Text;
-            task.savedemail = emails[comboBox1.SelectedIndex].key;
-            task.list = lists[comboBox2.SelectedIndex].key;
-            task.active = checkBox1.Checked;
-            task.predefinedtimes = checkBox2.Checked;
-            task.interval = (int)numericUpDown1.Value;
-            task.max_runs = (int)numericUpDown2.Value;
-            task.days = flags(checkedListBox1);
-            task.times = flags(checkedListBox2);
+            task.name = textBox_name.Text.Trim();
+            task.description = textBox_description.Text;
+            task.savedemail = emails[comboBox_savedemail.SelectedIndex].key;
+            task.list = lists[comboBox_list.SelectedIndex].key;
+            task.active = checkBox_active.Checked;
+            task.predefinedtimes = checkBox_predefinedtimes.Checked;
+            task.interval = (int)numericUpDown_interval.Value;
+            task.max_runs = (int)numericUpDown_maxruns.Value;
+            task.days = flags(checkedListBox_days);
+            task.times = flags(checkedListBox_hours);
             task.computer = Environment.MachineName;
             task.num_errors = 0;
             DialogResult = DialogResult.OK;
