@@ -17,21 +17,21 @@ namespace MineVan
             public const String referee = "referee";
         }
 
-        private String _myCustomParameter;
+        private String _referee;
         public String referee
         {
-            get { return _myCustomParameter; }
+            get { return _referee; }
         }
 
         public CustomParameters(InstallContext installContext)
         {
-            _myCustomParameter = Referee.token_begin + installContext.Parameters[Keys.referee] + Referee.token_end;
+            _referee = Referee.token_begin + installContext.Parameters[Keys.referee] + Referee.token_end;
         }
 
         public CustomParameters(System.Collections.IDictionary savedState)
         {
             if (savedState.Contains(Keys.referee))
-                _myCustomParameter = (string)savedState[Keys.referee];
+                _referee = (string)savedState[Keys.referee];
         }
     }
 }
