@@ -491,9 +491,9 @@ namespace MineVan
 
         private void autosettings()
         {
-            int num1 = 4;
-            ProgressLocal local = new ProgressLocal("Guessing database properties...");
-            local.set(0, 100);
+            int steps = 4;
+            ProgressLocal progress = new ProgressLocal("Guessing database properties...");
+            progress.set(0, 100);
             DataTable datatable = null;
             this.characterset = "ANSI";
             this.delimiter = "Delimited(;)";
@@ -505,36 +505,36 @@ namespace MineVan
             else
                 this.characterset = "Unicode";
             // Column counts for semicolon, comma and tab; a read that fails leaves its count at 0.
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int semicolon_columns = 0;
+            int comma_columns = 0;
+            int tab_columns = 0;
             // Column counts are taken with header "False"; header only becomes "True" for the
             // later header check.
             this.delimiter = "Delimited(;)";
             if (this.gettable(ref datatable))
-                num2 = datatable.Columns.Count;
+                semicolon_columns = datatable.Columns.Count;
             this.delimiter = "Delimited(,)";
-            local.set(1, num1);
+            progress.set(1, steps);
             if (this.gettable(ref datatable))
-                num3 = datatable.Columns.Count;
+                comma_columns = datatable.Columns.Count;
             this.delimiter = "TabDelimited";
-            local.set(2, num1);
+            progress.set(2, steps);
             if (this.gettable(ref datatable))
-                num4 = datatable.Columns.Count;
+                tab_columns = datatable.Columns.Count;
             // Semicolon wins ties and the case where every read fails (0, 0, 0), while comma or
             // tab must be strictly largest. For example, counts 1, 5, 1 pick comma, and 3, 3, 1
             // pick semicolon.
-            if (num2 >= num3 && num2 >= num4)
+            if (semicolon_columns >= comma_columns && semicolon_columns >= tab_columns)
                 this.delimiter = "Delimited(;)";
-            if (num3 > num2 && num3 > num4)
+            if (comma_columns > semicolon_columns && comma_columns > tab_columns)
                 this.delimiter = "Delimited(,)";
-            if (num4 > num2 && num4 > num3)
+            if (tab_columns > semicolon_columns && tab_columns > comma_columns)
                 this.delimiter = "TabDelimited";
             // Reads once more with the first line treated as column names. If any such name, with
             // each '#' replaced by '.', is a valid e-mail address, the first line is taken as data
             // and header drops back to "False". If this read fails, header stays "True".
             this.header = "True";
-            local.set(3, num1);
+            progress.set(3, steps);
             if (this.gettable(ref datatable))
             {
                 foreach (DataColumn dataColumn in datatable.Columns)
@@ -588,11 +588,11 @@ namespace MineVan
             }
 
             this.update_preview();
-            local.set(4, num1);
+            progress.set(4, steps);
             // Set only after every button shows the guess, so from now on user clicks update the
             // settings and the preview.
             this.loaded = true;
-            local.end();
+            progress.end();
         }
         /// <summary>
         /// Opens the file with the current delimiter, characterset and header fields and returns
