@@ -546,26 +546,24 @@ namespace MineVan
 
             // Checking buttons here raises CheckedChanged, but the handlers return early because
             // loaded is still false.
-            string header = this.header;
-            if (header != null)
+            if (this.header != null)
             {
-                if (!(header == "True"))
+                if (!(this.header == "True"))
                 {
-                    if (header == "False")
+                    if (this.header == "False")
                         this.radioButton9.Checked = true;
                 }
                 else
                     this.radioButton10.Checked = true;
             }
 
-            string delimiter = this.delimiter;
-            if (delimiter != null)
+            if (this.delimiter != null)
             {
-                if (!(delimiter == "Delimited(;)"))
+                if (!(this.delimiter == "Delimited(;)"))
                 {
-                    if (!(delimiter == "Delimited(,)"))
+                    if (!(this.delimiter == "Delimited(,)"))
                     {
-                        if (delimiter == "TabDelimited")
+                        if (this.delimiter == "TabDelimited")
                             this.radioButton5.Checked = true;
                     }
                     else
@@ -575,12 +573,11 @@ namespace MineVan
                     this.radioButton2.Checked = true;
             }
 
-            string characterset = this.characterset;
-            if (characterset != null)
+            if (this.characterset != null)
             {
-                if (!(characterset == "ANSI"))
+                if (!(this.characterset == "ANSI"))
                 {
-                    if (characterset == "Unicode")
+                    if (this.characterset == "Unicode")
                         this.radioButton11.Checked = true;
                 }
                 else
