@@ -284,13 +284,13 @@ public class DataSourceIMAP: DataSource
             else
               list = client.GetMessageList(ImapListFields.All);
             
-            int num = list.Count;
+            int count = list.Count;
 
             // With limit on, at most five messages are read, for example 5 of 120. In that case
             // the progress title stays on headers and limited_dataset is not cleared.
-            if (limit && num > 5)
+            if (limit && count > 5)
             {
-                num = 5;
+                count = 5;
             }
             else
             {
@@ -298,10 +298,10 @@ public class DataSourceIMAP: DataSource
                 limited_dataset = false;
             }
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 if(progress != null)
-                  progress.set(i, num);
+                  progress.set(i, count);
                 
                 DataRow row = table.NewRow();
                 ArrayList email_addresses = new ArrayList();
@@ -319,7 +319,7 @@ public class DataSourceIMAP: DataSource
                 string unique_id = list[i].UniqueId;
                 bool doesexist = db_cache.get(unique_id);
                 bool seen = list[i].IsSeen;
-                bool IsAnswered = list[i].IsAnswered;
+                bool answered = list[i].IsAnswered;
                 string priority = "";
 
                 DateTime date;
@@ -382,9 +382,9 @@ public class DataSourceIMAP: DataSource
                         db_cache.update();
                     }
                     
-                    if(Convert.ToBoolean(db_cache.datarow["Answered"])!=IsAnswered)
+                    if(Convert.ToBoolean(db_cache.datarow["Answered"])!=answered)
                     {
-                        db_cache.datarow["Answered"]=IsAnswered;
+                        db_cache.datarow["Answered"]=answered;
                         db_cache.update();
                     }
 
@@ -477,7 +477,7 @@ public class DataSourceIMAP: DataSource
                     db_cache.datarow["Priority"] = priority;
                     db_cache.datarow["HTMLSimple"] = simpletext;
                     db_cache.datarow["Seen"] = seen;
-                    db_cache.datarow["Answered"] = IsAnswered;
+                    db_cache.datarow["Answered"] = answered;
 
                     db_cache.AddRow();
                     db_cache.update();
@@ -490,7 +490,7 @@ public class DataSourceIMAP: DataSource
                 row["Date"] = date.ToLocalTime();
                 row["Subject"] = subject;
                 row["Seen"] = seen;
-                row["Answered"] = IsAnswered;
+                row["Answered"] = answered;
                 
                 if (settings.get(SETTING_DOWNLOADBODY))
                 {
