@@ -219,8 +219,7 @@ public class DataSourceIMAP: DataSource
         db_columns.Add(new DBCache_Column("Seen", System.Type.GetType("System.Boolean")));
         db_columns.Add(new DBCache_Column("Answered", System.Type.GetType("System.Boolean")));
 
-        DBCache db_cache = new DBCache(source + "\n" + username + "\n" + password + "\n" + catalog, db_columns);
-        return db_cache;
+        return new DBCache(source + "\n" + username + "\n" + password + "\n" + catalog, db_columns);
     }
 
     /// <summary>
