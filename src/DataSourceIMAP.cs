@@ -21,7 +21,7 @@ using System.Windows.Forms;
 public class DataSourceIMAP_Folder
 {
     public string name;
-    public int unseen_count;
+    public int recent_count;
 }
 
 public class DataSourceIMAP: DataSource
@@ -68,7 +68,7 @@ public class DataSourceIMAP: DataSource
                 f.name = folder.Name;
                 // The count stored here is the folder's recent-message count as reported by the
                 // server.
-                f.unseen_count = folder.RecentMessageCount;
+                f.recent_count = folder.RecentMessageCount;
                 list_folders.Add(f);
             }
         }
