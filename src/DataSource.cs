@@ -1069,7 +1069,7 @@ internal class Counter_entry {
     public int[] properties = new int[5];
 }
 
-internal class Counter_entry2 {
+internal class Counter_pair {
     public string key = "";
     public int property = 0;
 
@@ -1081,13 +1081,13 @@ internal class Counter {
     /// add only records raw pairs; nothing is counted until get_results runs.
     /// </summary>
     public void add(string key, int property) {
-        Counter_entry2 c = new Counter_entry2();
+        Counter_pair c = new Counter_pair();
         c.key = key;
         c.property = property;
         list.Add(c);
     }
 
-    private System.Collections.Generic.List<Counter_entry2> list = new System.Collections.Generic.List<Counter_entry2>();
+    private System.Collections.Generic.List<Counter_pair> list = new System.Collections.Generic.List<Counter_pair>();
     
     public System.Collections.Generic.List<Counter_entry> results = new System.Collections.Generic.List<Counter_entry>();
 
@@ -1102,22 +1102,22 @@ internal class Counter {
         }
 
         // Sorting by key places equal keys next to each other, so one pass can count each run.
-        list.Sort(delegate(Counter_entry2 e1, Counter_entry2 e2) {return e1.key.CompareTo(e2.key);} );
+        list.Sort(delegate(Counter_pair e1, Counter_pair e2) {return e1.key.CompareTo(e2.key);} );
 
         Counter_entry cnt = new Counter_entry();
         cnt.key = list[0].key;
         cnt.properties[list[0].property]++;
 
         // The first entry seeds cnt, so the loop starts after it; the recorded pairs stay.
-        foreach (Counter_entry2 cnt2 in list.GetRange(1, list.Count - 1)) {
+        foreach (Counter_pair pair in list.GetRange(1, list.Count - 1)) {
             // A change of key closes the current group and starts a new one.
-            if (cnt.key != cnt2.key) {
+            if (cnt.key != pair.key) {
                 results.Add(cnt);
                 cnt = new Counter_entry();
-                cnt.key = cnt2.key;
-                cnt.properties[cnt2.property] += 1; 
+                cnt.key = pair.key;
+                cnt.properties[pair.property] += 1; 
             } else {
-                cnt.properties[cnt2.property] += 1;
+                cnt.properties[pair.property] += 1;
             }
         }
         results.Add(cnt);
