@@ -379,7 +379,7 @@ namespace MineVan
             this.Name = "OpenDatabase";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Open List";
-            this.Load += new System.EventHandler(this.Form3_Load);
+            this.Load += new System.EventHandler(this.OpenDatabase_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OpenDatabase_FormClosing);
             this.interiorPage1.ResumeLayout(false);
             this.tableLayoutPanel1_resize.ResumeLayout(false);
@@ -631,8 +631,8 @@ namespace MineVan
 
         /// <summary>
         /// Each page's work runs on arrival at that page, whether by Next, Back, a double-click or
-        /// the index changes made in Form3_Load and the creation methods. Changing CurrentPageIndex
-        /// from inside this handler raises it again for the new page.
+        /// the index changes made in OpenDatabase_Load and the creation methods. Changing
+        /// CurrentPageIndex from inside this handler raises it again for the new page.
         /// </summary>
         private void wizard1_CurrentPageIndexChanged(object sender, System.EventArgs e)
         {
@@ -787,7 +787,7 @@ namespace MineVan
         /// switch the mode. Checking radioButton2 enables page 1 before the index is raised, which
         /// runs createlist.
         /// </summary>
-        private void Form3_Load(object sender, System.EventArgs e)
+        private void OpenDatabase_Load(object sender, System.EventArgs e)
         {
             chooselist();
 
