@@ -494,8 +494,8 @@ namespace MineVan
                 datasource = sources.source[i];
                 li = this.listView2.Items.Add(datasource.type());
                 li.SubItems.Add(datasource.details());
-                // createlist2 later converts this Name back to an integer and uses it as the index
-                // into sources.source.
+                // open_existing_database later converts this Name back to an integer and uses it as
+                // the index into sources.source.
                 li.Name = datasource.id().ToString();
             }
         }
@@ -505,7 +505,7 @@ namespace MineVan
         /// the list and advances to the last page; otherwise it steps back to page 1, which reruns
         /// createlist.
         /// </summary>
-        private void createlist2()
+        private void open_existing_database()
         {
             DataSources sources = new DataSources();
             datasource = new DataSource();
@@ -599,8 +599,8 @@ namespace MineVan
                 Config c = new NetConfig();
                 c.read();
 
-                // Same first-free-key search as in createlist2: with database0 taken and database1
-                // free, the new list is stored as database1.
+                // Same first-free-key search as in open_existing_database: with database0 taken and
+                // database1 free, the new list is stored as database1.
                 int i = 0;
                 string opendb = "";
                 while (c.get("database" + i.ToString(), ref opendb))
@@ -654,7 +654,7 @@ namespace MineVan
                     #region Page3
                     if (this.radioButton4.Checked == true)
                     {
-                        this.createlist2();
+                        this.open_existing_database();
                     }
                     else
                     {
