@@ -397,10 +397,10 @@ namespace MineVan
             InitializeComponent();
         }
 
-        public OpenDatabase(bool c)
+        public OpenDatabase(bool continue_with_errors_)
         {            
             InitializeComponent();
-            this.continue_with_errors = c;
+            this.continue_with_errors = continue_with_errors_;
         }
         
         /// <summary>
@@ -569,18 +569,18 @@ namespace MineVan
         {
             DataSource sourcesaccess = new DataSourceAccess();
 
-            Datasource_SaveDatabase f2 = new Datasource_SaveDatabase(sourcesaccess, 1);
-            if (f2.ShowDialog() == DialogResult.Abort)
+            Datasource_SaveDatabase dlg = new Datasource_SaveDatabase(sourcesaccess, 1);
+            if (dlg.ShowDialog() == DialogResult.Abort)
             {
-                f2.Dispose();
+                dlg.Dispose();
                 wizard1.CurrentPageIndex -= 1;
                 return;
             }
 
             // The table and e-mail column names must be set before open_source and open_table,
             // since the email_address_field value is then used to write the first row.
-            sourcesaccess.source = f2.filename;
-            f2.Dispose();
+            sourcesaccess.source = dlg.filename;
+            dlg.Dispose();
             sourcesaccess.table = "Table";
             sourcesaccess.email_address_field = "Email Address";
             sourcesaccess.open_source();
