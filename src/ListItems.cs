@@ -71,7 +71,7 @@ public class ListItems
 
    public List<ListItem> get_all(string prefix)
    {
-      List<ListItem> jobinfos = new List<ListItem>();
+      List<ListItem> items = new List<ListItem>();
 
       try
       {
@@ -95,7 +95,7 @@ public class ListItems
 
             if (li != null)
             {
-               jobinfos.Add(li);
+               items.Add(li);
             }
          }
 
@@ -104,7 +104,7 @@ public class ListItems
       {
       }
 
-      return jobinfos;
+      return items;
    }
 
    public ListItem FromString(string key, string str)
