@@ -108,8 +108,8 @@ class DataSourcePOP3 : DataSource
             progresslocal = new ProgressLocal("Downloading headers...");
             // One call fetches the list with all list fields for every message, and the loop reads
             // From, To, Date, Subject and UniqueId from it.
-            Pop3MessageCollection Col = client.GetMessageList(Rebex.Net.Pop3ListFields.All);
-            int counter = Col.Count;
+            Pop3MessageCollection messages = client.GetMessageList(Rebex.Net.Pop3ListFields.All);
+            int counter = messages.Count;
             if (limit && counter > 5)
             {
                 counter = 5;
@@ -129,15 +129,15 @@ class DataSourcePOP3 : DataSource
                 // When several addresses are extracted, the last one is used. If extraction
                 // succeeds but finds none, the whole From text is used, and if it fails, fromemail
                 // stays empty. For To there is no such fallback, so the column stays empty.
-                if (Global.extract_email_address(Col[i].From.ToString(), ref fromemails))
+                if (Global.extract_email_address(messages[i].From.ToString(), ref fromemails))
                 {
                     if (fromemails.Count > 0)
                         fromemail = fromemails[fromemails.Count - 1].ToString();
                     else
-                        fromemail = Col[i].From.ToString();
+                        fromemail = messages[i].From.ToString();
                 }
                 System.Collections.ArrayList toemails = new System.Collections.ArrayList();
-                if (Global.extract_email_address(Col[i].To.ToString(), ref toemails))
+                if (Global.extract_email_address(messages[i].To.ToString(), ref toemails))
                 {
                     if (toemails.Count > 0)
                         toemail = toemails[toemails.Count - 1].ToString();
@@ -146,16 +146,16 @@ class DataSourcePOP3 : DataSource
                 aux_setting.get(SETTING_DOWNLOADBODY);
                 try
                 {
-                    row["From"] = Col[i].From.ToString();
-                    row["Name"] = Col[i].From.ToString().Replace("<" + fromemail + ">", "").Replace(fromemail, "");
+                    row["From"] = messages[i].From.ToString();
+                    row["Name"] = messages[i].From.ToString().Replace("<" + fromemail + ">", "").Replace(fromemail, "");
                 }
                 catch { }
                 row["To"] = toemail;
-                row["Date"] = Col[i].Date;
-                row["Subject"] = Col[i].Subject;
+                row["Date"] = messages[i].Date;
+                row["Subject"] = messages[i].Subject;
                 // UniqueId fills the ID column, and HTML, PlainText, Priority, Seen and Answered
                 // get no value in this loop.
-                row["ID"] = Col[i].UniqueId;
+                row["ID"] = messages[i].UniqueId;
                 dt.Rows.Add(row);
             }
             if (progresslocal != null)
