@@ -21,7 +21,7 @@ using System.Windows.Forms;
 public class DataSourceIMAP_Folder
 {
     public string name;
-    public int unseen_count;
+    public int recent_count;
 }
 
 public class DataSourceIMAP: DataSource
@@ -68,7 +68,7 @@ public class DataSourceIMAP: DataSource
                 f.name = folder.Name;
                 // The count stored here is the folder's recent-message count as reported by the
                 // server.
-                f.unseen_count = folder.RecentMessageCount;
+                f.recent_count = folder.RecentMessageCount;
                 list_folders.Add(f);
             }
         }
@@ -219,8 +219,7 @@ public class DataSourceIMAP: DataSource
         db_columns.Add(new DBCache_Column("Seen", System.Type.GetType("System.Boolean")));
         db_columns.Add(new DBCache_Column("Answered", System.Type.GetType("System.Boolean")));
 
-        DBCache db_cache = new DBCache(source + "\n" + username + "\n" + password + "\n" + catalog, db_columns);
-        return db_cache;
+        return new DBCache(source + "\n" + username + "\n" + password + "\n" + catalog, db_columns);
     }
 
     /// <summary>
@@ -284,13 +283,13 @@ public class DataSourceIMAP: DataSource
             else
               list = client.GetMessageList(ImapListFields.All);
             
-            int num = list.Count;
+            int count = list.Count;
 
             // With limit on, at most five messages are read, for example 5 of 120. In that case
             // the progress title stays on headers and limited_dataset is not cleared.
-            if (limit && num > 5)
+            if (limit && count > 5)
             {
-                num = 5;
+                count = 5;
             }
             else
             {
@@ -298,10 +297,10 @@ public class DataSourceIMAP: DataSource
                 limited_dataset = false;
             }
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 if(progress != null)
-                  progress.set(i, num);
+                  progress.set(i, count);
                 
                 DataRow row = table.NewRow();
                 ArrayList email_addresses = new ArrayList();
@@ -319,7 +318,7 @@ public class DataSourceIMAP: DataSource
                 string unique_id = list[i].UniqueId;
                 bool doesexist = db_cache.get(unique_id);
                 bool seen = list[i].IsSeen;
-                bool IsAnswered = list[i].IsAnswered;
+                bool answered = list[i].IsAnswered;
                 string priority = "";
 
                 DateTime date;
@@ -382,9 +381,9 @@ public class DataSourceIMAP: DataSource
                         db_cache.update();
                     }
                     
-                    if(Convert.ToBoolean(db_cache.datarow["Answered"])!=IsAnswered)
+                    if(Convert.ToBoolean(db_cache.datarow["Answered"])!=answered)
                     {
-                        db_cache.datarow["Answered"]=IsAnswered;
+                        db_cache.datarow["Answered"]=answered;
                         db_cache.update();
                     }
 
@@ -477,7 +476,7 @@ public class DataSourceIMAP: DataSource
                     db_cache.datarow["Priority"] = priority;
                     db_cache.datarow["HTMLSimple"] = simpletext;
                     db_cache.datarow["Seen"] = seen;
-                    db_cache.datarow["Answered"] = IsAnswered;
+                    db_cache.datarow["Answered"] = answered;
 
                     db_cache.AddRow();
                     db_cache.update();
@@ -490,7 +489,7 @@ public class DataSourceIMAP: DataSource
                 row["Date"] = date.ToLocalTime();
                 row["Subject"] = subject;
                 row["Seen"] = seen;
-                row["Answered"] = IsAnswered;
+                row["Answered"] = answered;
                 
                 if (settings.get(SETTING_DOWNLOADBODY))
                 {

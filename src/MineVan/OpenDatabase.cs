@@ -99,9 +99,9 @@ namespace MineVan
             this.interiorPage1 = new KellermanSoftware.ThemedWizard.InteriorPage();
             this.tableLayoutPanel1_resize = new System.Windows.Forms.TableLayoutPanel();
             this.listView1 = new System.Windows.Forms.ListView();
-            this.columnHeader1 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader2 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader3 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
             this.radioButton2 = new System.Windows.Forms.RadioButton();
             this.radioButton1 = new System.Windows.Forms.RadioButton();
             this.interiorPage2 = new KellermanSoftware.ThemedWizard.InteriorPage();
@@ -109,16 +109,16 @@ namespace MineVan
             this.radioButton3 = new System.Windows.Forms.RadioButton();
             this.radioButton4 = new System.Windows.Forms.RadioButton();
             this.listView2 = new System.Windows.Forms.ListView();
-            this.columnHeader10 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader11 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.columnHeader10 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader11 = new System.Windows.Forms.ColumnHeader();
             this.interiorPage3 = new KellermanSoftware.ThemedWizard.InteriorPage();
             this.completionPage1 = new KellermanSoftware.ThemedWizard.CompletionPage();
-            this.columnHeader4 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader5 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader6 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader7 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader8 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.columnHeader9 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader9 = new System.Windows.Forms.ColumnHeader();
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.interiorPage1.SuspendLayout();
             this.tableLayoutPanel1_resize.SuspendLayout();
@@ -379,7 +379,7 @@ namespace MineVan
             this.Name = "OpenDatabase";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Open List";
-            this.Load += new System.EventHandler(this.Form3_Load);
+            this.Load += new System.EventHandler(this.OpenDatabase_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OpenDatabase_FormClosing);
             this.interiorPage1.ResumeLayout(false);
             this.tableLayoutPanel1_resize.ResumeLayout(false);
@@ -397,10 +397,10 @@ namespace MineVan
             InitializeComponent();
         }
 
-        public OpenDatabase(bool c)
+        public OpenDatabase(bool continue_with_errors_)
         {            
             InitializeComponent();
-            this.continue_with_errors = c;
+            this.continue_with_errors = continue_with_errors_;
         }
         
         /// <summary>
@@ -494,8 +494,8 @@ namespace MineVan
                 datasource = sources.source[i];
                 li = this.listView2.Items.Add(datasource.type());
                 li.SubItems.Add(datasource.details());
-                // createlist2 later converts this Name back to an integer and uses it as the index
-                // into sources.source.
+                // open_existing_database later converts this Name back to an integer and uses it as
+                // the index into sources.source.
                 li.Name = datasource.id().ToString();
             }
         }
@@ -505,7 +505,7 @@ namespace MineVan
         /// the list and advances to the last page; otherwise it steps back to page 1, which reruns
         /// createlist.
         /// </summary>
-        private void createlist2()
+        private void open_existing_database()
         {
             DataSources sources = new DataSources();
             datasource = new DataSource();
@@ -569,18 +569,18 @@ namespace MineVan
         {
             DataSource sourcesaccess = new DataSourceAccess();
 
-            Datasource_SaveDatabase f2 = new Datasource_SaveDatabase(sourcesaccess, 1);
-            if (f2.ShowDialog() == DialogResult.Abort)
+            Datasource_SaveDatabase dlg = new Datasource_SaveDatabase(sourcesaccess, 1);
+            if (dlg.ShowDialog() == DialogResult.Abort)
             {
-                f2.Dispose();
+                dlg.Dispose();
                 wizard1.CurrentPageIndex -= 1;
                 return;
             }
 
             // The table and e-mail column names must be set before open_source and open_table,
             // since the email_address_field value is then used to write the first row.
-            sourcesaccess.source = f2.filename;
-            f2.Dispose();
+            sourcesaccess.source = dlg.filename;
+            dlg.Dispose();
             sourcesaccess.table = "Table";
             sourcesaccess.email_address_field = "Email Address";
             sourcesaccess.open_source();
@@ -599,8 +599,8 @@ namespace MineVan
                 Config c = new NetConfig();
                 c.read();
 
-                // Same first-free-key search as in createlist2: with database0 taken and database1
-                // free, the new list is stored as database1.
+                // Same first-free-key search as in open_existing_database: with database0 taken and
+                // database1 free, the new list is stored as database1.
                 int i = 0;
                 string opendb = "";
                 while (c.get("database" + i.ToString(), ref opendb))
@@ -631,8 +631,8 @@ namespace MineVan
 
         /// <summary>
         /// Each page's work runs on arrival at that page, whether by Next, Back, a double-click or
-        /// the index changes made in Form3_Load and the creation methods. Changing CurrentPageIndex
-        /// from inside this handler raises it again for the new page.
+        /// the index changes made in OpenDatabase_Load and the creation methods. Changing
+        /// CurrentPageIndex from inside this handler raises it again for the new page.
         /// </summary>
         private void wizard1_CurrentPageIndexChanged(object sender, System.EventArgs e)
         {
@@ -654,7 +654,7 @@ namespace MineVan
                     #region Page3
                     if (this.radioButton4.Checked == true)
                     {
-                        this.createlist2();
+                        this.open_existing_database();
                     }
                     else
                     {
@@ -787,7 +787,7 @@ namespace MineVan
         /// switch the mode. Checking radioButton2 enables page 1 before the index is raised, which
         /// runs createlist.
         /// </summary>
-        private void Form3_Load(object sender, System.EventArgs e)
+        private void OpenDatabase_Load(object sender, System.EventArgs e)
         {
             chooselist();
 
