@@ -10,7 +10,7 @@ namespace MineVan
     {
         #region Private Methods
 
-        private void InitializeComponentPart2()
+        private void InitializeMapPanel()
         {
             // 
             // label47

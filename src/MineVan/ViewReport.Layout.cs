@@ -3,8 +3,8 @@
  * whose reports are shown and numbers them for the summary's "#" column. InitializeComponent
  * creates the tree on the left and, on the right, one panel per kind of view (the data grid, the
  * e-mail preview, the graphs, the geolocation grids and the map); only the panel of the selected
- * view is visible. It then runs InitializeComponentPart2 (the map panel) and
- * InitializeComponentPart3 (the map shapes from the form's resources).
+ * view is visible. It then runs InitializeMapPanel, which lays out the map panel, and
+ * InitializeMapShapes, which adds the map shapes from the form's resources.
  */
 using System;
 using System.Collections.Generic;
@@ -258,8 +258,8 @@ namespace MineVan
             this.Resize += new EventHandler(resize);
             this.FormClosing += new FormClosingEventHandler(ViewReport_FormClosing);
 
-            InitializeComponentPart2();
-            InitializeComponentPart3();
+            InitializeMapPanel();
+            InitializeMapShapes();
         }
     }
 }

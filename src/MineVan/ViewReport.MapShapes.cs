@@ -26,7 +26,7 @@ namespace MineVan
 		/// mapControl1 must already exist before this runs; FieldData writes spaces as _x0020_,
 		/// while Name keeps them as plain spaces.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeMapShapes()
 		{
 		    System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ViewReport));
 		    Dundas.Maps.WinControl.Shape shape1 = new Dundas.Maps.WinControl.Shape();
