@@ -110,7 +110,7 @@ namespace MineVan
             this.trackBar1.AutoSize = false;
             this.trackBar1.Location = new System.Drawing.Point(6, 83);
             this.trackBar1.Maximum = 200;
-            this.trackBar1.Minimum = STYLE_OPENSUMMARY;
+            this.trackBar1.Minimum = 7;
             this.trackBar1.Name = "trackBar1";
             this.trackBar1.Size = new System.Drawing.Size(185, 25);
             this.trackBar1.TabIndex = 36;
