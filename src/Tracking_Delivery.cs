@@ -164,18 +164,18 @@ class Tracking_Delivery
 
         pl.set(50, 100);
 
-        // Command 54 requests job descriptions. Replies are read until command 11 ends the list,
+        // CMD_LISTJOBS requests job descriptions. Replies are read until CMD_EOT ends the list,
         // and a failed receive returns with the cache empty.
-        server.send_command(54);
+        server.send_command(Server.CMD_LISTJOBS);
 
-        while (server.incoming_command.cmd_no != 11)
+        while (server.incoming_command.cmd_no != Server.CMD_EOT)
         {
             if (!server.receive_command())
                 return;
 
             switch (server.incoming_command.cmd_no)
             {
-                case 54:
+                case Server.CMD_LISTJOBS:
                     // Only jobs with open_tracking 1 that were sent within considered_days are
                     // kept. A fresh JobInfo is created only after one is kept, so a rejected
                     // object is reused for the next reply.
