@@ -223,7 +223,7 @@ class Tracking_Delivery
         datasource.open_table();
         datasource.order = "EmailAddress";
 
-        DataTable dataTable = (DataTable)datasource.dataset.Tables[0];
+        DataTable dataTable = datasource.dataset.Tables[0];
         if (dataTable.Rows.Count == 0)
             return;
 
@@ -296,7 +296,7 @@ class Tracking_Delivery
         pl.set(0, tracking_entries.Count);
 
         DataSource datasource = new DataSourceMemory();
-        DataTable dataTable = (DataTable)datasource.dataset.Tables[0];
+        DataTable dataTable = datasource.dataset.Tables[0];
         
         dataTable.Columns.Add("Status");
         dataTable.Columns.Add("Last Access", typeof(System.DateTime));
