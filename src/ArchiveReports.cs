@@ -284,9 +284,9 @@ class Cache
                 l.reading_time_num = n;
                 // Integer mean, truncated. Example: readings 30, 95 and 700 skip 700, giving s=125
                 // and n=2, so s=62, which is 1 minute and 2 seconds, shown as "1:02".
-                s = (int)(s / n);
-                int minutes = (int)(s / 60);
-                int seconds = (int)(s % 60);
+                s = s / n;
+                int minutes = s / 60;
+                int seconds = s % 60;
                 string str_seconds = seconds.ToString();
                 // Pads seconds to two digits, so 5 seconds shows as "0:05" instead of "0:5".
                 if (seconds < 10)
