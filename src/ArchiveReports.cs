@@ -330,11 +330,11 @@ class Cache
     /// </summary>
     private Unsubscription get_unsubscription(string id)
     {
-        foreach (Unsubscription spam in this.unsubscriptions)
+        foreach (Unsubscription unsubscription in this.unsubscriptions)
         {
-            if (spam.id == id)
+            if (unsubscription.id == id)
             {
-                return spam;
+                return unsubscription;
             }
         }
 
