@@ -80,7 +80,7 @@ class Logs
         return jobinfo;
     }
 
-    public void concat_logs2(List<JobInfo> jobinfos, string ext, ref string path)
+    public void concat_logs_by_ext(List<JobInfo> jobinfos, string ext, ref string path)
     {
         NetFile f;
 
@@ -160,49 +160,49 @@ class Logs
         {
             // The suffixes here must match the ones get_logs uses, or the merge finds no local
             // files.
-            concat_logs2(jobinfos, "-send.csv", ref this.path_send);
+            concat_logs_by_ext(jobinfos, "-send.csv", ref this.path_send);
         }
 
         pl.set(1, 7);
 
         if (type == OPEN || type == ALL)
         {
-            concat_logs2(jobinfos, "-open.csv", ref this.path_open);
+            concat_logs_by_ext(jobinfos, "-open.csv", ref this.path_open);
         }
 
         pl.set(2, 7);
 
         if (type == CLICK || type == ALL)
         {
-            concat_logs2(jobinfos, "-click.csv", ref this.path_click);
+            concat_logs_by_ext(jobinfos, "-click.csv", ref this.path_click);
         }
 
         pl.set(3, 7);
 
         if (type == GEO || type == ALL)
         {
-            concat_logs2(jobinfos, "-geo.csv", ref this.path_geo);
+            concat_logs_by_ext(jobinfos, "-geo.csv", ref this.path_geo);
         }
 
         pl.set(4, 7);
 
         if (type == EML || type == ALL)
         {
-            concat_logs2(jobinfos, ".eml", ref this.path_eml);
+            concat_logs_by_ext(jobinfos, ".eml", ref this.path_eml);
         }
 
         pl.set(5, 7);
 
         if (type == UNSUB || type == ALL)
         {
-            concat_logs2(jobinfos, "-unsubscription.csv", ref this.path_unsub);
+            concat_logs_by_ext(jobinfos, "-unsubscription.csv", ref this.path_unsub);
         }
 
         pl.set(6, 7);
 
         if (type == SPAM || type == ALL)
         {
-            concat_logs2(jobinfos, "-spam.csv", ref this.path_spam);
+            concat_logs_by_ext(jobinfos, "-spam.csv", ref this.path_spam);
         }
 
         pl.set(7, 7);
