@@ -18,7 +18,7 @@ public class Statistics_Top
 
     public void doit(ref List<string> list)
     {
-        Statistics_Top_entries statisticsTopEntries = new Statistics_Top_entries();
+        Statistics_Top_entries entry = new Statistics_Top_entries();
         this.total_count = list.Count;
         this.results.Clear();
         // Sorts the caller's list in place so equal strings sit together and can be counted in one
@@ -27,24 +27,24 @@ public class Statistics_Top
         // An empty list leaves results empty and total_count at 0.
         if (list.Count == 0)
             return;
-        statisticsTopEntries.name = list[0];
-        statisticsTopEntries.count = 1;
+        entry.name = list[0];
+        entry.count = 1;
         for (int index = 1; index < list.Count; ++index)
         {
-            if (list[index] == statisticsTopEntries.name)
+            if (list[index] == entry.name)
             {
-                ++statisticsTopEntries.count;
+                ++entry.count;
             }
             else
             {
-                this.results.Add(statisticsTopEntries);
-                statisticsTopEntries = new Statistics_Top_entries();
-                statisticsTopEntries.name = list[index];
-                statisticsTopEntries.count = 1;
+                this.results.Add(entry);
+                entry = new Statistics_Top_entries();
+                entry.name = list[index];
+                entry.count = 1;
             }
         }
 
-        this.results.Add(statisticsTopEntries);
+        this.results.Add(entry);
         // Highest count comes first; List.Sort is not stable, so the order of tied values is not
         // fixed.
         this.results.Sort((e1, e2) => e2.count.CompareTo(e1.count));
