@@ -460,10 +460,10 @@ namespace MineVan
             // number and compared with the nr of each entry in jobinfos.
             if (datagridview.Columns[e.ColumnIndex] is DataGridViewLinkColumn) {
                 try {
-                    int id = 0;
-                    id = Convert.ToInt32(datagridview.Rows[e.RowIndex].Cells[0].Value);
+                    int nr = 0;
+                    nr = Convert.ToInt32(datagridview.Rows[e.RowIndex].Cells[0].Value);
                     foreach (JobInfo ji in this.jobinfos) {
-                        if (ji.nr == id) {
+                        if (ji.nr == nr) {
                             // A matching job is shown in the email view. Virtual mode is turned
                             // off, the grid is deselected and the tree selection is cleared. If
                             // several entries share the number, each is shown in turn and the last
