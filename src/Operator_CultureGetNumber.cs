@@ -232,7 +232,7 @@ class Operator_CultureGetNumber : Operator
 
 		this.example						 = new Operator_Example();
 		this.example.comment		 = "Converts a number which uses a decimal comma.";
-		// Traced: "4,5" parsed under de-DE gives the decimal 4.5, which is then formatted under
+		// "4,5" parsed under de-DE gives the decimal 4.5, which is then formatted under
 		// en-US as 4.5 before quoting.
 		this.example.command		 = "Evaluate(CultureGetNumber(de-DE;4,5))";
 		this.examples.Add(this.example);
