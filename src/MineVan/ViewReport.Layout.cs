@@ -1,5 +1,5 @@
 /*
- * The report window's constructor and its first designer part. The constructor takes the jobs
+ * The report window's controls, constructor and InitializeComponent. The constructor takes the jobs
  * whose reports are shown and numbers them for the summary's "#" column. InitializeComponent
  * creates the tree on the left and, on the right, one panel per kind of view (the data grid, the
  * e-mail preview, the graphs, the geolocation grids and the map); only the panel of the selected

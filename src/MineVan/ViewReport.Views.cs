@@ -1,5 +1,5 @@
 /*
- * The report views behind the tree nodes that the other parts route to. get_files downloads the
+ * The report views behind the tree nodes that update_controls routes to. get_files downloads the
  * logs of the selected jobs and joins them per kind; the summaries and rate graphs read the
  * figures the Cache computes, the data views list the rows of the joined logs, and the histogram
  * and summation graphs count the opens and clicks per step of time. datatable_style and
