@@ -1,571 +1,332 @@
 /*
- * Template-language operators and a MySQL data source. Each operator's constructor fills in its
- * descriptive fields and usage examples. Its evaluate override first calls init_evaluate to fill
- * this.parameters, then writes its output into result, or sets execution_failed and
- * execution_failed_reason when it cannot. The tracking operator asks Tracking_Delivery for a
- * recipient's last delivery as a unix time and formats it. The culture operator reparses each
- * number under a chosen culture and reformats it in en-US notation. The data source builds an ODBC
- * connection string and tries a second driver name when the first connection does not pass its
- * test.
+ * Builds and queries a shared cache of delivery results, sorted by address and taken from the send
+ * logs of recent jobs that had open tracking. find loads or reloads the static tracking_entries
+ * list through update_tracking_entries when nothing is loaded yet or a longer day window is asked
+ * for. It then walks a per-instance cursor to the address. update_tracking_entries fetches job
+ * descriptions from the server, downloads and concatenates their send logs, merges the rows per
+ * address and sorts the result. reset clears the cache, and show_tracking_data lists it in an
+ * EditAddresses dialog.
  */
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Data;
-using System.Web;
-using System.Windows.Forms;
+using System.Threading;
+using MineVan;
 
-/// <summary>
-/// Template function that reports when the given address last received mail, or the text Never when
-/// Tracking_Delivery finds no delivery.
-/// </summary>
-class Operator_TimeOfLastReceivedEmail : Operator
+class Tracking_Delivery_entry
 {
-	/// <summary>
-	/// Only sets descriptive metadata and examples; all lookup work happens in evaluate.
-	/// </summary>
-	public Operator_TimeOfLastReceivedEmail()
-	{
-		init();
-		// The output is a single value rather than a semicolon-separated list, unlike
-		// CultureGetNumber below.
-		this.returns_parameter_list = false;
-		this.name               = "TimeOfLastReceivedEmail";
-		this.category			= "Tracking";
-		this.syntax             = "TimeOfLastReceivedEmail(s[;n])";
-		this.shortdescription   = "Returns the time of the last received email of recipient with email address s. Returns 'Never' otherwise. Optional parameter n specifies the considered time range in days (default = 7 days).";
-		this.longname           = this.name + " Function";
-
-		// this.example and this.assumption are reused as scratch fields: each block creates a new
-		// object, fills it and adds it, so a block must create its new object before setting
-		// fields or it would change the entry added before it.
-		this.example						= new Operator_Example();
-		this.example.comment		= "Determine when recipient with email address 'testtracking1@example.com' has received his last email.";
-		this.example.command		= "Evaluate(TimeOfLastReceivedEmail(testtracking1@example.com))";
-		this.examples.Add(this.example);
-		
-		this.example						   = new Operator_Example();
-		this.example.comment		= "Determine when recipient with email address 'testtracking2@example.com' has received his last email.";
-		this.example.command		= "Evaluate(TimeOfLastReceivedEmail([Email_Address]))";
-		// An assumption pairs a placeholder token used in the example command with the value it
-		// stands for when the example is shown.
-		this.assumption         = new Operator_Assumption();
-		this.assumption.token   = "[Email_Address]";
-		this.assumption.value   = "testtracking2@example.com";
-		this.example.assumptions.Add(this.assumption);
-		this.examples.Add(this.example);
-
-		this.example			   = new Operator_Example();
-		this.example.comment	= "Calculate the number of days since the last received email of recipient 'testtracking1@example.com'.";
-		this.example.command	= "Evaluate(GetTimeSpan(DateNow();TimeOfLastReceivedEmail([Email_Address])))";
-		this.assumption         = new Operator_Assumption();
-		this.assumption.token   = "[Email_Address]";
-		this.assumption.value   = "testtracking1@example.com";
-		this.example.assumptions.Add(this.assumption);
-		this.examples.Add(this.example);
-		
-		this.example			   = new Operator_Example();
-		this.example.comment	= "Calculate the number of days since the last received email of recipient 'testtracking1@example.com' and only send an e-mail, if recipient has not received an email for 7 days or longer.";
-		this.example.command	= "Evaluate(If(GreaterThan(GetTimeSpan(DateNow();TimeOfLastReceivedEmail([Email_Address]));7);;DoNotSend()))";
-		this.assumption         = new Operator_Assumption();
-		this.assumption.token   = "[Email_Address]";
-		this.assumption.value   = "testtracking1@example.com";
-		this.example.assumptions.Add(this.assumption);
-		this.examples.Add(this.example);
-	}
-	/// <summary>
-	/// Returns false only when init_evaluate fails; every other path returns true, and failure is
-	/// reported through execution_failed instead of the return value.
-	/// </summary>
-	public override bool evaluate (ref DataRow database_row, String op, ref String result, ref DataSource datasource)
-	{
-		if (init_evaluate(ref database_row, op, ref datasource) == false)
-			return false;
-		
-		// One parameter is the address and an optional second is the day range; any other count
-		// skips straight to the failure block at the end.
-		if (this.parameters.Count == 1 || this.parameters.Count == 2)
-		{
-			// A row already marked do-not-send or already failed is left alone, and result keeps
-			// whatever it held before.
-			if (donotsend || execution_failed)
-				return true;
-			
-			try
-			{
-				// Stays -1 when no range is given, and that value goes to find unchanged; only a
-				// second parameter replaces it.
-				int		interval = -1;
-				
-				// A non-numeric range such as "abc" makes Convert.ToInt32 throw, which the catch
-				// turns into the generic failure below.
-				if (parameters.Count == 2)
-					interval = Convert.ToInt32(this.parameters[1]);
-				
-				Tracking_Delivery T = new Tracking_Delivery();
-				
-				int		unixtime = 0;
-				
-				// find reports through its return value whether a delivery was found and hands
-				// back the time as unix seconds through the ref argument.
-				if (T.find(parameters[0], 
-						   ref unixtime,
-						   interval) == false)
-				{
-					// No delivery yields the literal text Never rather than a failure, so callers
-					// such as GetTimeSpan in the examples receive this string.
-					result	= "Never";
-					return true;
-				}
-				
-				DateTime dt = new DateTime();
-				
-				// Time.unixtime_to_time converts the seconds into the DateTime passed by ref,
-				// replacing the default value created just above.
-				Time.unixtime_to_time(unixtime, ref dt);
-				
-				// DateTime.ToString() with no arguments formats with the current thread culture,
-				// so the text depends on the machine's regional settings.
-				result	= dt.ToString();
-
-				return true;
-			}
-			catch
-			{
-
-			}
-		}
-						
-		// Reached on a wrong parameter count or on any exception inside the try block; the reason
-		// text only names the function.
-		execution_failed				= true;
-		this.execution_failed_reason 	= this.longname + " failed.";
-		
-		return true;
-	}
+    public string EmailAddress = "";
+    public int last_access;
+    public int delivery_code;
 }
 
-/// <summary>
-/// Documentation-only entry that explains the &lt;&lt;&lt; and &gt;&gt;&gt; quoting; its syntax is
-/// "invisible" and its evaluate does no work.
-/// </summary>
-class Operator_StringQuotation : Operator
+class Tracking_Delivery
 {
-	public Operator_StringQuotation()
-	{
-		init();
-		this.name             	 = "String Quotation";
-		this.category			 = "- Introduction -";
-		this.syntax            	 = "invisible";
-		this.shortdescription	 = "DynamicText requires you to use string quotation, if certain characters in a string are used. Quotation begins with the sequence '<<<' and ends with the sequence '>>>'.";
-		// Convert.ToChar(9) is a tab, used to indent the three numbered characters inside the note
-		// text.
-		this.important_notes     = "Always use string quotation, if any of the following 3 characters are used. Otherwise your code cannot be correctly evaluated.\n" + Convert.ToChar(9) + "1.)   ;\n" + Convert.ToChar(9) + "2.)   (\n" + Convert.ToChar(9) + "3.)   )";
-		this.longname       	 = "String Quotation";
-
-		this.example						= new Operator_Example();
-		this.example.command		= "Evaluate(<<<;()>>>)";
-		this.example.comment		= "Always return the static string ';()'.";
-		this.examples.Add(this.example);
-		
-		this.example						 = new Operator_Example();
-		this.example.command		= "Evaluate(<<<The character ( needs string quotation.>>>)";
-		this.example.comment		= "This statement contains a correctly quoted bracket.";
-		this.examples.Add(this.example);
-		
-		this.example						 = new Operator_Example();
-		this.example.command		= "Evaluate(<<<The character ; needs string quotation.>>>)";
-		this.example.comment		= "This statement contains a correctly quoted semicolon.";
-		this.examples.Add(this.example);
-		
-		this.example			   		= new Operator_Example();
-		this.example.comment		= "Quotation is not necessary, if a database field contains special characters.";
-		this.example.command		= "Evaluate([Database_Field])";
-		this.assumption         = new Operator_Assumption();
-		this.assumption.token   = "[Database_Field]";
-		// The assumed field value holds the special characters themselves, showing that values
-		// read from the database need no quoting.
-		this.assumption.value   = ";()\"";
-		this.example.assumptions.Add(this.assumption);		
-		this.examples.Add(this.example);		
-	}
-	/// <summary>
-	/// Returns false without calling init_evaluate, so result, the parameters and the failure flags
-	/// are never touched by this operator.
-	/// </summary>
-	public override bool evaluate (ref DataRow database_row, String op, ref String result, ref DataSource datasource)
-	{
-		return false;
-	}
-}
-
-/// <summary>
-/// Template function that parses numbers written in a given culture and returns them in en-US
-/// notation so other maths functions can read them.
-/// </summary>
-class Operator_CultureGetNumber : Operator
-{
-	public Operator_CultureGetNumber()
-	{
-		init();
-		// Marks the output as a semicolon-separated parameter list, because one output entry is
-		// produced for every number given.
-		this.returns_parameter_list = true;
-		this.name             	 = "CultureGetNumber";
-		this.category			 = "Maths";
-		this.syntax            	 = "CultureGetNumber(s;n_1;n_2;..;n_n)";
-		this.shortdescription	 = "Converts numbers n_1..n_n to the internal number format, where s defines the culture used for conversion. The result can be used in other mathematical functions.";
-		// The culture names below are help text only; the code passes parameters[0] straight to
-		// CultureInfo and does not check it against this list.
-		this.longdescription	 = "Valid values for culture string s are:\n\n";
-		this.longdescription 	+= "'' (empty string)\t\tinvariant culture\n";
-		this.longdescription    += "af\t\t\tAfrikaans\n";
-		this.longdescription    += "af-ZA\t\t\tAfrikaans - South Africa\n";
-		this.longdescription    += "sq\t\t\tAlbanian\n";
-		this.longdescription    += "sq-AL\t\t\tAlbanian - Albania\n";
-		this.longdescription    += "ar\t\t\tArabic\n";
-		this.longdescription    += "ar-DZ\t\t\tArabic - Algeria\n";
-		this.longdescription    += "ar-BH\t\t\tArabic - Bahrain\n";
-		this.longdescription    += "ar-EG\t\t\tArabic - Egypt\n";
-		this.longdescription    += "ar-IQ\t\t\tArabic - Iraq\n";
-		this.longdescription    += "ar-JO\t\t\tArabic - Jordan\n";
-		this.longdescription    += "ar-KW\t\t\tArabic - Kuwait\n";
-		this.longdescription    += "ar-LB\t\t\tArabic - Lebanon\n";
-		this.longdescription    += "ar-LY\t\t\tArabic - Libya\n";
-		this.longdescription    += "ar-MA\t\t\tArabic - Morocco\n";
-		this.longdescription    += "ar-OM\t\t\tArabic - Oman\n";
-		this.longdescription    += "ar-QA\t\t\tArabic - Qatar\n";
-		this.longdescription    += "ar-SA\t\t\tArabic - Saudi Arabia\n";
-		this.longdescription    += "ar-SY\t\t\tArabic - Syria\n";
-		this.longdescription    += "ar-TN\t\t\tArabic - Tunisia\n";
-		this.longdescription    += "ar-AE\t\t\tArabic - United Arab Emirates\n";
-		this.longdescription    += "ar-YE\t\t\tArabic - Yemen\n";
-		this.longdescription    += "hy\t\t\tArmenian\n";
-		this.longdescription    += "hy-AM\t\t\tArmenian - Armenia\n";
-		this.longdescription    += "az\t\t\tAzeri\n";
-		this.longdescription    += "Cy-az-AZ\t\tAzeri (Cyrillic) - Azerbaijan\n";
-		this.longdescription    += "Lt-az-AZ\t\tAzeri (Latin) - Azerbaijan\n";
-		this.longdescription    += "eu\t\t\tBasque\n";
-		this.longdescription    += "eu-ES\t\t\tBasque - Basque\n";
-		this.longdescription    += "be\t\t\tBelarusian\n";
-		this.longdescription    += "be-BY\t\t\tBelarusian - Belarus\n";
-		this.longdescription    += "bg\t\t\tBulgarian\n";
-		this.longdescription    += "bg-BG\t\t\tBulgarian - Bulgaria\n";
-		this.longdescription    += "ca\t\t\tCatalan\n";
-		this.longdescription    += "ca-ES\t\t\tCatalan - Catalan\n";
-		this.longdescription    += "zh-HK\t\t\tChinese - Hong Kong SAR\n";
-		this.longdescription    += "zh-MO\t\t\tChinese - Macau SAR\n";
-		this.longdescription    += "zh-CN\t\t\tChinese - China\n";
-		this.longdescription    += "zh-CHS\t\t\tChinese (Simplified)\n";
-		this.longdescription    += "zh-SG\t\t\tChinese - Singapore\n";
-		this.longdescription    += "zh-TW\t\t\tChinese - Taiwan\n";
-		this.longdescription    += "zh-CHT\t\t\tChinese (Traditional)\n";
-		this.longdescription    += "hr\t\t\tCroatian\n";
-		this.longdescription    += "hr-HR\t\t\tCroatian - Croatia\n";
-		this.longdescription    += "cs\t\t\tCzech\n";
-		this.longdescription    += "cs-CZ\t\t\tCzech - Czech Republic\n";
-		this.longdescription    += "da\t\t\tDanish\n";
-		this.longdescription    += "da-DK\t\t\tDanish - Denmark\n";
-		this.longdescription    += "div\t\t\tDhivehi\n";
-		this.longdescription    += "div-MV\t\t\tDhivehi - Maldives\n";
-		this.longdescription    += "nl\t\t\tDutch\n";
-		this.longdescription    += "nl-BE\t\t\tDutch - Belgium\n";
-		this.longdescription    += "nl-NL\t\t\tDutch - The Netherlands\n";
-		this.longdescription    += "en\t\t\tEnglish\n";
-		this.longdescription    += "en-AU\t\t\tEnglish - Australia\n";
-		this.longdescription    += "en-BZ\t\t\tEnglish - Belize\n";
-		this.longdescription    += "en-CA\t\t\tEnglish - Canada\n";
-		this.longdescription    += "en-CB\t\t\tEnglish - Caribbean\n";
-		this.longdescription    += "en-IE\t\t\tEnglish - Ireland\n";
-		this.longdescription    += "en-JM\t\t\tEnglish - Jamaica\n";
-		this.longdescription    += "en-NZ\t\t\tEnglish - New Zealand\n";
-		this.longdescription    += "en-PH\t\t\tEnglish - Philippines\n";
-		this.longdescription    += "en-ZA\t\t\tEnglish - South Africa\n";
-		this.longdescription    += "en-TT\t\t\tEnglish - Trinidad and Tobago\n";
-		this.longdescription    += "en-GB\t\t\tEnglish - United Kingdom\n";
-		this.longdescription    += "en-US\t\t\tEnglish - United States\n";
-		this.longdescription    += "en-ZW\t\t\tEnglish - Zimbabwe\n";
-		this.longdescription    += "et\t\t\tEstonian\n";
-		this.longdescription    += "et-EE\t\t\tEstonian - Estonia\n";
-		this.longdescription    += "fo\t\t\tFaroese\n";
-		this.longdescription    += "fo-FO\t\t\tFaroese - Faroe Islands\n";
-		this.longdescription    += "fa\t\t\tFarsi\n";
-		this.longdescription    += "fa-IR\t\t\tFarsi - Iran\n";
-		this.longdescription    += "fi\t\t\tFinnish\n";
-		this.longdescription    += "fi-FI\t\t\tFinnish - Finland\n";
-		this.longdescription    += "fr\t\t\tFrench\n";
-		this.longdescription    += "fr-BE\t\t\tFrench - Belgium\n";
-		this.longdescription    += "fr-CA\t\t\tFrench - Canada\n";
-		this.longdescription    += "fr-FR\t\t\tFrench - France\n";
-		this.longdescription    += "fr-LU\t\t\tFrench - Luxembourg\n";
-		this.longdescription    += "fr-MC\t\t\tFrench - Monaco\n";
-		this.longdescription    += "fr-CH\t\t\tFrench - Switzerland\n";
-		this.longdescription    += "gl\t\t\tGalician\n";
-		this.longdescription    += "gl-ES\t\t\tGalician - Galician\n";
-		this.longdescription    += "ka\t\t\tGeorgian\n";
-		this.longdescription    += "ka-GE\t\t\tGeorgian - Georgia\n";
-		this.longdescription    += "de\t\t\tGerman\n";
-		this.longdescription    += "de-AT\t\t\tGerman - Austria\n";
-		this.longdescription    += "de-DE\t\t\tGerman - Germany\n";
-		this.longdescription    += "de-LI\t\t\tGerman - Liechtenstein\n";
-		this.longdescription    += "de-LU\t\t\tGerman - Luxembourg\n";
-		this.longdescription    += "de-CH\t\t\tGerman - Switzerland\n";
-		this.longdescription    += "el\t\t\tGreek\n";
-		this.longdescription    += "el-GR\t\t\tGreek - Greece\n";
-		this.longdescription    += "gu\t\t\tGujarati\n";
-		this.longdescription    += "gu-IN\t\t\tGujarati - India\n";
-		this.longdescription    += "he\t\t\tHebrew\n";
-		this.longdescription    += "he-IL\t\t\tHebrew - Israel\n";
-		this.longdescription    += "hi\t\t\tHindi\n";
-		this.longdescription    += "hi-IN\t\t\tHindi - India\n";
-		this.longdescription    += "hu\t\t\tHungarian\n";
-		this.longdescription    += "hu-HU\t\t\tHungarian - Hungary\n";
-		this.longdescription    += "is\t\t\tIcelandic\n";
-		this.longdescription    += "is-IS\t\t\tIcelandic - Iceland\n";
-		this.longdescription    += "id\t\t\tIndonesian\n";
-		this.longdescription    += "id-ID\t\t\tIndonesian - Indonesia\n";
-		this.longdescription    += "it\t\t\tItalian\n";
-		this.longdescription    += "it-IT\t\t\tItalian - Italy\n";
-		this.longdescription    += "it-CH\t\t\tItalian - Switzerland\n";
-		this.longdescription    += "ja\t\t\tJapanese\n";
-		this.longdescription    += "ja-JP\t\t\tJapanese - Japan\n";
-		this.longdescription    += "kn\t\t\tKannada\n";
-		this.longdescription    += "kn-IN\t\t\tKannada - India\n";
-		this.longdescription    += "kk\t\t\tKazakh\n";
-		this.longdescription    += "kk-KZ\t\t\tKazakh - Kazakhstan\n";
-		this.longdescription    += "kok\t\t\tKonkani\n";
-		this.longdescription    += "kok-IN\t\t\tKonkani - India\n";
-		this.longdescription    += "ko\t\t\tKorean\n";
-		this.longdescription    += "ko-KR\t\t\tKorean - Korea\n";
-		this.longdescription    += "ky\t\t\tKyrgyz\n";
-		this.longdescription    += "ky-KZ\t\t\tKyrgyz - Kazakhstan\n";
-		this.longdescription    += "lv\t\t\tLatvian\n";
-		this.longdescription    += "lv-LV\t\t\tLatvian - Latvia\n";
-		this.longdescription    += "lt\t\t\tLithuanian\n";
-		this.longdescription    += "lt-LT\t\t\tLithuanian - Lithuania\n";
-		this.longdescription    += "mk\t\t\tMacedonian\n";
-		this.longdescription    += "mk-MK\t\t\tMacedonian - FYROM\n";
-		this.longdescription    += "ms\t\t\tMalay\n";
-		this.longdescription    += "ms-BN\t\t\tMalay - Brunei\n";
-		this.longdescription    += "ms-MY\t\t\tMalay - Malaysia\n";
-		this.longdescription    += "mr\t\t\tMarathi\n";
-		this.longdescription    += "mr-IN\t\t\tMarathi - India\n";
-		this.longdescription    += "mn\t\t\tMongolian\n";
-		this.longdescription    += "mn-MN\t\t\tMongolian - Mongolia\n";
-		this.longdescription    += "no\t\t\tNorwegian\n";
-		this.longdescription    += "nb-NO\t\t\tNorwegian ( Bokmål ) - Norway\n";
-		this.longdescription    += "nn-NO\t\t\tNorwegian (Nynorsk) - Norway\n";
-		this.longdescription    += "pl\t\t\tPolish\n";
-		this.longdescription    += "pl-PL\t\t\tPolish - Poland\n";
-		this.longdescription    += "pt\t\t\tPortuguese\n";
-		this.longdescription    += "pt-BR\t\t\tPortuguese - Brazil\n";
-		this.longdescription    += "pt-PT\t\t\tPortuguese - Portugal\n";
-		this.longdescription    += "pa\t\t\tPunjabi\n";
-		this.longdescription    += "pa-IN\t\t\tPunjabi - India\n";
-		this.longdescription    += "ro\t\t\tRomanian\n";
-		this.longdescription    += "ro-RO\t\t\tRomanian - Romania\n";
-		this.longdescription    += "ru\t\t\tRussian\n";
-		this.longdescription    += "ru-RU\t\t\tRussian - Russia\n";
-		this.longdescription    += "sa\t\t\tSanskrit\n";
-		this.longdescription    += "sa-IN\t\t\tSanskrit - India\n";
-		this.longdescription    += "Cy-sr-SP\t\tSerbian (Cyrillic) - Serbia\n";
-		this.longdescription    += "Lt-sr-SP\t\tSerbian (Latin) - Serbia\n";
-		this.longdescription    += "sk\t\t\tSlovak\n";
-		this.longdescription    += "sk-SK\t\t\tSlovak - Slovakia\n";
-		this.longdescription    += "sl\t\t\tSlovenian\n";
-		this.longdescription    += "sl-SI\t\t\tSlovenian - Slovenia\n";
-		this.longdescription    += "es\t\t\tSpanish\n";
-		this.longdescription    += "es-AR\t\t\tSpanish - Argentina\n";
-		this.longdescription    += "es-BO\t\t\tSpanish - Bolivia\n";
-		this.longdescription    += "es-CL\t\t\tSpanish - Chile\n";
-		this.longdescription    += "es-CO\t\t\tSpanish - Colombia\n";
-		this.longdescription    += "es-CR\t\t\tSpanish - Costa Rica\n";
-		this.longdescription    += "es-DO\t\t\tSpanish - Dominican Republic\n";
-		this.longdescription    += "es-EC\t\t\tSpanish - Ecuador\n";
-		this.longdescription    += "es-SV\t\t\tSpanish - El Salvador\n";
-		this.longdescription    += "es-GT\t\t\tSpanish - Guatemala\n";
-		this.longdescription    += "es-HN\t\t\tSpanish - Honduras\n";
-		this.longdescription    += "es-MX\t\t\tSpanish - Mexico\n";
-		this.longdescription    += "es-NI\t\t\tSpanish - Nicaragua\n";
-		this.longdescription    += "es-PA\t\t\tSpanish - Panama\n";
-		this.longdescription    += "es-PY\t\t\tSpanish - Paraguay\n";
-		this.longdescription    += "es-PE\t\t\tSpanish - Peru\n";
-		this.longdescription    += "es-PR\t\t\tSpanish - Puerto Rico\n";
-		this.longdescription    += "es-ES\t\t\tSpanish - Spain\n";
-		this.longdescription    += "es-UY\t\t\tSpanish - Uruguay\n";
-		this.longdescription    += "es-VE\t\t\tSpanish - Venezuela\n";
-		this.longdescription    += "sw\t\t\tSwahili\n";
-		this.longdescription    += "sw-KE\t\t\tSwahili - Kenya\n";
-		this.longdescription    += "sv\t\t\tSwedish\n";
-		this.longdescription    += "sv-FI\t\t\tSwedish - Finland\n";
-		this.longdescription    += "sv-SE\t\t\tSwedish - Sweden\n";
-		this.longdescription    += "syr\t\t\tSyriac\n";
-		this.longdescription    += "syr-SY\t\t\tSyriac - Syria\n";
-		this.longdescription    += "ta\t\t\tTamil\n";
-		this.longdescription    += "ta-IN\t\t\tTamil - India\n";
-		this.longdescription    += "tt\t\t\tTatar\n";
-		this.longdescription    += "tt-RU\t\t\tTatar - Russia\n";
-		this.longdescription    += "te\t\t\tTelugu\n";
-		this.longdescription    += "te-IN\t\t\tTelugu - India\n";
-		this.longdescription    += "th\t\t\tThai\n";
-		this.longdescription    += "th-TH\t\t\tThai - Thailand\n";
-		this.longdescription    += "tr\t\t\tTurkish\n";
-		this.longdescription    += "tr-TR\t\t\tTurkish - Turkey\n";
-		this.longdescription    += "uk\t\t\tUkrainian\n";
-		this.longdescription    += "uk-UA\t\t\tUkrainian - Ukraine\n";
-		this.longdescription    += "ur\t\t\tUrdu\n";
-		this.longdescription    += "ur-PK\t\t\tUrdu - Pakistan\n";
-		this.longdescription    += "uz\t\t\tUzbek\n";
-		this.longdescription    += "Cy-uz-UZ\t\tUzbek (Cyrillic) - Uzbekistan\n";
-		this.longdescription    += "Lt-uz-UZ\t\tUzbek (Latin) - Uzbekistan\n";
-		this.longdescription    += "vi\t\t\tVietnamese\n";
-		this.longdescription    += "vi-VN\t\t\tVietnamese - Vietnam\n";
-		this.longname       	 = this.name + " Function";
-
-		this.example						 = new Operator_Example();
-		this.example.comment		 = "Converts a number which uses a decimal comma.";
-		// Traced: "4,5" parsed under de-DE gives the decimal 4.5, which is then formatted under
-		// en-US as 4.5 before quoting.
-		this.example.command		 = "Evaluate(CultureGetNumber(de-DE;4,5))";
-		this.examples.Add(this.example);
-		
-		this.example				   = new Operator_Example();
-		this.example.comment	 = "Converts and adds several numbers which use a decimal comma.";
-		// Produces four converted entries joined by semicolons, one for each number; the code in
-		// evaluate does not sum them.
-		this.example.command	 = "Evaluate(CultureGetNumber(de-DE;4,5;4,1;3,1;2,6))";
-		this.examples.Add(this.example);
-	}
-	/// <summary>
-	/// Same flow as the other operators: false only when init_evaluate fails, otherwise true, with
-	/// failure reported through execution_failed.
-	/// </summary>
-	public override bool evaluate (ref DataRow database_row, String op, ref String result, ref DataSource datasource)
-	{
-		if (init_evaluate(ref database_row, op, ref datasource) == false)
-			return false;
-		
-		// Needs a culture name plus at least one number; a lone culture name or no parameters
-		// falls through to the failure block.
-		if (this.parameters.Count >= 2)
-		{
-			if (donotsend || execution_failed)
-				return true;
-			
-			try
-			{
-				decimal					dec;
-				// The second argument true lets the user's regional overrides for that culture
-				// apply. An empty name gives the invariant culture. An unknown name throws, which
-				// the catch turns into the generic failure.
-				System.IFormatProvider	locale	= new System.Globalization.CultureInfo(parameters[0], true);
-				// Output always uses en-US notation, with a period as decimal separator, whatever
-				// culture the input used.
-				System.IFormatProvider  numberformat = new System.Globalization.CultureInfo("en-US", true);
-				
-				// Cleared so the loop can append entries; from here on, result no longer holds its
-				// earlier value.
-				result = "";
-				
-				// Starts at 1 because parameters[0] is the culture name, not a number.
-				for (int i=1; i<parameters.Count; i++)
-				{
-					// Text that does not parse under the chosen culture throws a FormatException
-					// and fails the whole call, not just that entry.
-					dec = Convert.ToDecimal(parameters[i], locale);
-					
-					// A separator goes before every entry except the first, so "de-DE;4,5;4,1"
-					// yields two entries with one semicolon between them.
-					if (i != 1)
-						result += ";";
-					
-					// Each converted value is wrapped by Operator.add_quotes before it is appended
-					// to the list.
-					result += Operator.add_quotes(Convert.ToString(dec, numberformat));
-				}
-				return true;
-			}
-			catch
-			{
-
-			}
-		}
-		// Reached on too few parameters or on any exception while building or parsing the
-		// cultures.
-		execution_failed				= true;
-		execution_failed_reason = longname + " failed.";
-		
-		return true;
-	}
-}
-
-/// <summary>
-/// Data source for MySQL servers reached through an installed ODBC driver; connection details come
-/// from the base class fields source, catalog, username and password.
-/// </summary>
-public class DataSourceMySQL : DataSource
-{	
-	public DataSourceMySQL()
-	{
-		// id_ is a fixed value of 5 for this source type. The two flags mark it as a server source
-		// whose setup also asks for a catalog.
-		this.id_							= 5;
-		this.source_is_database_server 		= true;
-		this.ask_for_catalog				= true;
-
-		// Help text shown to the user; it mentions both driver versions that open_source tries in
-		// turn.
-		this.usage_notes += "IMPORTANT USAGE NOTES\n";
-		this.usage_notes += "\n";
-		this.usage_notes += "In order to connect to MySQL Databases, the MySQL ODBC Driver 5.1 or 3.51 must be installed. You can download this driver from:\nhttp://dev.mysql.com/downloads/connector/odbc/5.1.html#win32\n";
-		this.usage_notes += "\n";
-		this.usage_notes += "Server : Enter the address of your server or \"localhost\" if you want to connect locally.\n";
-		this.usage_notes += "Catalog: Enter the catalog/schema of your database.\n";
-		this.usage_notes += "\n";
-		// The support address comes from Branding rather than being written into this class.
-		this.usage_notes += "If you have further questions, contact customer support at " + Branding.Support_Email_Address + "\n";
-	}
-    public override string type ()
-    {
-		return "MySQL";
-	}
-    public override string details ()
-    {
-        return "Connect to a MySQL Server";
-    }
+    List<JobInfo> jobinfos = new List<JobInfo>();
+    static bool tracking_entries_loaded = false;
+    static Mutex mutex = new Mutex();
     /// <summary>
-    /// Delegates to the base class's shared server dialog, which gathers the fields used later in
-    /// open_source.
+    /// The list is static, so one load serves the lookups of every instance until reset or a reload
+    /// clears it.
     /// </summary>
-    public override bool select_source()
-    {
-		return this.select_source_databaseserver();
-    }
+    public static List<Tracking_Delivery_entry> tracking_entries = new List<Tracking_Delivery_entry>();
+    public static bool test = false;
     /// <summary>
-    /// Tries the 3.51 driver first and the 5.1 driver second. If the first open call itself fails,
-    /// it returns false at once without trying 5.1. The 5.1 string is used only when the first
-    /// connection opens but fails test_odbc_connection.
+    /// Day window of the cached data. It grows when find asks for more days and returns to 7 on
+    /// reset.
     /// </summary>
-    public override bool open_source()
-	{
-		string connect_string;
-		
-		// Fields are concatenated directly into the string, and the port is always 3306 whatever
-		// server is entered.
-		connect_string = "Driver={MySQL ODBC 3.51 Driver};Server=" + this.source + ";Port=" + "3306" + ";Database=" + this.catalog + ";User=" + this.username + ";Password=" + this.password + ";Option=3;";
+    static int considered_days = 7;
+    /// <summary>
+    /// The cursor is kept between calls, so lookups made in ascending address order only step
+    /// forward a little each time.
+    /// </summary>
+    public int cur_pos = 0;
+   
+    public static void reset()
+    {
+        tracking_entries_loaded = false;
+        tracking_entries.Clear();
+        considered_days = 7;
+    }
 
-		if (open_source_odbc(connect_string) == false)
-			return false;
-		
-		// Used to check that the connection opened with the 3.51 driver name actually works; a
-		// failed test leads to the second attempt.
-		if (test_odbc_connection() == false)
-		{
-			// Same parameters as the first string; only the driver name differs, and the result of
-			// this second open is returned as it stands without a further test.
-			connect_string = "Driver={MySQL ODBC 5.1 Driver};Server=" + this.source + ";Port=" + "3306" + ";Database=" + this.catalog + ";User=" + this.username + ";Password=" + this.password + ";Option=3;";
+    public bool find(
+        string EmailAddress,
+        ref int last_access,
+        int days)
+    {
+        last_access = 0;
+        int delivery_code = -1;
 
-			return open_source_odbc(connect_string);
-		}
-		else
-			return true;
-	}
+        // In test mode the two test addresses return true with fixed Unix times and never reach
+        // the server; any other address continues to the normal lookup.
+        if (test)
+        {
+            if (EmailAddress == "testtracking1@example.com")
+            {
+                last_access = 1100000000;
+                delivery_code = 0;
+                return true;
+            }
+            if (EmailAddress == "testtracking2@example.com")
+            {
+                last_access = 1110000000;
+                delivery_code = 1;
+                return true;
+            }
+            if (EmailAddress == "testtracking2@example.com")
+            {
+                last_access = 1110000000;
+                delivery_code = 3;
+                return true;
+            }
+            if (EmailAddress == "testtracking1@example.com" || EmailAddress == "testtracking2@example.com")
+            {
+                return false;
+            }
+        }
+
+        // Reload when nothing is cached or the requested window is longer than the cached one.
+        // With 7 days cached, days = 30 reloads with 30, while days = 5 reuses the 7-day data. A
+        // days value of 0 or less keeps the current window.
+        if (   !tracking_entries_loaded 
+            || considered_days < days 
+           )
+        {
+            // The rebuild runs while holding the static mutex, so two threads never rebuild the
+            // list at the same time.
+            mutex.WaitOne();
+
+            tracking_entries_loaded = true;
+            if (days > 0)
+                considered_days = days;
+
+            update_tracking_entries();
+
+            mutex.ReleaseMutex();            
+        }
+
+
+        // The backward loop moves the cursor down until the entry there sorts at or before the
+        // address, or it reaches index 0. The forward loop then moves it up to the first entry at
+        // or after the address. For example, with entries a, c, e, cur_pos 2 and lookup b, the
+        // cursor goes back to 0 and then forward to 1; c is not b, so the result is false. A
+        // cursor at or past the end, left by a lookup past the last address or by a shorter
+        // reload, first goes back to the last entry.
+        int result = 0;
+        if (cur_pos >= tracking_entries.Count)
+            cur_pos = Math.Max(0, tracking_entries.Count - 1);
+        while (cur_pos > 0)
+        {            
+            result = String.Compare(EmailAddress, tracking_entries[cur_pos].EmailAddress);
+            if (result == 1 || result == 0)
+                break;
+            cur_pos--;
+        }
+        while (cur_pos < tracking_entries.Count)
+        {                        
+            result = String.Compare(EmailAddress, tracking_entries[cur_pos].EmailAddress);
+            if (result == -1 || result == 0)
+                break;
+            cur_pos++;
+        }
+
+        // The address sorts after every cached entry, so it is not in the cache.
+        if (cur_pos == tracking_entries.Count)
+            return false;
+        
+        // last_access is filled for any matching entry, but true is returned only when the stored
+        // delivery_code is 0.
+        if (tracking_entries[cur_pos].EmailAddress == EmailAddress)    
+        {
+            last_access = tracking_entries[cur_pos].last_access;
+            delivery_code = tracking_entries[cur_pos].delivery_code;
+            if (delivery_code == 0)
+                return true;
+        }
+        return false;
+    }
+
+    public void update_tracking_entries()
+    {
+        // The list is cleared first, so every early return below leaves the cache empty; the jobs
+        // of an earlier load are dropped too.
+        tracking_entries.Clear();
+        jobinfos.Clear();
+
+        ProgressLocal pl = new ProgressLocal("Exploring Tracking Data..");
+        pl.set(0, 100);
+
+        JobInfo job_info = new JobInfo();
+
+        Server server = new Server();
+        Server.connect(ref server);
+
+        pl.set(50, 100);
+
+        // CMD_LISTJOBS requests job descriptions. Replies are read until CMD_EOT ends the list,
+        // and a failed receive returns with the cache empty.
+        server.send_command(Server.CMD_LISTJOBS);
+
+        while (server.incoming_command.cmd_no != Server.CMD_EOT)
+        {
+            if (!server.receive_command())
+                return;
+
+            switch (server.incoming_command.cmd_no)
+            {
+                case Server.CMD_LISTJOBS:
+                    // Only jobs with open_tracking 1 that were sent within considered_days are
+                    // kept. A fresh JobInfo is created only after one is kept, so a rejected
+                    // object is reused for the next reply.
+                    if (job_info.set_string(server.incoming_command.data))
+                    {
+                        if (job_info.open_tracking == 1)
+                        {
+                            TimeSpan ts = new TimeSpan();
+                            ts = System.DateTime.Now.Subtract(job_info.datetime);
+                            if (ts.TotalDays <= considered_days)
+                            {
+                                jobinfos.Add(job_info);
+                                job_info = new JobInfo();
+                            }
+                        }
+                    }
+                    break;
+            }
+        }
+
+        pl.set(100, 100);
+        server.close();
+        pl.end();
+
+        // Step 2 of function: if job logs are already downloaded
+        // load them into dataset of local DataSource (not yet in DB)
+
+        Logs logs = new Logs();
+        // Step 2 works only on the logs of the kept jobs, joined into the file at logs.path_send.
+        logs.get_logs(jobinfos, Logs.SEND, "Tracking Database needs updating. Downloading Data..");
+        logs.concat_logs(jobinfos, Logs.SEND);
+
+        DataSourceCSV datasource = new DataSourceCSV();
+        datasource.aux1 = "Delimited(;)";
+        datasource.order = "EmailAddress";
+        datasource.source = logs.path_send;
+
+        // Logs are read as ';'-delimited CSV; a missing file or an empty table leaves the cache
+        // empty.
+        if (!File.Exists(logs.path_send))
+            return;
+
+        datasource.open_source();
+        datasource.select_table();
+        datasource.open_table();
+        datasource.order = "EmailAddress";
+
+        DataTable dataTable = datasource.dataset.Tables[0];
+        if (dataTable.Rows.Count == 0)
+            return;
+
+        // The first entry takes row 0's Status with last_access 0; the loop below visits row 0
+        // again and may raise it.
+        Tracking_Delivery_entry entry = new Tracking_Delivery_entry();
+        entry.EmailAddress = dataTable.Rows[0]["EmailAddress"].ToString();
+        entry.delivery_code = Convert.ToInt32(dataTable.Rows[0]["Status"]);
+
+        int c_last_access;
+        int c_delivery_code;
+        // Only consecutive rows with the same address are merged into one entry.
+        for (int i = 0; i < dataTable.Rows.Count; i++)
+        {
+            // new EmailAddress
+            if (entry.EmailAddress != dataTable.Rows[i]["EmailAddress"].ToString())
+            {
+                tracking_entries.Add(entry);
+
+                // A new address is seeded like the first one: its first row's Status with
+                // last_access 0, and the row is then weighed below like the others.
+                entry = new Tracking_Delivery_entry();
+                entry.delivery_code = Convert.ToInt32(dataTable.Rows[i]["Status"]);
+                entry.EmailAddress = dataTable.Rows[i]["EmailAddress"].ToString();
+            }
+            {
+                // extend range
+                c_last_access = Convert.ToInt32(dataTable.Rows[i]["Time"]);
+                c_delivery_code = Convert.ToInt32(dataTable.Rows[i]["Status"]);
+
+                // Within one address the entry keeps the latest Time among rows with Status 0. For
+                // example, rows (100, 2), (200, 0), (150, 0) end as last_access 200 and
+                // delivery_code 0; a row with any other Status never replaces the entry.
+                if (entry.last_access < c_last_access &&
+                    c_delivery_code == 0)
+                {
+                    entry.last_access = c_last_access;
+                    entry.delivery_code = 0;
+                }
+            }
+        }
+        // The entry still open after the loop is added here, because entries are otherwise added
+        // only when the address changes.
+        tracking_entries.Add(entry);
+        
+        // find's cursor walk needs ascending order. CompareTo here and String.Compare in find both
+        // compare by the current culture, so the two orders agree.
+        tracking_entries.Sort(
+            delegate(Tracking_Delivery_entry t1, Tracking_Delivery_entry t2)
+                {
+                    return t1.EmailAddress.CompareTo(t2.EmailAddress);
+                });
+
+    }
+
+    public static void show_tracking_data()
+    {
+        System.DateTime last_access = new System.DateTime();
+
+        // If nothing is loaded yet, this sets the flag and runs update_tracking_entries before
+        // reading tracking_entries.
+        if (!tracking_entries_loaded)
+        {
+            Tracking_Delivery tracking = new Tracking_Delivery();
+            tracking_entries_loaded = true;
+            tracking.update_tracking_entries();
+        }
+
+        ProgressLocal pl = new ProgressLocal("Loading Data..");
+        pl.set(0, tracking_entries.Count);
+
+        DataSource datasource = new DataSourceMemory();
+        DataTable dataTable = datasource.dataset.Tables[0];
+        
+        dataTable.Columns.Add("Status");
+        dataTable.Columns.Add("Last Access", typeof(System.DateTime));
+
+        DataRow dr;
+        int i = 0;
+        foreach (Tracking_Delivery_entry entry in tracking_entries)
+        {
+            // Unix times are converted to DateTime for the Last Access column. EmailAddress is
+            // written without being added here, so the memory table must already contain that
+            // column.
+            Time.unixtime_to_time(entry.last_access, ref last_access);
+
+            dr = dataTable.NewRow();
+            dr["EmailAddress"] = entry.EmailAddress;
+            dr["Status"] = entry.delivery_code;
+            dr["Last Access"] = last_access;
+            dataTable.Rows.Add(dr);
+
+            i++;
+            pl.set(i, tracking_entries.Count);
+
+        }
+
+        datasource.cannot_be_edited = true;
+        datasource.read_only = true;
+        pl.end();
+
+        EditAddresses tracking_database = new EditAddresses(ref datasource);
+        tracking_database.Tracking_Database = true;
+        tracking_database.ShowDialog();
+    }
 }
