@@ -77,7 +77,7 @@ internal class Operator_GetWebPage : Operator
                         DateTime now = DateTime.Now;
 
                         long diff = now.Ticks - cachedwebpages[n].time;
-                        long maxdiff = max_cache_time_sec * 10000 * 1000;
+                        long maxdiff = max_cache_time_sec * TimeSpan.TicksPerSecond;
                         if (diff < maxdiff)
                         {
                             result = cachedwebpages[n].page;

@@ -86,7 +86,7 @@ class Operator_NumberOfVisits : Operator
 				int num_visits = 0;
 				// A false return from find counts as no recorded visits, so an unknown address
 				// gives "0" rather than a failure. num_email is filled in but not used here.
-				if (!tracking.find(parameters[0], parameters[1], 0, ref num_email, ref num_visits, time_range))
+				if (!tracking.find(parameters[0], parameters[1], Tracking.MODE_FULLMATCH, ref num_email, ref num_visits, time_range))
 				{					
 					result = "0";
 					return true;

@@ -80,7 +80,7 @@ internal class Operator_TimeOfLastVisit : Operator
                 int unixtime = 0;
                 int clicks = 0;
 
-                if (!tracking.find(parameters[0], parameters[1], 0, ref unixtime, ref clicks, considered_time_range_days))
+                if (!tracking.find(parameters[0], parameters[1], Tracking.MODE_FULLMATCH, ref unixtime, ref clicks, considered_time_range_days))
                 {
                     result = "Never";
                     return true;
