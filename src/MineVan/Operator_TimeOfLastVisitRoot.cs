@@ -100,7 +100,7 @@ namespace MineVan
                     Tracking tr = new Tracking();
                     int unixtime = 0;
                     int platform = 0;
-                    if (!tr.find(parameters[0], parameters[1], (int)Tracking.type.root, ref unixtime, ref platform, days))
+                    if (!tr.find(parameters[0], parameters[1], Tracking.MODE_ROOTMATCH, ref unixtime, ref platform, days))
                     {
                         result = "Never";
                         return true;
