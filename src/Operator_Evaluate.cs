@@ -139,9 +139,9 @@ class Operator_Evaluate : Operator
              
             if (parameters2.Count > 0)
             {
-                result += (string)(parameters2[0]);
+                result += parameters2[0];
                 for (int i = 1; i < parameters2.Count; i++)
-                    result += ";" + (string)(parameters2[i]);
+                    result += ";" + parameters2[i];
             }else
             {
                 result = "";

@@ -55,7 +55,7 @@ class Operator_Example
             // Email_Address. Two assumptions with the same token make Columns.Add throw
             // DuplicateNameException.
             dr.Table.Columns.Add(assumption.token.Substring(1, assumption.token.Length-2));
-            dr[assumption.token.Substring(1, assumption.token.Length-2)] = (object)assumption.value;
+            dr[assumption.token.Substring(1, assumption.token.Length-2)] = assumption.value;
         }
         dt.Rows.Add(dr);
         

@@ -135,12 +135,12 @@ class Operator_IsNearBy : Operator
 
 	private double deg2rad(double deg)
 	{
-		return (deg * Math.PI / (double)180.0);
+		return (deg * Math.PI / 180.0);
 	}
 
 	private double rad2deg(double rad)
 	{
-		return (rad / Math.PI * (double)180.0);
+		return (rad / Math.PI * 180.0);
 	}
 		
 	/// <summary>
