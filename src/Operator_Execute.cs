@@ -61,10 +61,8 @@ internal class Operator_Execute : Operator
 
                 if (parameters.Count >= 5)
                 {
-                    String str = parameters[4];
-                    char[] chars = str.ToCharArray();
                     SecureString pwd = new SecureString();
-                    foreach (char c in chars)
+                    foreach (char c in parameters[4])
                         pwd.AppendChar(c);
                     si.Password = pwd;
                 }

@@ -74,9 +74,7 @@ internal class Operator_GetWebPage : Operator
                     if (cachedwebpages[n].URL == parameters[0] && cachedwebpages[n].encoding == encodingname)
                     {
                         // check time
-                        DateTime now = DateTime.Now;
-
-                        long diff = now.Ticks - cachedwebpages[n].time;
+                        long diff = DateTime.Now.Ticks - cachedwebpages[n].time;
                         long maxdiff = max_cache_time_sec * TimeSpan.TicksPerSecond;
                         if (diff < maxdiff)
                         {

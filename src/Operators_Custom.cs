@@ -285,8 +285,7 @@ class Operator_GetMailHeaderStringSubject : Operator
 
                 // The subject text is wrapped in a Rebex MimeHeader named Subject, and its Raw
                 // form replaces the plain text as the returned result.
-                Rebex.Mime.MimeHeader header = new Rebex.Mime.MimeHeader("Subject", result);
-                result = header.Raw;
+                result = new Rebex.Mime.MimeHeader("Subject", result).Raw;
                 
                 return true;
             }
