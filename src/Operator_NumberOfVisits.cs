@@ -82,11 +82,11 @@ class Operator_NumberOfVisits : Operator
 					time_range = Convert.ToInt32(parameters[2]);
 				}
 				Tracking tracking = new Tracking();
-				int num_email = 0;				
+				int last_access = 0;				
 				int num_visits = 0;
 				// A false return from find counts as no recorded visits, so an unknown address
-				// gives "0" rather than a failure. num_email is filled in but not used here.
-				if (!tracking.find(parameters[0], parameters[1], Tracking.MODE_FULLMATCH, ref num_email, ref num_visits, time_range))
+				// gives "0" rather than a failure. last_access is filled in but not used here.
+				if (!tracking.find(parameters[0], parameters[1], Tracking.MODE_FULLMATCH, ref last_access, ref num_visits, time_range))
 				{					
 					result = "0";
 					return true;

@@ -97,10 +97,10 @@ namespace MineVan
                     {
                         days = Convert.ToInt32(parameters[2]);
                     }
-                    Tracking tr = new Tracking();
+                    Tracking tracking = new Tracking();
                     int unixtime = 0;
-                    int platform = 0;
-                    if (!tr.find(parameters[0], parameters[1], Tracking.MODE_ROOTMATCH, ref unixtime, ref platform, days))
+                    int clicks = 0;
+                    if (!tracking.find(parameters[0], parameters[1], Tracking.MODE_ROOTMATCH, ref unixtime, ref clicks, days))
                     {
                         result = "Never";
                         return true;
