@@ -255,16 +255,16 @@ class Operator_GetMailHeaderStringSubject : Operator
                 // command text is evaluated below, and its field text in rest is then replaced by
                 // the result.
                 evaluation.get_string_without_evaluation_commands(ref rest, "");
-                foreach (Evaluation_Command ec in evaluation.commands)
+                foreach (Evaluation_Command command in evaluation.commands)
                 {
-                    string result_ec = "";
+                    string evaluate_result = "";
                     // A fresh Operators instance evaluates each command, and its flags are copied
                     // onto this operator. donotsend is carried over, and a failure sets
                     // execution_failed and appends its reason with +=, so messages from several
                     // failed commands accumulate. The loop continues after a failure and the
                     // method still returns true, so callers must read execution_failed.
                     Operators operators = new Operators();
-                    operators.evaluate(ref database_row, ec.command, ref result_ec, ref datasource);
+                    operators.evaluate(ref database_row, command.command, ref evaluate_result, ref datasource);
                     if (operators.donotsend == true) donotsend = true;
                     if (operators.execution_failed == true)
                     {
@@ -273,14 +273,14 @@ class Operator_GetMailHeaderStringSubject : Operator
                     }
                     // Replace swaps every occurrence of the field text. A command written twice
                     // verbatim is therefore filled in everywhere by its first evaluation.
-                    rest = rest.Replace(ec.field, result_ec);
+                    rest = rest.Replace(command.field, evaluate_result);
                 }
 
-                Operator_Database Operator_Database_evaluator = new Operator_Database();
+                Operator_Database operator_database = new Operator_Database();
                 // The text with the command results inserted is resolved by Operator_Database,
                 // which writes the subject text into result.
-                Operator_Database_evaluator.evaluate(ref database_row, rest, ref result, ref datasource);
-                if (Operator_Database_evaluator.execution_failed)
+                operator_database.evaluate(ref database_row, rest, ref result, ref datasource);
+                if (operator_database.execution_failed)
                     throw new Exception();
 
                 // The subject text is wrapped in a Rebex MimeHeader named Subject, and its Raw
@@ -465,7 +465,7 @@ class Operator_GetGender : Operator
 
             try
             {
-                int ret = 2; // 0: female, 1: male, 2: unknown
+                int gender = 2; // 0: female, 1: male, 2: unknown
                 // Lower-casing and trimming come first, so both the whole-value switch and the
                 // word checks compare against lower-case literals: "Male", " F " and "TRUE" all
                 // match.
@@ -477,9 +477,9 @@ class Operator_GetGender : Operator
                 switch (result)
                 {
                     case "0": case "false": case "w": case "f": case "weiblich": case "female":
-                        { ret = 0; break; }
+                        { gender = 0; break; }
                     case "1": case "m": case "male": case "männlich": case "true":
-                        { ret = 1; break; }
+                        { gender = 1; break; }
                 }
 
                 // Dots, commas and hyphens become spaces so that salutations and double names
@@ -488,27 +488,27 @@ class Operator_GetGender : Operator
                 result = result.Replace(".", " ");
                 result = result.Replace(",", " ");
                 result = result.Replace("-", " ");
-                string[] s = StringUtil.str_to_strarray(result, " ");
+                string[] words = StringUtil.str_to_strarray(result, " ");
                 // Words are checked left to right, and the first word that produces 0 or 1 decides
                 // and returns at once. A value already classified by the whole-value switch is
                 // decided on its first word. If no word produces 0 or 1, the loop ends and ex3 is
                 // evaluated.
-                foreach (string ss in s)
+                foreach (string word in words)
                 {
-                    string sss = ss.Trim();
-                    switch (sss)
+                    string trimmed_word = word.Trim();
+                    switch (trimmed_word)
                     {
                         // A salutation decides even when the name alone is ambiguous: "mr" or
                         // "herr" forces male and "ms" or "mrs" forces female, so "Mr. Alex" goes
                         // to ex1.
-                        case "mr": case "herr": { ret = 1; break; }
-                        case "ms": case "mrs": { ret = 0; break; }
+                        case "mr": case "herr": { gender = 1; break; }
+                        case "ms": case "mrs": { gender = 0; break; }
                     }
-                    // The name dictionary is consulted only while ret is still 2, that is, when
+                    // The name dictionary is consulted only while gender is still 2, that is, when
                     // neither the whole value nor a salutation in this word has decided.
-                    if (ret == 2) // only, if still not a salutation
-                        ret = Dictionaries.getgender(sss); // this line checks for all possible first names included
-                    switch (ret)
+                    if (gender == 2) // only, if still not a salutation
+                        gender = Dictionaries.getgender(trimmed_word); // this line checks for all possible first names included
+                    switch (gender)
                     {
                         // Parameter 2 is the female expression and parameter 1 the male one,
                         // matching the order in the syntax GetGender(s;ex1;ex2;ex3). The evaluated
@@ -651,10 +651,10 @@ class Operator_Distance : Operator
                 // culture. Coordinates must therefore use a dot as the decimal separator, and the
                 // result is written with a dot as well.
                 System.IFormatProvider ci = new System.Globalization.CultureInfo("en-US", true);
-                double a = Convert.ToDouble(parameters[0], ci);
-                double b = Convert.ToDouble(parameters[1], ci);
-                double c = Convert.ToDouble(parameters[2], ci);
-                double d = Convert.ToDouble(parameters[3], ci);
+                double lat1 = Convert.ToDouble(parameters[0], ci);
+                double lon1 = Convert.ToDouble(parameters[1], ci);
+                double lat2 = Convert.ToDouble(parameters[2], ci);
+                double lon2 = Convert.ToDouble(parameters[3], ci);
                 string unit;
                 if (parameters.Count == 5)
                 {
@@ -677,7 +677,7 @@ class Operator_Distance : Operator
                     unit = "M";
                 // By this point unit is always one of the three one-letter strings, so unit[0]
                 // passes its only character.
-                result = Convert.ToString(distance(a, b, c, d, unit[0]), ci);
+                result = Convert.ToString(distance(lat1, lon1, lat2, lon2, unit[0]), ci);
 
                 return true;
             }
@@ -737,13 +737,13 @@ class Operator_Age : Operator
                 // Convert.ToDateTime parses with the current thread culture, which is why the
                 // examples pass the date through CultureGetDate first. Text that does not parse
                 // throws and ends in the failure block.
-                DateTime dt1 = Convert.ToDateTime(parameters[0]);
-                DateTime dt2 = DateTime.Now;
+                DateTime birthday = Convert.ToDateTime(parameters[0]);
+                DateTime now = DateTime.Now;
 
                 // Whole calendar years, one less while this year's birthday is still to come: the
                 // birthday itself counts as a full year, and a future date gives a negative age.
-                int age = dt2.Year - dt1.Year;
-                if (dt2 < dt1.AddYears(age))
+                int age = now.Year - birthday.Year;
+                if (now < birthday.AddYears(age))
                     age--;
                 result = age.ToString();
 
