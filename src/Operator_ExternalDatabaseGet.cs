@@ -32,23 +32,23 @@ internal class Operator_ExternalDatabaseGet : Operator
                 return true;
             try
             {
-                DataSource datasource1 = new DataSource();
+                DataSource external_database_datasource = new DataSource();
                 result = "";
-                if (Operator_ExternalDatabaseCache.getdatabase(this.parameters[0], ref datasource1))
+                if (Operator_ExternalDatabaseCache.getdatabase(this.parameters[0], ref external_database_datasource))
                 {
                     // Single quotes are doubled for the DataTable filter, so o'neil is matched as
                     // 'o''neil'; a null address is searched as empty.
-                    var dataRowArray = datasource1.datatable().Select("[" + datasource1.email_address_field +
+                    var rows = external_database_datasource.datatable().Select("[" + external_database_datasource.email_address_field +
                                                                       "] = '" + (this.parameters[1] ?? "").Replace("'", "''") + "'");
-                    if (dataRowArray.Length != 0)
+                    if (rows.Length != 0)
                     {
-                        foreach (System.Data.DataColumn column in datasource1.datatable().Columns)
+                        foreach (System.Data.DataColumn column in external_database_datasource.datatable().Columns)
                         {
                             // s3 is compared with each column name after get_valid_fieldname; the
                             // first matching row and column win.
                             if (this.parameters[2] == Global.get_valid_fieldname(column.ColumnName))
                             {
-                                result = dataRowArray[0][column].ToString();
+                                result = rows[0][column].ToString();
                                 return true;
                             }
                         }

@@ -37,20 +37,20 @@ class Operator_ExternalDatabaseSet : Operator
                 new_row = null;
                 external_database_datasource = new DataSource();
                 result = "";
-                DataRow[] dr;
+                DataRow[] rows;
                 int i = 0;
 
                 // A list that cannot be loaded falls through to the failure path.
                 if (Operator_ExternalDatabaseCache.getdatabase(parameters[0], ref external_database_datasource)) {
-                    dr = external_database_datasource.datatable().Select("[" + external_database_datasource.email_address_field + "] = '" + parameters[1].Replace("'", "''") + "'");
+                    rows = external_database_datasource.datatable().Select("[" + external_database_datasource.email_address_field + "] = '" + parameters[1].Replace("'", "''") + "'");
 
                     // Add new user, if necessary
-                    if (dr.Length == 0) {
+                    if (rows.Length == 0) {
                         // The new row is filled first and added to the table only after all pairs
                         // have been applied.
                         new_row = external_database_datasource.datatable().NewRow();
                         new_row[external_database_datasource.email_address_field] = parameters[1];
-                        dr = (new DataRow[] { new_row });
+                        rows = (new DataRow[] { new_row });
                     }
 
                     // Pairs start at index 2: (2,3), (4,5) and so on.
@@ -60,8 +60,8 @@ class Operator_ExternalDatabaseSet : Operator
                             // Global.get_valid_fieldname; a name matching no column is ignored
                             // without error.
                             if (parameters[i] == Global.get_valid_fieldname(dc.ColumnName)) {
-                                foreach (DataRow ds in dr) {
-                                    ds[dc] = (parameters[i + 1]);
+                                foreach (DataRow row in rows) {
+                                    row[dc] = (parameters[i + 1]);
                                 }
                                 break;
                             }

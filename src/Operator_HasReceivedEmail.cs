@@ -60,11 +60,11 @@ class Operator_HasReceivedEmail : Operator
                 if (parameters.Count == 2)
                     days = Convert.ToInt32(parameters[1]);
 
-                Tracking_Delivery t = new Tracking_Delivery();
+                Tracking_Delivery tracking_delivery = new Tracking_Delivery();
                 int last_access = 0;
                 // A false answer from find becomes the text false rather than a failed call; only
                 // a wrong argument count or an exception sets execution_failed.
-                if (!t.find(parameters[0], ref last_access, days))
+                if (!tracking_delivery.find(parameters[0], ref last_access, days))
                 {
                     result = "false";
                     return true;

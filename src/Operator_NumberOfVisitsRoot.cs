@@ -64,10 +64,10 @@ class Operator_NumberOfVisitsRoot : Operator
 
                 // A new Tracking starts its search cursor at 0 but shares the loaded click data
                 // with all other instances.
-                Tracking t = new Tracking();
+                Tracking tracking = new Tracking();
                 int last_access = 0;
                 int times_accessed = 0;
-                if (!t.find(parameters[0], parameters[1], Tracking.MODE_ROOTMATCH, ref last_access, ref times_accessed, days))
+                if (!tracking.find(parameters[0], parameters[1], Tracking.MODE_ROOTMATCH, ref last_access, ref times_accessed, days))
                 {
                     // An address or prefix with no recorded visits gives 0 rather than a failure.
                     result = "0";

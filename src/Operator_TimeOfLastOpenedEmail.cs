@@ -56,7 +56,7 @@ class Operator_TimeOfLastOpenedEmail : Operator
                 int days;
                 if ((parameters.Count == 2) && int.TryParse(parameters[1], out days)) maxdays = days;
 
-                Tracking_Open to  = new Tracking_Open();
+                Tracking_Open tracking_open = new Tracking_Open();
                 int last_access   = 0;
                 int opens         = 0;
                 int mobile_opens  = 0;
@@ -64,7 +64,7 @@ class Operator_TimeOfLastOpenedEmail : Operator
 
                 // Only last_access is used afterwards. The other counters are filled by find but
                 // ignored by this operator.
-                if (!to.find(parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, maxdays)) {
+                if (!tracking_open.find(parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, maxdays)) {
                     result = "Never";
                     return true;
                 }

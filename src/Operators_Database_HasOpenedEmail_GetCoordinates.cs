@@ -68,15 +68,15 @@ class Operator_Database : Operator
             // With no current row, the operand is returned unchanged apart from the quote removal.
             if (database_row != null)
             {
-                foreach (DataColumn d in database_row.Table.Columns)
+                foreach (DataColumn column in database_row.Table.Columns)
                 {
                     // A token must use the column name as returned by Global.get_valid_fieldname.
                     // Replace handles every occurrence. Example: "Dear [FirstName], [FirstName]"
                     // with FirstName John gives "Dear John, John". Tokens that match no column
                     // stay as written.
-                    if (op.IndexOf("[" + Global.get_valid_fieldname(d.ColumnName) + "]") != -1)
+                    if (op.IndexOf("[" + Global.get_valid_fieldname(column.ColumnName) + "]") != -1)
                     {
-                        op = op.Replace("[" + Global.get_valid_fieldname(d.ColumnName) + "]", database_row[d].ToString());
+                        op = op.Replace("[" + Global.get_valid_fieldname(column.ColumnName) + "]", database_row[column].ToString());
                     }
                 }
             }
@@ -172,19 +172,19 @@ class Operator_HasOpenedEmail : Operator
             try
             {
                 // -1 is passed to find when the day range is omitted.
-                int n = -1;
+                int days = -1;
                 if (this.parameters.Count == 2)
                 {
                     // A second parameter that is not an integer throws, and the catch turns that
                     // into the failure report.
-                    n = Convert.ToInt32(this.parameters[1]);
+                    days = Convert.ToInt32(this.parameters[1]);
                 }
 
-                Tracking_Open t = new Tracking_Open();
+                Tracking_Open tracking_open = new Tracking_Open();
                 int last_access, opens, mobile_opens, mobile_os;
                 last_access = opens = mobile_opens = mobile_os = 0;
                 // The values that find fills in are not used; only its bool decides the result.
-                if (t.find(this.parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, n) == false)
+                if (tracking_open.find(this.parameters[0], ref last_access, ref opens, ref mobile_opens, ref mobile_os, days) == false)
                 {
                     result = "false";
                     return true;
@@ -294,10 +294,10 @@ class Operator_GetCoordinates : Operator
                 // number never contains the ';' used between the two values.
                 System.IFormatProvider ifp = new System.Globalization.CultureInfo("en-US", true);
 
-                Geolocation g = new Geolocation();
-                Geolocation_entry e = null;
+                Geolocation geolocation = new Geolocation();
+                Geolocation_entry entry = null;
 
-                if (g.find_geolocation_entry(this.parameters[0], ref e) == false)
+                if (geolocation.find_geolocation_entry(this.parameters[0], ref entry) == false)
                 {
                     result = "Unknown;Unknown";
                     return true;
@@ -308,9 +308,9 @@ class Operator_GetCoordinates : Operator
                     {
                         // A stored value of 1000 in either coordinate produces "Unknown;Unknown"
                         // instead of numbers.
-                        if ((e.Latitude != 1000) && (e.Longitude != 1000))
+                        if ((entry.Latitude != 1000) && (entry.Longitude != 1000))
                         {
-                            result = Convert.ToString(e.Latitude, ifp) + ";" + Convert.ToString(e.Longitude, ifp);
+                            result = Convert.ToString(entry.Latitude, ifp) + ";" + Convert.ToString(entry.Longitude, ifp);
                         }
                         else
                         {
