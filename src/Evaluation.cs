@@ -21,7 +21,7 @@ class Evaluation
 
 	public void get_string_without_evaluation_commands(ref string str, string source)
 	{
-		int num_command;
+		int command_pos;
 
 		int num_brackets_in_command = 0;
 		
@@ -32,7 +32,7 @@ class Evaluation
 		string str_lower = str.ToLower().Replace("&lt;&lt;&lt;", "<<<").Replace("&gt;&gt;&gt;", ">>>");
 		Operator op = new Operator_Evaluate();
 
-		while ((num_command = str_lower.IndexOf(op.name.ToLower()+"(")) != -1)
+		while ((command_pos = str_lower.IndexOf(op.name.ToLower()+"(")) != -1)
 		{									
 			Evaluation_Command cmd = new Evaluation_Command();			
 			cmd.field = "[DYNAMICTEXT"+commands.Count+"]";
@@ -43,7 +43,7 @@ class Evaluation
 			// goes 1, 2, 1, 0, and the command ends at the second ")". Brackets between "<<<" and
 			// ">>>" are not counted, and without a closing bracket the command runs to the end of
 			// the text.
-			for (int i = num_command; ; i++)
+			for (int i = command_pos; ; i++)
 			{
 				if (i == str_lower.Length)
 				{

@@ -57,7 +57,7 @@ class Operator_Div : Operator
                 if (donotsend || execution_failed)
                     return true;
 
-                decimal n1, n2, num;
+                decimal n1, n2, quotient;
                 CultureInfo provider = new CultureInfo("en-US", true);
 
                 n1 = Convert.ToDecimal(parameters[0], provider);
@@ -66,9 +66,9 @@ class Operator_Div : Operator
                 // Decimal division keeps the exact quotient, e.g. Div(5;2) gives 2.5 and
                 // Div(5.1;2) gives 2.55. A zero divisor throws DivideByZeroException, which the
                 // catch turns into a failure.
-                num = n1 / n2;
+                quotient = n1 / n2;
 
-                result = Convert.ToString(num, provider);
+                result = Convert.ToString(quotient, provider);
 
                 return true;
             }

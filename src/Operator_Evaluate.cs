@@ -133,15 +133,15 @@ class Operator_Evaluate : Operator
         if (substitute == true)
         {
             string command_name = "";
-            List<string> parameters2 = new List<string>();
-            get_parameters(ref command_name, ref parameters2, result);
+            List<string> result_parameters = new List<string>();
+            get_parameters(ref command_name, ref result_parameters, result);
             result = "";
              
-            if (parameters2.Count > 0)
+            if (result_parameters.Count > 0)
             {
-                result += parameters2[0];
-                for (int i = 1; i < parameters2.Count; i++)
-                    result += ";" + parameters2[i];
+                result += result_parameters[0];
+                for (int i = 1; i < result_parameters.Count; i++)
+                    result += ";" + result_parameters[i];
             }else
             {
                 result = "";

@@ -46,7 +46,7 @@ class Operator_Example
         // Starts with an empty shared key/value list, so values stored by earlier evaluations
         // cannot affect this example.
         Operators.reset_static_values();
-        Operators op = new Operators();
+        Operators operators = new Operators();
         DataTable dt = new DataTable();
         DataRow dr = dt.NewRow();
         DataSource datasource = null;
@@ -64,7 +64,7 @@ class Operator_Example
         Tracking.test             = true;
         Tracking_Open.test        = true;
         Tracking_Delivery.test    = true;
-        op.evaluate(ref dr, command2, ref result, ref datasource);
+        operators.evaluate(ref dr, command2, ref result, ref datasource);
         Geolocation.test = false;
         Tracking.test = false;
         Tracking_Delivery.test = false;
@@ -72,10 +72,10 @@ class Operator_Example
         
         // Flags are copied so that show can report DoNotSend, DoNotAddToList or a failure next to
         // the result.
-        donotsend = op.donotsend;
-        donotaddtolist = op.donotaddtolist;
-        execution_failed = op.execution_failed;
-        execution_failed_reason = op.execution_failed_reason;
+        donotsend = operators.donotsend;
+        donotaddtolist = operators.donotaddtolist;
+        execution_failed = operators.execution_failed;
+        execution_failed_reason = operators.execution_failed_reason;
     }
 
     // variables

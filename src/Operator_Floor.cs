@@ -55,10 +55,10 @@ class Operator_Floor : Operator
                 // The en-US culture makes '.' the decimal separator whatever the machine's locale
                 // is.
                 IFormatProvider culture = new CultureInfo("en-US", true);
-                decimal num = Convert.ToDecimal(parameters[0], culture);
+                decimal value = Convert.ToDecimal(parameters[0], culture);
                 // Math.Floor rounds toward negative infinity: 4.7 and 4.55 give 4 and 2.5 gives 2,
                 // while a negative value such as -1.5 gives -2, not -1.
-                result = Convert.ToString(Math.Floor(num), culture);
+                result = Convert.ToString(Math.Floor(value), culture);
                 return true;
             }
             catch

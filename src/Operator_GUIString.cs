@@ -38,13 +38,13 @@ class Operator_GUIString : Operator
                 if(Operators.get_static_value(parameters[0], ref result))
                     return true;
 
-                string s;
+                string prompt;
                 if(parameters.Count != 2)
-                    s = @"Please enter a value for " + parameters[0] + ".";
+                    prompt = @"Please enter a value for " + parameters[0] + ".";
                 else
-                    s = parameters[1];
+                    prompt = parameters[1];
 
-                using(var form = new MineVan.Operator_GUIStringForm(s))
+                using(var form = new MineVan.Operator_GUIStringForm(prompt))
                 {
                     if(form.ShowDialog() !=
                         DialogResult.OK)

@@ -12,7 +12,7 @@ namespace MineVan
         public string value = "";
         TextBox textbox = new TextBox();
 
-        public Operator_GUIStringForm(string s)
+        public Operator_GUIStringForm(string prompt)
         {
             Text = "GUIString";
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -21,7 +21,7 @@ namespace MineVan
             ClientSize = new Size(360, 110);
 
             Label label = new Label();
-            label.Text = s;
+            label.Text = prompt;
             label.SetBounds(10, 10, 340, 30);
             textbox.SetBounds(10, 45, 340, 20);
             Button ok = new Button();

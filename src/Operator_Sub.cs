@@ -62,16 +62,16 @@ class Operator_Sub : Operator
                 // Worked example: Sub(9;1;0.5) gives 9 - 1 - 0.5 = 7.5, written as "7.5". A
                 // non-numeric parameter or a decimal overflow throws and ends in the failure
                 // branch.
-                decimal num = Convert.ToDecimal(parameters[0], provider);
+                decimal difference = Convert.ToDecimal(parameters[0], provider);
 
                 for (int i = 1; i < parameters.Count; i++)
                 {
-                    num -= Convert.ToDecimal(parameters[i], provider);
+                    difference -= Convert.ToDecimal(parameters[i], provider);
                 }
 
                 // Formatting with the same culture keeps the dot separator in the output, so the
                 // result can be fed into another numeric function.
-                result = Convert.ToString(num, provider);
+                result = Convert.ToString(difference, provider);
 
                 return true;
             }
