@@ -74,10 +74,8 @@ internal class Operator_GetWebPage : Operator
                     if (cachedwebpages[n].URL == parameters[0] && cachedwebpages[n].encoding == encodingname)
                     {
                         // check time
-                        DateTime now = DateTime.Now;
-
-                        long diff = now.Ticks - cachedwebpages[n].time;
-                        long maxdiff = max_cache_time_sec * 10000 * 1000;
+                        long diff = DateTime.Now.Ticks - cachedwebpages[n].time;
+                        long maxdiff = max_cache_time_sec * TimeSpan.TicksPerSecond;
                         if (diff < maxdiff)
                         {
                             result = cachedwebpages[n].page;
