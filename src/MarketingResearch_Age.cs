@@ -14,10 +14,10 @@ class MarketingResearch_Age : MarketingResearch
         description = "Calculates the age of your users from birthday (US date format).";
         code = "Age(CultureGetDate(en-US;[Birthday]))";
 
-        MarketingResearchColumn d = new MarketingResearchColumn();
-        d.codefieldname = "[Birthday]";
-        d.description = "the birthday";
-        columns.Add(d);
+        MarketingResearchColumn col = new MarketingResearchColumn();
+        col.codefieldname = "[Birthday]";
+        col.description = "the birthday";
+        columns.Add(col);
     }
 
 }

@@ -9,10 +9,10 @@ class MarketingResearch_Visits30 : MarketingResearch
         code = "NumberOfVisitsRoot([Email_Address];http://;30)";
 
         
-        MarketingResearchColumn c = new MarketingResearchColumn();
-        c.codefieldname = "[Email_Address]";
-        c.description = "email address";
-        columns.Add(c);
+        MarketingResearchColumn col = new MarketingResearchColumn();
+        col.codefieldname = "[Email_Address]";
+        col.description = "email address";
+        columns.Add(col);
 
     }
 }
