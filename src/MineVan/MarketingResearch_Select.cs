@@ -149,10 +149,10 @@ namespace MineVan
         /// Only stores the arguments, because the list is built in Load; entries must be non-null
         /// by the time the form loads.
         /// </summary>
-        public MarketingResearch_Select(List<SelectEntry> e, String title_, String wizard_title_, String wizard_subtitle_)
+        public MarketingResearch_Select(List<SelectEntry> entries_, String title_, String wizard_title_, String wizard_subtitle_)
         {            
             InitializeComponent();
-            this.entries = e;
+            this.entries = entries_;
             this.title = title_;
             this.wizard_subtitle = wizard_subtitle_;
             this.wizard_title = wizard_title_;
