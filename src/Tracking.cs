@@ -24,7 +24,6 @@ class Tracking
     public int cur_pos;
     public const int MODE_FULLMATCH = 0;
     public const int MODE_ROOTMATCH = 1;
-    public enum type { root = MODE_ROOTMATCH }
     static bool tracking_entries_loaded = false;
     static Mutex mutex = new Mutex();
     public static List<Tracking_entry> tracking_entries = new List<Tracking_entry>();
